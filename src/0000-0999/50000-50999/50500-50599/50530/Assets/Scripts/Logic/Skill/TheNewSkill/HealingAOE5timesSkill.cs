@@ -1,0 +1,43 @@
+using rot.main.components;
+using rot.main.skill.timingEvent;
+using rot.utils;
+using UnityEngine;
+using rot.main.skill;
+
+
+namespace rot.main.thenewskill
+{
+    public class HealingAOE5timesSkill : TheNewActiveSkillRoutine
+    {
+        public HealingAOE5timesSkill(Artemis.Entity self, EntityAbilities abilities, rot.effectEditor.SkillEffectData3 skillEffectData, PassiveSkillCreator passiveSkill)
+            : base(self, abilities, skillEffectData, passiveSkill)
+        {
+            for (int i = 0; i < skillEffectData.frameEventCallback.Count; i++)
+            {
+                AddCallbackEvent(i, Callback);
+            }
+        }
+
+        [SkillAttribute("damageRange")]
+        public float damageRange { get; set; }
+
+        public override void SetInterestingTarget()
+        {
+            SetInterestingTarget(Tools.GetGroupPerspectiveAdaption(self.Group, "a"));
+        }
+
+        public void Callback()
+        {
+            TransformComponent transform = new TransformComponent(selfTransform.absolutePos, Vector3.right, new CircleCollider(damageRange));
+            DetermineTargetsInCollider(transform, ActionOnTarget);
+        }
+
+        public void ActionOnTarget(Artemis.Entity target)
+        {
+            if (target.Tag != "p")
+            {
+                DealPreciseDamage(target, self.GetComponent<HealthComponent>().MaxHealth * attackPowerMultiplier);
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace rot.main.skill.timingEvent {
+	using System;
+
+	public class OneTimeCallbackEvent : ITimingEvent {
+		public OneTimeCallbackEvent(float delay) : base(delay) {
+		}
+
+		public override void Action(Artemis.Entity e, SkillRoutine skillRoutine, Artemis.Utils.Bag<Artemis.Entity> interestingTargets) {
+			skillRoutine.OnEventCallback(null);
+		}
+	}
+}

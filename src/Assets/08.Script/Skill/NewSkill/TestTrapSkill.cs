@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TestTrapSkill : MonoBehaviour {
+	public TestTrapSkill() {
+	}
+}

@@ -1,0 +1,4 @@
+public interface IEventObserverMethod
+{
+    void Execute(object o);
+}

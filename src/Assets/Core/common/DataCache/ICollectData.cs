@@ -1,0 +1,7 @@
+public interface ICollectData
+{
+    int collectID { get; set; }
+    int ID { get; set; }
+
+    CollectType collectType { get; set; }
+}

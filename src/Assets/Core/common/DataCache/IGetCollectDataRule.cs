@@ -1,0 +1,4 @@
+public interface IGetCollectDataRule
+{
+    bool IsSuitableConditions(ICollectData collectData);
+}

@@ -1,0 +1,8 @@
+public enum LanguageType
+{
+	Vietnam,
+	English,
+	SimplifiedChinese,
+	TraditionalChinese,
+	Thailand
+}

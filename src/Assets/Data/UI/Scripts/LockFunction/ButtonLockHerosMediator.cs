@@ -1,0 +1,10 @@
+using strange.extensions.mediation.impl;
+
+namespace rot.main.lockFunction
+{
+	public class ButtonLockHeroesMediator : Mediator
+	{
+		[Inject]
+		public ButtonLockHeroesView view{ get; set; }
+	}
+}

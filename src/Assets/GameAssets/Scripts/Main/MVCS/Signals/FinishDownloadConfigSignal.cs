@@ -1,0 +1,4 @@
+using strange.extensions.signal.impl;
+public class FinishDownloadConfigSignal : Signal {
+
+}

@@ -1,0 +1,10 @@
+namespace rot.base_logic.scene
+{
+    public enum SceneType
+    {
+        MAIN, WORLDMAP, IN_DUNGEON, IN_TOWER, IN_ARENA, IN_CAVE_BATTLE, SELECT_HERO, MAIN_VISIT, CRUSADE_MAP,IN_CRUSADE, LOGIN,
+        GUILD_HOME_TOWN,
+        GUILD_MAP,
+        TOWER
+    }
+}

@@ -1,0 +1,11 @@
+using System.Security.Cryptography;
+
+namespace rot.core.base_logic
+{
+    public interface IBaseCryptoProcessing
+    {
+        byte[] processData(byte[] dataBeProcessed);
+    }
+
+
+}

@@ -1,0 +1,7 @@
+namespace rot.core.base_logic.pool
+{
+    public interface IPool
+    {
+        void deinit();
+    }
+}

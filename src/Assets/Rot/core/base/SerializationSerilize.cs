@@ -1,0 +1,9 @@
+namespace rot.core.base_logic
+{
+    public interface ISerialization
+    {
+        T Deserialize<T>(byte[] bytes);
+        void Serialize(object value, string paths);
+        string Serialize(object value);
+    }
+}

@@ -1,0 +1,6 @@
+public enum LoadAssetsMode
+{
+    RESOURCES,
+    BUNDLE_LOCAL,
+    BUNDLE_SERVER
+}

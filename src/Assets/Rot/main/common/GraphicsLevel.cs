@@ -1,0 +1,7 @@
+public enum GraphicsLevel
+{
+    LOW,
+    MEDIUM,
+    HIGH,
+    VERY_HIGH
+}

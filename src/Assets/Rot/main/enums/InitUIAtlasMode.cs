@@ -1,0 +1,5 @@
+public enum InitUIAtlasMode
+{
+    OneTime,
+    Seperate
+}

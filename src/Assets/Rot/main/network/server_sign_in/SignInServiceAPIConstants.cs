@@ -1,0 +1,8 @@
+namespace rot.network.Http.Protocol.SKA.SANMGR
+{
+    public enum ServerListSource
+    {
+        RELEASE,
+        DEVELOPMENT
+    }
+}

@@ -1,0 +1,6 @@
+public enum ReadUserDetailGoal
+{
+    NONE = 0,
+    SHOW_INFO_ARENA = 1,
+    VISIT = 2
+}

@@ -1,0 +1,22 @@
+public enum GiftType
+{
+    HERO,
+    SCROLL,
+    RANDOM_COUPON,
+    ITEM,
+    DUNGEON_KEY,
+    GOLD,
+    GEM,
+    RAID_TICKET,
+    TOWER_KEY,
+    ARENA_KEY,
+    CLOVER,
+    GP,
+    CP,
+    VIP_POINT,
+    LUCKY_COIN,
+    GC,
+    SOCKET_GEM,
+    UNDIFINED,
+    RANDOM_EQUIPMENT
+}

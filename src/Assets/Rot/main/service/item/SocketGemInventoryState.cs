@@ -1,0 +1,6 @@
+public enum SocketGemInventoryState
+{
+    EQUIP, //--> LOGIC ++
+    UPGRADE, //--> UI ++
+    NONE //--> Scenario, Upgrade
+}

@@ -1,0 +1,7 @@
+namespace rot.sea.guild.notify
+{
+    public enum NotifyType
+    {
+        CHAT, TOOLTIP, EVENT, ITEM
+    }
+}

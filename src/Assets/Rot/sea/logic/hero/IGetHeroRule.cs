@@ -1,0 +1,4 @@
+public interface IGetHeroRule
+{
+    bool IsSuitableConditions(HeroAdvanceStats heroAdvanceStats);
+}

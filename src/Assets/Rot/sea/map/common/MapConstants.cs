@@ -1,0 +1,5 @@
+public enum ReceiveCollectDataReason
+{
+    DEFAULT,
+    STORY
+}

@@ -1,0 +1,12 @@
+namespace rot.sea.pvp
+{
+    public enum RewardType
+    {
+        Gold,
+        Clover,
+        RandomCoupon,
+        Gems,
+        RaidTicket,
+        Gp
+    }
+}

@@ -1,0 +1,10 @@
+namespace rot.sea.pvp
+{
+
+
+    public enum SecondArenaRewardType
+    {
+        SEASONAL,
+        INITIAL
+    }
+}

@@ -1,0 +1,9 @@
+using strange.extensions.signal.impl;
+
+namespace rot.main.guild
+{
+	public class ShowGuildInnPopupSignal : Signal
+	{
+
+	}
+}

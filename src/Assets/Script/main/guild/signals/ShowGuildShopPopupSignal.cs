@@ -1,0 +1,10 @@
+using strange.extensions.signal.impl;
+
+namespace rot.main.guild
+{
+    public class ShowGuildShopPopupSignal : Signal 
+    {
+
+        
+    }
+}

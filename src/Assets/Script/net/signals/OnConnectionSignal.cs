@@ -1,0 +1,8 @@
+using strange.extensions.command.impl;
+using strange.extensions.signal.impl;
+using Sfs2X.Entities;
+using Sfs2X.Entities.Data;
+
+public class OnConnectionSignal : Signal<bool>
+{
+}

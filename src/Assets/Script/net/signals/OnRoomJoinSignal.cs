@@ -1,0 +1,16 @@
+using strange.extensions.command.impl;
+using strange.extensions.signal.impl;
+using Sfs2X.Entities;
+using Sfs2X.Entities.Data;
+
+using rot.net;
+
+public class OnRoomJoinSignal : Signal<Room>
+{
+}
+public class OnUserEnterRoomSignal : Signal<Room, User>
+{
+}
+public class OnUserExitRoomSignal : Signal<Room, User>
+{
+}

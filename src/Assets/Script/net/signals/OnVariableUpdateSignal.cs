@@ -1,0 +1,9 @@
+using System.Collections;
+using strange.extensions.command.impl;
+using strange.extensions.signal.impl;
+using Sfs2X.Entities;
+using Sfs2X.Entities.Data;
+
+public class OnUserUpdateVariablesSignal : Signal<User, ArrayList>
+{
+}

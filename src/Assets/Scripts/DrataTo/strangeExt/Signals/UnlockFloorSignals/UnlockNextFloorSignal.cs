@@ -1,0 +1,7 @@
+using strange.extensions.signal.impl;
+using strange.extensions.dispatcher.eventdispatcher.api;
+
+public class UnlockNextFloorSignal : Signal<UnlockNextFloorParameter>{
+	
+	
+}

@@ -1,0 +1,6 @@
+using strange.extensions.signal.impl;
+using strange.extensions.dispatcher.eventdispatcher.api;
+
+public class UserSyncGemSignal : Signal<UserSyncGemParameter> {
+
+}

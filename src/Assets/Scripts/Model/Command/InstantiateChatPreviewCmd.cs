@@ -1,0 +1,12 @@
+using strange.extensions.command.impl;
+using UnityEngine;
+
+class InstantiateChatPreviewCmd : Command
+{
+    [Inject]
+    public GameObject anchor { get; set; }
+
+    public override void Execute()
+    {
+    }
+}

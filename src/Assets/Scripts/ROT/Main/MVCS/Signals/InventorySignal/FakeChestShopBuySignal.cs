@@ -1,0 +1,10 @@
+using rot.net.model;
+using strange.extensions.signal.impl;
+
+
+namespace rot.main.signals
+{
+    public class FakeChestShopBuySignal:Signal<ItemInfo[]>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using strange.extensions.signal.impl;
+
+namespace rot.main.signals
+{
+    public class ShowSellScrollPopupSignal:Signal<CombineScrollCollectData>
+    {
+        
+    }
+}

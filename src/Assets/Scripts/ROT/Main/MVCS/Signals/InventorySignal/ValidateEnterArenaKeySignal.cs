@@ -1,0 +1,10 @@
+using strange.extensions.signal.impl;
+using UnityEngine;
+
+namespace rot.main.signals
+{
+    public class ValidateEnterArenaKeySignal:Signal<EventDelegate>
+    {
+        
+    }
+}

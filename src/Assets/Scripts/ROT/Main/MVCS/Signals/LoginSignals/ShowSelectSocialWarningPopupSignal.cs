@@ -1,0 +1,9 @@
+using UnityEngine;
+using strange.extensions.signal.impl;
+
+namespace rot.main.signals
+{
+    public class ShowSelectSocialWarningPopupSignal:Signal<ShowSelectSocialDataWarningPopupParameter>
+    {
+    }
+}

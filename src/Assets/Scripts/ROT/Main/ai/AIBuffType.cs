@@ -1,0 +1,7 @@
+namespace rot.main.ai {
+	public enum AIBuffType
+	{
+		ONE_TIME,
+		PER_ACTION
+	}
+}

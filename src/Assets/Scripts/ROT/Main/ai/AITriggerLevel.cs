@@ -1,0 +1,8 @@
+namespace rot.main.ai {
+	public enum AITriggerLevel
+	{
+		DEFAULT,
+		ON_COOLDOWN,
+		SUPER = 2
+	}
+}

@@ -1,0 +1,17 @@
+namespace rot.main.ai {
+	public enum ActionTriggerType {
+		NOT_IN_RANGE_ATK,			//0
+		NOT_IN_RANGE_SKILL,
+		FUTHER_THAN_RANGE,
+		CLOSER_THAN_RANGE,
+		BEING_HIT,
+		DEDUCT_OVER_TIME,			//5
+		MISSED_ATK,
+		MOVING_TIME,
+		HP_DROP_PERCENTAGE,
+		SELF_STATUS,
+		PLAYER_STATUS,				//10
+		AFTER_ACTION,
+		AFTER_PLAYER_ACTION
+	}
+}

@@ -1,0 +1,11 @@
+namespace rot.main.dailyboss {
+	public enum DailyBossDifficulty
+	{
+		ONE,
+		TWO,
+		THREE,
+		FOUR,
+		FIVE,
+		SIX
+	}
+}

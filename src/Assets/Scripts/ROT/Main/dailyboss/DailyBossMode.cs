@@ -1,0 +1,8 @@
+namespace rot.main.dailyboss {
+	public enum DailyBossMode
+	{
+		GUARDIAN,
+		MARKSMAN,
+		BEAUTY
+	}
+}

@@ -1,0 +1,10 @@
+namespace rot.main.dailyboss {
+	public enum DailyBossRewardType
+	{
+		GOLD,
+		HERO,
+		WEAPON,
+		ARMOR,
+		ACCESSORY
+	}
+}

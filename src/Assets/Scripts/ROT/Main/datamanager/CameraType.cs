@@ -1,0 +1,7 @@
+namespace rot.main.datamanager {
+	public enum CameraType
+	{
+		AUTO,
+		MANUAL
+	}
+}

@@ -1,0 +1,8 @@
+namespace rot.main.defense {
+	public enum DefenseModeDifficulty
+	{
+		ONE,
+		TWO,
+		THREE
+	}
+}

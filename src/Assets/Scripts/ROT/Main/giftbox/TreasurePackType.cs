@@ -1,0 +1,7 @@
+namespace rot.main.giftbox {
+	public enum TreasurePackType
+	{
+		NORMAL_MONTHLY,
+		PREMIUM_MONTHLY
+	}
+}

@@ -1,0 +1,6 @@
+namespace rot.main.guild {
+    public enum GuildMemberListPopupViewStatus {
+        VIEW_INFO,
+        KICK
+    }
+}

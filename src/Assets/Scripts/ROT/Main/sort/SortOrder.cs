@@ -1,0 +1,6 @@
+namespace rot.main.sort {
+	public enum SortOrder {
+		ASCENDING,
+		DESCENDING
+	}
+}

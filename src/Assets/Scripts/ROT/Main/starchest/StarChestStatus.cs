@@ -1,0 +1,7 @@
+namespace rot.main.starchest {
+    public enum StarChestStatus {
+        LOCK,
+        UNLOCK,
+        CLAIMED
+    }
+}

@@ -1,0 +1,7 @@
+namespace rot.main.story {
+    public enum DialogTrigger {
+        START,
+        END,
+        SPECIAL
+    }
+}

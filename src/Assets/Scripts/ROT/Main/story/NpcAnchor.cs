@@ -1,0 +1,6 @@
+namespace rot.main.story {
+    public enum NpcAnchor {
+        LEFT,
+        RIGHT
+    }
+}

@@ -1,0 +1,8 @@
+namespace rot.main.systems {
+	public enum GameSceneState {
+		Begin,
+		Processing,
+		ChangeWave,
+		End
+	}
+}

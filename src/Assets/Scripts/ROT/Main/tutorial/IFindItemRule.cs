@@ -1,0 +1,5 @@
+namespace rot.main.tutorial {
+    public interface IFindItemRule {
+        bool IsSuitableCondition(int collectID);
+    }
+}

@@ -1,0 +1,6 @@
+namespace rot.main.view {
+    public enum BossHpBarType {
+        NORMAL_BOSS,
+        GUILD_BOSS
+    }
+}

@@ -1,0 +1,7 @@
+namespace rot.main.view {
+	public enum DungeonNodeState
+	{
+		ENABLE,
+		DISABLE
+	}
+}

@@ -1,0 +1,7 @@
+namespace rot.main.view {
+    public enum GrandRewardState {
+        Done,
+        CurReward,
+        FutureReward
+    }
+}

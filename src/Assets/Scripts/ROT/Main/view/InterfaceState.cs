@@ -1,0 +1,6 @@
+namespace rot.main.view {
+	public enum InterfaceState {
+		ChangeWave,
+		Processing
+	}
+}

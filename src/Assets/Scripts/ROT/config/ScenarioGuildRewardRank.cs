@@ -1,0 +1,8 @@
+namespace rot.config {
+	public enum ScenarioGuildRewardRank {
+		First,
+		Second,
+		Third,
+		Others
+	}
+}

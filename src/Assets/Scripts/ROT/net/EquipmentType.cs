@@ -1,0 +1,8 @@
+namespace rot.net {
+    public enum EquipmentType {
+        Undefined,
+        Weapon,
+        Armor,
+        Accessory
+    }
+}

@@ -1,0 +1,19 @@
+namespace rot.net {
+    public enum ErrorCode {
+        INVALID_CLIENT_VERSION = 1217,
+        INVALID_TEST_CODE = 1218,
+        INVALID_USERNAME = 1219,
+        INTERNAL_ERROR = 1220,
+        INVALID_SOCIAL_NETWORK = 1221,
+        INVALID_LOGIN_MODE = 1222,
+        INVALID_USERDATA_SOURCE = 1223,
+        INVALID_TOKEN = 1224,
+        INVALID_USERDATA_SOURCE_SELECTED = 1225,
+        USERDATA_SELECTION = 1226,
+        USERDATA_READ = 1227,
+        INVALID_ACTION = 1228,
+        BLOCKED_ACCOUNT = 1229,
+       
+    }
+    
+}

@@ -1,0 +1,6 @@
+namespace rot.net {
+    public enum LoginMode {
+        Guest,
+        SocialNetwork
+    }
+}

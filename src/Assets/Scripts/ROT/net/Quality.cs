@@ -1,0 +1,10 @@
+namespace rot.net {
+    public enum Quality {
+        Undefined,
+        White,
+        Green,
+        Blue,
+        Purple,
+        Orange,
+    }
+}

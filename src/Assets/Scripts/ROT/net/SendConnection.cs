@@ -1,0 +1,5 @@
+namespace rot.net {
+    public interface SendConnection {
+        void sendConnection();
+    }
+}

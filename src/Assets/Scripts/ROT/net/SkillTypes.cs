@@ -1,0 +1,8 @@
+namespace rot.net {
+    public enum SkillTypes {
+        Undefined,
+        Primary,
+        Active,
+        Passive
+    }
+}

@@ -1,0 +1,7 @@
+namespace rot.net {
+    public enum SocialNetwork {
+        Facebook,
+        Google,
+        Yoyo,
+    }
+}

@@ -1,0 +1,7 @@
+namespace rot.net {
+    public enum Status {
+        Good,
+        Crowded,
+        Full
+    }
+}

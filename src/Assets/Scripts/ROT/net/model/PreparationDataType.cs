@@ -1,0 +1,8 @@
+namespace rot.net.model {
+	public enum PreparationDataType {
+		Hero,
+		Scroll,
+		Equipment,
+		Gold
+	}
+}

@@ -1,0 +1,8 @@
+namespace rot.net.model.send {
+    public enum IapActionSource {
+        Unknow,
+        Old_BuyGem,
+        Special_Treasure,
+        Event_Package
+    }
+}

@@ -1,0 +1,7 @@
+namespace rot.net.model.send {
+	public enum SeasonId
+	{
+		PreviousSeason,
+		CurrentSeason
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class NpcView : MonoBehaviour
+{
+	public TutorialNpc npc;
+}

@@ -1,0 +1,15 @@
+using rot.net;
+
+namespace Assets.Scripts.command.Network.send
+{
+    public class SendSlotMachineDoSpinCommand : strange.extensions.command.impl.Command
+    {
+        [Inject]
+        public ROTConnector Connector { set; get; }
+
+        public override void Execute()
+        {
+            Connector.SendSlotMachineDoSpinRequest();
+        }
+    }
+}

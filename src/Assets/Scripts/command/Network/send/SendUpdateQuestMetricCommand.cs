@@ -1,0 +1,19 @@
+using rot.net;
+using rot.net.model.send;
+
+namespace Assets.Scripts.command.Network.send
+{
+    public class SendUpdateQuestMetricCommand : strange.extensions.command.impl.Command
+    {
+        [Inject]
+        public SendUpdateQuestMetric send { set; get; }
+
+        [Inject]
+        public ROTConnector connector { set; get; }
+
+        public override void Execute()
+        {
+            connector.SendUpdateQuestMetricRequest(send);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using drataTo.Utils.Core;
+using rot.main.datamanager;
+using Sfs2X.Entities.Data;
+using rot.main.view;
+
+namespace rot.command.Network.receive
+{
+    public class OnClaimSecondArenaEndSeasonRewardStatusCommand : strange.extensions.command.impl.Command
+    {
+        [Inject] public RecNotifyApiStatus status { get; set; }
+
+        public override void Execute()
+        {
+            GameLog.NetworkApiStatusLog(status);
+            string error = Localization.Get(status.statusCode.ToString());
+
+            var parameter = new ErrorPopupParameter(error, LocalizationText.OK);
+            Service.Get<SignalManager>().showErrorPopupSignal.Dispatch(parameter);
+        }
+    }
+}

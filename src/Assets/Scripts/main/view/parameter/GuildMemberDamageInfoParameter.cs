@@ -1,0 +1,5 @@
+namespace rot.main.view {
+    public class GuildMemberDamageInfoParameter {
+
+    }
+}

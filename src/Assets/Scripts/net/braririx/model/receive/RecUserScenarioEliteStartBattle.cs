@@ -1,0 +1,4 @@
+public class RecUserScenarioEliteStartBattle : RecUserScenarioStartBattle
+{
+    public int questId;
+}

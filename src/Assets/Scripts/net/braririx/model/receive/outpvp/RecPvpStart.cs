@@ -1,0 +1,9 @@
+namespace rot.net.model.receive
+{
+    public class RecPvpStart
+    {
+        public string battleId;
+        public int currentKey;
+        public int seed;
+    }
+}

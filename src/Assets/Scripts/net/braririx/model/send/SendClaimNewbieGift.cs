@@ -1,0 +1,22 @@
+using core.drataTo.Network;
+
+namespace rot.net.model.send
+{
+    public class SendClaimNewbieGift : BaseReq
+    {
+        private int giftId;
+
+        public SendClaimNewbieGift(int giftId) : base(CmdId.CLAIM_NEWBIE_GIFT.ToString())
+        {
+            this.giftId = giftId;
+        }
+
+        public override Sfs2X.Entities.Data.ISFSObject GetParams()
+        {
+            Sfs2X.Entities.Data.ISFSObject param = base.GetParams();
+            param.PutInt("giftId", giftId);
+
+            return param;
+        }
+    }
+}

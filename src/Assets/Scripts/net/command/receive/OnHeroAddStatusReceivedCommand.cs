@@ -1,0 +1,14 @@
+using drataTo.Utils.Core;
+using rot.main.datamanager;
+
+public class OnHeroAddStatusReceivedCommand : strange.extensions.command.impl.Command
+{
+    [Inject]
+    public RecNotifyApiStatus status { get; set; }
+
+    public override void Execute()
+    { 
+        Service.Get<SignalManager>().showErrorPopupSignal.Dispatch(new ErrorPopupParameter(Localization.Get(status.statusCode.ToString()), LocalizationText.OK_UPCASE));
+        Service.Get<SignalManager>().hideBlockInputPopupSignal.Dispatch();
+    }
+}

@@ -1,0 +1,9 @@
+public class RecDownloadConfig : BaseRecModel
+{
+	public string configName;
+    public string configContent;
+
+    public RecDownloadConfig()
+    {
+    }
+}

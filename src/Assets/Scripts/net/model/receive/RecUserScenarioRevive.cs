@@ -1,0 +1,5 @@
+public class RecUserScenarioRevive : BaseRecModel
+{
+    public bool result;
+	public int currentGem;
+}

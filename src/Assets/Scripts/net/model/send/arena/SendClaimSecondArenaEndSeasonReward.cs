@@ -1,0 +1,11 @@
+using core.drataTo.Network;
+
+namespace rot.net.model.send
+{
+	public class SendClaimSecondArenaEndSeasonReward : BaseReq
+	{
+        public SendClaimSecondArenaEndSeasonReward() : base(CmdId.CLAIM_SECOND_ARENA_END_SEASON_REWARD.ToString())
+        {
+        }
+    }
+}

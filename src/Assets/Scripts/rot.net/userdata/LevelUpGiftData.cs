@@ -1,0 +1,12 @@
+namespace rot.net
+{
+    public class LevelUpGiftData
+    {
+        public int[] receivedGifts;
+        public int[] claimedGifts;
+
+        public LevelUpGiftData()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using strange.extensions.signal.impl;
+using rot.command.Network.receive;
+
+namespace rot.main.signals
+{
+    public class MetricAchievementSignal : Signal<command.MetricAchievementSendingData> { }
+    public class AchievementRewardReceivedSignal : Signal<int> { }
+    public class AchievementServerRespondSignal : Signal<command.AchievementData> { }
+    public class ShowAchievementPopupSignal : Signal<int> { }
+    public class PopulateAchievementFromUserDataSignal : Signal<net.AchievementData> { }
+    public class AchievementShortcutSignal : Signal<string> { }
+}

@@ -1,0 +1,10 @@
+using strange.extensions.signal.impl;
+using rot.command.Network;
+using rot.command.Network.receive;
+
+using rot.common.controls;
+
+namespace rot.main.signals
+{
+    public class ShowEquipmentPopupSignal : Signal<int>{}
+}

@@ -1,0 +1,7 @@
+using strange.extensions.signal.impl;
+using rot.common.controls;
+
+namespace rot.main.signals
+{
+    public class ShowEquipmentInfoPopupSignal : Signal<EquipmentCollectData>{}
+}

@@ -1,0 +1,7 @@
+using strange.extensions.signal.impl;
+using rot.main.view;
+
+namespace rot.main.signals
+{
+    public class ShowFirstTopupPopupSignal : Signal<ShowPopupNotifyParameter>{}
+}

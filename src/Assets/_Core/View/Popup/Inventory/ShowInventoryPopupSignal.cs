@@ -1,0 +1,5 @@
+using strange.extensions.signal.impl;
+namespace rot.main.signals
+{
+    public class ShowInventoryPopupSignal : Signal<ShowInventoryParameter> {}
+}

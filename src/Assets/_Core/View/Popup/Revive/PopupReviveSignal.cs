@@ -1,0 +1,8 @@
+using strange.extensions.signal.impl;
+using rot.common.controls;
+
+namespace rot.main.signals
+{
+    public class PopupReviveSignal : Signal
+    {    }
+}

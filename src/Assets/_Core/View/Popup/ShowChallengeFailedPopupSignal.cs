@@ -1,0 +1,8 @@
+using strange.extensions.signal.impl;
+using rot.main.view;
+
+namespace rot.main.signals
+{
+    public class ShowChallengeFailedPopupSignal : Signal<ShowPopupNotifyParameter>
+    {}
+}

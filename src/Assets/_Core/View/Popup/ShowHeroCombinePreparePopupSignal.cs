@@ -1,0 +1,9 @@
+using strange.extensions.signal.impl;
+
+using rot.config;
+
+namespace rot.main.signals 
+{
+	public class ShowHeroCombinePreparePopupSignal : Signal<HeroCombinePrepareParameter> 
+	{}
+}

@@ -1,0 +1,9 @@
+using strange.extensions.signal.impl;
+
+using rot.main.view;
+
+namespace rot.main.signals 
+{
+	public class ShowSummonResultPopupSignal : Signal<SummonHeroResultParameter> 
+	{}
+}

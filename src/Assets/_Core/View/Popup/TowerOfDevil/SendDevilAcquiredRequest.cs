@@ -1,0 +1,4 @@
+using strange.extensions.signal.impl;
+using rot.core.csharp;
+
+public class SendDevilAcquiredRequest : Signal<int> { }

@@ -1,0 +1,2 @@
+using strange.extensions.signal.impl;
+public class StartTowerOfDevilRequestCallBack : Signal<StartTowerOfDevilParameter>{}

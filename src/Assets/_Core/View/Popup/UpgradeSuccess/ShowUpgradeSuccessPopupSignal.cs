@@ -1,0 +1,7 @@
+using strange.extensions.signal.impl;
+using rot.config;
+
+namespace rot.main.signals
+{
+    public class ShowUpgradeSuccessPopupSignal : Signal<ShowUpgradeSuccessParameter>{}
+}

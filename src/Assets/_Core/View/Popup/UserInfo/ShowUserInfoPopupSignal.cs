@@ -1,0 +1,7 @@
+using strange.extensions.signal.impl;
+using rot.command.Network;
+
+namespace rot.main.signals
+{
+    public class ShowUserInfoPopupSignal : Signal{}
+}

@@ -1,0 +1,8 @@
+using strange.extensions.signal.impl;
+using rot.config;
+using Sfs2X.Entities.Data;
+
+namespace rot.main.signals
+{
+    public class ShowEquipmentBuyConfirmPopupSignal : Signal<ShopItemProductInfo, Signal<ISFSObject>>{}
+}

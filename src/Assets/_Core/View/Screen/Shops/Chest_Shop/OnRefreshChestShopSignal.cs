@@ -1,0 +1,6 @@
+using strange.extensions.signal.impl;
+
+namespace rot.main.shopsignals
+{
+    public class OnRefreshChestShopSignal : Signal{}
+}

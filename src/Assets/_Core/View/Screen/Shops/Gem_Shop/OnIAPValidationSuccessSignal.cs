@@ -1,0 +1,7 @@
+using strange.extensions.signal.impl;
+using core.drataTo.Network;
+
+namespace rot.main.shopsignals
+{
+    public class OnIAPValidationSuccessSignal : Signal<RecPurchaseValidationResult> {}
+}

@@ -1,0 +1,7 @@
+using strange.extensions.signal.impl;
+using rot.command.Network.receive;
+
+namespace rot.main.shopsignals
+{
+    public class ShowKeyShopPopupSignal : Signal{}
+}

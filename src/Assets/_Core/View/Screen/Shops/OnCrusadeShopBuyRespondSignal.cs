@@ -1,0 +1,9 @@
+using strange.extensions.signal.impl;
+using Sfs2X.Entities.Data;
+
+namespace rot.main.signals 
+{
+	public class OnCrusadeShopBuyRespondSignal : Signal<ISFSObject> 
+	{
+	}
+}

@@ -1,0 +1,6 @@
+using strange.extensions.signal.impl;
+
+namespace rot.main.signals
+{
+    public class ShowCrusadeShopPopupSignal : Signal {}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public enum EntityGroupType
+{
+    ALLIANCE,
+    ENEMY
+}
+public enum EntityTagType
+{
+    LEADER,
+    BOSS,
+    PORTAL,
+    NULL
+}

@@ -1,0 +1,12 @@
+public enum GameMode
+{
+    NONE   = 0,
+    DUNGEON = 1,
+    PVP = 2,
+    TOWER = 3,
+    OFFLINEMODE = 4,
+    CRUSADE = 5,
+    DAILY = 6,
+    DEFENSE = 7,
+    GUILD = 8
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+
+public static class SceneConstants
+{
+    public const string TEAM_FORMATION = "TeamEditor";
+    public const string WORLD_MAP = "WorldMap";
+    public const string BATTLE = "BattleArena";
+}

@@ -1,0 +1,5 @@
+public enum EquipmentInventoryState
+{
+    EQUIP,
+    ENHANCE
+}

@@ -1,0 +1,5 @@
+public enum InventoryTabType
+{
+    HERO,
+    SCROLL
+}

@@ -1,0 +1,5 @@
+public enum SellSource
+{
+    HERO_AND_SCROLL_POPUP,
+    EQUIPMENT_POPUP
+}

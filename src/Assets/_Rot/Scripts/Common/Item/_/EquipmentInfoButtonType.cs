@@ -1,0 +1,9 @@
+public enum EquipmentInfoButtonType
+{
+    CLOSE=0,
+    EQUIP,
+    UNEQUIP,
+    SELL,
+    ENHANCE,
+    ADD_GEM
+}

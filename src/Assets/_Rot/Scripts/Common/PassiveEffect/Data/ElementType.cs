@@ -1,0 +1,8 @@
+public enum ElementType
+{
+    BurnElement,
+    PoisonElement,
+    FreezeElement,
+    ShockElement,
+    None
+}

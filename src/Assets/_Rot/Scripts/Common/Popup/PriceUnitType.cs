@@ -1,0 +1,6 @@
+public enum PriceUnitType
+{
+    GOLD = 0,
+    GEM = 1,
+    REAL_MONEY = 2
+}

@@ -1,0 +1,26 @@
+public enum GameEvent
+{
+    SelfAsCaster_StartAtk,
+    SelfAsCaster_StartSkill,
+    SelfAsCaster_FirstAtkHitTarget,
+    SelfAsCaster_FirstSkillHitTarget,
+    SelfAsCaster_BeforeCalHit,
+    SelfAsTarget_BeforeCalHit,
+    SelfAsCaster_AtkHitATarget,
+    SelfAsCaster_SkillHitATarget,
+    SelfAsCaster_BEHitATarget,
+    SelfAsTarget_BeingHitByAtk,
+    SelfAsTarget_BeingHitBySkill,
+    SelfAsTarget_BeingHitByBE,
+    SelfAsCaster_AttackFail,
+    SelfAsCaster_AfterAtkDealdam,
+    SelfAsCaster_AfterSkillDealdam,
+    SelfAsCaster_AfterHealOther,
+    SelfAsTarget_AfterTakenDamByAtk,
+    SelfAsTarget_AfterTakenDamBySkill,
+    SelfAsTarget_AfterBeingHealed,
+    SelfAsCaster_KilledTarget,
+    SelfAsTarget_Death,
+    SelfAsCaster_AddBEToOther,
+    SelfAsTarget_GotBonusEffect
+}

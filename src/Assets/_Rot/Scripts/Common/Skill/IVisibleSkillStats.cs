@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+public interface ISkillStats
+{
+    bool IsValid();
+    bool HasCooldown();
+    bool CanLevelUp();
+    int MaxLevel();
+    Dictionary<int, List<SkillLevelUpStatChange>> LevelUpStatChange();
+}

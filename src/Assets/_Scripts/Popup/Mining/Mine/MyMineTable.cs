@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MyMineTable : MonoBehaviour {
+    public void Show() {
+        NGUITools.SetActive(gameObject, true);
+    }
+
+    public void Hide() {
+        NGUITools.SetActive(gameObject, false);
+    }
+}

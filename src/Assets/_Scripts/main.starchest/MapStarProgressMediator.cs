@@ -1,0 +1,50 @@
+using strange.extensions.mediation.impl;
+using rot.main.signals;
+
+namespace rot.main.starchest
+{
+    public class MapStarProgressMediator : Mediator
+    {
+        [Inject]
+        public MoveToWorldMapRegion moveSignal { get; set; }
+
+        [Inject]
+        public MapStarProgressView view { get; set; }
+
+        [Inject]
+        public ChangeScenarioModeSignal changeScenarioModeSignal { get; set; }
+
+        [Inject]
+        public ChangeScenarioMapDifficultySignal changeScenarioMapDifficultySignal { get; set; }
+
+		[Inject]
+		public UpdateStarChestStatusSignal updateStarChestStatusSignal { get; set; }
+
+		[Inject]
+		public ChangeWorldmapRegionSignal changeWorldmapRegionSignal { get; set; }
+
+		public override void OnRegister ()
+		{
+            changeScenarioModeSignal.AddListener(view.ChangeScenarioMode);
+            moveSignal.AddListener(view.MoveToMapWithDungeonId);
+            changeScenarioMapDifficultySignal.AddListener(view.ChangeMapDifficulty);
+			updateStarChestStatusSignal.AddListener(view.UpdateData);
+			changeWorldmapRegionSignal.AddListener(view.ChangeMapRegion);
+
+			view.Init();
+		}
+
+		public override void OnRemove ()
+		{
+            changeScenarioModeSignal.RemoveListener(view.ChangeScenarioMode);
+            moveSignal.RemoveListener(view.MoveToMapWithDungeonId);
+            changeScenarioMapDifficultySignal.RemoveListener(view.ChangeMapDifficulty);
+			updateStarChestStatusSignal.RemoveListener(view.UpdateData);
+			changeWorldmapRegionSignal.RemoveListener(view.ChangeMapRegion);
+		}
+
+        void OnDestroy() {
+            OnRemove();
+        }
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class StarChestItemView : MonoBehaviour {
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,31 @@
+using strange.extensions.mediation.impl;
+using UnityEngine;
+using rot.main.signals;
+
+    namespace rot.main.view {
+    public class ToDRoofMediator : Mediator {
+        [Inject]
+        public ToDRoofView view {
+            get;
+            set;
+        }
+        [Inject]
+        public ChangeToDTowerSignal changeToDTowerSignal {
+            get;
+            set;
+        }
+
+        public override void OnRegister() {
+            changeToDTowerSignal.AddListener(view.SetRoofTexture);
+        }
+
+        public override void OnRemove() {
+            changeToDTowerSignal.RemoveListener(view.SetRoofTexture);
+        }
+
+        void OnDestroy() {
+            OnRemove();
+        }
+
+    }
+    }

@@ -1,0 +1,11 @@
+namespace Utils.Conditional
+{
+    public enum RandomMoveCoordinates
+    {
+        None,
+        XY,
+        XZ,
+        YZ,
+        XYZ
+    }
+}

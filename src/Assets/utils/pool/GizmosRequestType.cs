@@ -1,0 +1,7 @@
+namespace Telriro.Common.Pooling
+{
+    public enum GizmosRequestType
+    {
+        Sphere,Line
+    }
+}

@@ -1,0 +1,63 @@
+/// <summary>
+/// Constant name สำหรับ attribute ต่างๆ
+/// </summary>
+public class AttributeName {
+
+    public const string ATKPW = "atkPw";
+    public const string ATKSPD = "atkSpd";
+    public const string CCRES = "ccres";
+    public const string CRIT_CHANCE = "critchance";
+    public const string DEFPW = "defPw";
+    public const string DODGE = "dodge";
+    public const string IGNORE_ARMOR = "ignoreArmor";
+    public const string MAX_CRIT = "maxCrit";
+    public const string MAX_HP = "maxHP";
+    public const string MIN_CRIT = "minCrit";
+    public const string MOV_SPD = "moveSPd";
+    public const string RES_ALL = "resALL";
+    public const string RES_SHOCK = "resShock";
+    public const string RES_FIRE = "resFire";
+    public const string RES_FREEZE = "resIce";
+    public const string RES_MELEE = "resMelee";
+    public const string RES_POISON = "resPoison";
+    public const string RES_RANGE = "resRange";
+    public const string RES_WATER = "resWater";
+    public const string RES_ELE = "resEle";
+    public const string ACTIVE_SKILL_PW = "skillPow";
+    public const string ACTIVE_SKILL_CD = "SkilCooldown";
+    public const string BONUS_EFFECT_PW = "SkillBonusPower";
+    public const string ATK_RANGE = "atkRange";
+    public const string ENCHANT_EXP = "enchantExp";
+    public const string ENCHANT_LV = "enchantLv";
+    public const string HERO_EXP = "heroExp";
+    public const string COLLECT_ID = "collectID";
+    public const string ACTIVE_SKILL_RATE = "skillrate";
+    public const string GOLD_DROP = "golddrop";
+    public const string BONUS_EFFECT_DURATION = "bonusEffectDuration";
+    public const string SUMMON_TIME = "sumDuration";
+    public const string MOVSPD_RATE = "movSpdRate";
+    public const string COMBO_RATE = "comboRate";
+    public const string CRIT_DAMAGE = "critDamage";
+    public const string BONUS_EFFECT_RATE = "bonusEffectRate";
+    public const string RANGE_BLOCK_DAMAGE = "rangeBlockDamage";
+    public const string MELEE_BLOCK_DAMAGE = "meleeBlockDamage";
+    public const string HP_REMAIN_PERCENT = "hpRemainPercent";
+    public const string HERO_ELEMENT_TYPE = "HeroElementType";
+    public const string DEFENSE_POINT = "defensePoint";
+    public const string KNOCKBACK_LEVEL = "knocbackLevel";
+    public const string SELF_KNOCKBACK_LEVEL = "selfKnocbackLevel";
+    public const string SKILL_KNOCKBACK_LEVEL = "skillKnocbackLevel";
+    public const string ACTIVE_SKILL_LEVEL = "activeSkillLevel";
+    public const string PRIMARY_SKILL1_PW = "primarySkill1Pw";
+    public const string PRIMARY_SKILL2_PW = "primarySkill2Pw";
+    public const string PRIMARY_SKILL3_PW = "primarySkill3Pw";
+    public const string SKILL_MUL_BONUS = "skillMulBonus";
+    public const string PASSIVE_SKILL_PW = "passiveSkillPw";
+    public const string PASSIVE_SKILL_RATE = "passiveSkillRate";
+    public const string PASSIVE_SKILL_COOLDOWN = "passiveSkillCd";
+    public const string PASSIVE_SKILL_COOKIE = "passiveSkillCookie";
+    public const string SUBCLASS = "subClas";
+    public const string MAINCLASS = "mainClass";
+    public const string EQUIPMENT_SKILL = "customSkill";
+    public const string PASSIVE_ENABLE = "passiveEnable";
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+using strange.extensions.context.api;
+using strange.extensions.command.impl;
+
+using drataTo.Utils.Core;
+
+using rot.main.datamanager;
+using rot.main.command;
+using rot.main.mediator;
+
+public class OnChangeEquipmentSlotSelectedCmd : Command {
+
+
+    public OnChangeEquipmentSlotSelectedCmd()
+    {
+    }
+
+    public override void Execute()
+    {
+
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+using strange.extensions.context.api;
+using strange.extensions.command.impl;
+
+using drataTo.Utils.Core;
+
+using rot.main.datamanager;
+using rot.main.command;
+using rot.main.mediator;
+
+public class ShowEquipmentRankUpConfirmPopup: BaseShowPopupCmd {
+    public ShowEquipmentRankUpConfirmPopup()
+    {
+    }
+
+    public override void Execute()
+    {
+    }
+
+    protected override string GetAssetPath()
+    {
+        return "GUIPrefabs/Popup/EquipmentRankUpConfirmPopup";
+    }
+
+    protected override string GetInjectName()
+    {
+        return string.Empty;
+    }
+}

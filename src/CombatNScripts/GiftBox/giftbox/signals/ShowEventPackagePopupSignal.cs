@@ -1,0 +1,8 @@
+using strange.extensions.signal.impl;
+
+namespace rot.main.giftbox
+{
+	public class ShowEventPackagePopupSignal : Signal<ShowPopupNotifyParameter>
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using rot.main.datamanager;
+using strange.extensions.signal.impl;
+
+namespace rot.main.signals.friend
+{
+    public class RemoveFriendRequestViewSignal: Signal<string>
+    {
+        
+    }
+}

@@ -1,0 +1,10 @@
+using strange.extensions.signal.impl;
+using Assets.Scripts.Main.models;
+using System.Collections.Generic;
+
+namespace rot.main.signals.gameEvent
+{
+    public class ShowReceiveGiftPopupWithDialogSignal : Signal<List<GiftInfo>, Signal<DialogInfos>, DialogInfos>
+    {
+    }
+}

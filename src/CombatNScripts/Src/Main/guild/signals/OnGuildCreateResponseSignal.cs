@@ -1,0 +1,8 @@
+using Assets.Scripts.net.model.userdata;
+using strange.extensions.signal.impl;
+
+namespace rot.main.guild
+{
+    public class OnGuildCreateResponseSignal: Signal<Assets.Scripts.net.model.userdata.Guild>
+    {}
+}

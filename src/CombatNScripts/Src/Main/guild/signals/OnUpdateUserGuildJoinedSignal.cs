@@ -1,0 +1,9 @@
+using Assets.Scripts.net.model.userdata;
+using strange.extensions.signal.impl;
+
+namespace rot.main.guild
+{
+    public class OnUpdateUserGuildJoinedSignal : Signal<Assets.Scripts.net.model.userdata.Guild>
+    {
+    }
+}

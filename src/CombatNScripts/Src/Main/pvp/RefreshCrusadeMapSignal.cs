@@ -1,0 +1,8 @@
+using rot.main.tornroad.datamanager;
+using strange.extensions.signal.impl;
+
+namespace rot.main.signals
+{
+    public class RefreshCrusadeMapSignal : Signal<bool>
+    {}
+}

@@ -1,0 +1,7 @@
+using strange.extensions.signal.impl;
+
+namespace rot.main.signals
+{
+	public class AddItemToInventorySignal : Signal<AddItemToInventoryParameters>
+	{}
+}

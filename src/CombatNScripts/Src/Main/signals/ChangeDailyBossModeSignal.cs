@@ -1,0 +1,9 @@
+using rot.main.tornroad.datamanager;
+using strange.extensions.signal.impl;
+
+namespace rot.main.dailyboss
+{
+    public class ChangeDailyBossModeSignal : Signal<DailyBossMode>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using rot.main.tornroad.datamanager;
+using strange.extensions.signal.impl;
+
+namespace rot.main.signals
+{
+    public class SetSystemSleepSignal: Signal
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using rot.net;
+using rot.net.model.send;
+using strange.extensions.command.impl;
+
+namespace Assets.Scripts.command.Network.send
+{
+    public class SendFuseSocketGemCommand : Command
+    {
+        [Inject]
+        public SendFuseSocketGem send { get; set; }
+
+        [Inject]
+        public ROTConnector connector { get; set; }
+
+        public override void Execute()
+        {
+            connector.SendFuseSocketGemRequest(send);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using rot.main.datamanager;
+using strange.extensions.signal.impl;
+
+namespace rot.main.signals.friend
+{
+    public class ShowFriendInfoSignal: Signal<FriendData, EventDelegate>
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using drataTo.Utils;
+using strange.extensions.command.impl;
+
+public class OnTowerAcquireHeroStatusCommand : Command
+{
+    public override void Execute()
+    {
+        GameLog.NetworkApiStatusLog(this.status);
+    }
+
+    [Inject]
+    public RecNotifyApiStatus status { get; set; }
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+using strange.extensions.mediation.impl;
+
+public class ReleaseNewHeroMaterialMediator : Mediator {
+}

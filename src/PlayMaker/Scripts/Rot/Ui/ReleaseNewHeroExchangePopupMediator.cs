@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ReleaseNewHeroExchangePopupMediator : MonoBehaviour {
+
+	void Start () {
+	
+	}
+
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,14 @@
+using strange.extensions.command.impl;
+
+public class InitPopupBackManagerCmd : Command
+{
+    public InitPopupBackManagerCmd()
+    {
+
+    }
+
+    public override void Execute()
+    {
+    	new PopupManager();
+    }
+}

@@ -1,0 +1,12 @@
+using rot.utils;
+
+namespace rot.utils
+{
+    public enum CellTriggerType
+    {
+        NONE,
+        ENEMYSPAWN,
+        DESTINATION,
+        MYSTIC_CHEST,
+    }
+}

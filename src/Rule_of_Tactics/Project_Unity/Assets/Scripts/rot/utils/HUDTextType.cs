@@ -1,0 +1,71 @@
+using System;
+
+namespace utils.hudtext
+{
+	[Serializable]
+	public enum HUDTextGroupType
+	{
+		NONE,
+
+		HP,
+		BUFF,
+		DEBUFF
+	}
+
+	[Serializable]
+	public enum HUDTextType
+	{
+		DMG,
+		CRIT_DMG,
+		RECEIVE_DMG,
+		HEAL,
+		BURN_DMG,
+		POISON_DMG,
+		FREEZE_DMG,
+		SHOCK_DMG,
+		BURN,
+		POISON,
+		FREEZE,
+		SHOCK,
+		ATK_UP,
+		ATK_SPD_UP,
+		CRIT_UP,
+		IMMUNITY,
+		SPD_UP,
+		DEF_UP,
+		ATK_DOWN,
+		ATK_SPD_DOWN,
+		DEF_DOWN,
+		SPD_DOWN,
+		CONFUSE,
+		STUN,
+		RESIST,
+		DODGE,
+		IGNORE_DEF,
+		CRIT_TEXT,
+		BLOCK_MELEE,
+		BLOCK_RANGE,
+		IMMU_DMG,
+		ROOTED,
+		SILENT,
+		ELE_FIRE_DMG,
+		ELE_WATER_DMG,
+		ELE_NATURE_DMG,
+		ELE_LIGHT_DMG,
+		ELE_DARK_DMG,
+		ELE_NEUTRAL_DMG,
+		WEAKER_DMG,
+		BLOCK_UP,
+		MARKED,
+		FORCE_ATK,
+		BLIND,
+		CD_REDUCE,
+		MARKED_DMG,
+		NONE,
+		LIFE_STEAL,
+		REGENERATION,
+		ALLRESIST_DOWN,
+
+		DISABLE_PASSIVE,
+    }
+}

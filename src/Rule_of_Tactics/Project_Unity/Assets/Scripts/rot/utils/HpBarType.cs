@@ -1,0 +1,11 @@
+namespace rot.utils
+{
+    public enum HpBarType
+    {
+        NONE,
+
+        SMALL,
+
+        MEDIUM,
+    }
+}

@@ -1,0 +1,12 @@
+using rot.utils;
+
+namespace rot.utils
+{
+    public enum MapCellType
+    {
+        NONE,
+        OBSTACLE,
+        TRIGGER,
+        ENEMYSPAWN,
+    }
+}

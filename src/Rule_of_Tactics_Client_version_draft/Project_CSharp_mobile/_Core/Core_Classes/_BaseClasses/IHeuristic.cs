@@ -1,0 +1,7 @@
+namespace rot.utils
+{
+    public interface IHeuristic
+    {
+        float CostEstimate(CellPos a, CellPos b);
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace utils.camshake
+{
+    [System.Serializable]
+    public enum ElementType
+    {
+        Constant,
+        Curve
+    }
+}

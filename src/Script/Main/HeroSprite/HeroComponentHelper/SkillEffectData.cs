@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace rot.effectEditor
+{
+    public class SkillEffectData : MonoBehaviour
+    {
+    }
+}

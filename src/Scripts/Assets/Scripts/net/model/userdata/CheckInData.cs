@@ -1,0 +1,7 @@
+namespace rot.net {
+	public class CheckInData : NewbieGiftData {
+	public CheckInData ()
+	{
+	}
+	}
+}

@@ -1,0 +1,9 @@
+namespace rot.net {
+	
+	public class CrusadeEquipment {
+		public EquipmentConfigId configId;
+		public int enhanceLevel;
+
+		public CrusadeEquipment(){}
+	}
+}

@@ -1,0 +1,4 @@
+namespace rot.main.defense {
+    public class DefenseModeMonsterView : rot.main.dailyboss.DailyBossMonsterView {
+    }
+}

@@ -1,0 +1,29 @@
+using drataTo.Utils.Core;
+using rot.main.datamanager;
+using strange.extensions.command.impl;
+using UtilsLib.Logic;
+
+namespace rot.command.Network.receive {
+
+	public class OnSendCloverStatusCommand : Command
+	{
+        [Inject]
+        public RecNotifyApiStatus status { get; set;}
+
+        public override void Execute()
+        {
+            GameLog.NetworkApiStatusLog(status);
+            if (!Service.Get<FriendDataManager>().isSendAllClover)
+            {
+                Service.Get<SignalManager>().showErrorPopupSignal.Dispatch(
+                    new ErrorPopupParameter(
+                        Localization.Get(status.statusCode.ToString()),
+                        LocalizationText.OK_UPCASE,
+                        null,
+                        ErrorPopupPriority.DEFAULT
+                    )
+                );
+            }
+        }
+	}
+}

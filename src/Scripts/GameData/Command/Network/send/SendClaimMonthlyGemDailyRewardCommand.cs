@@ -1,0 +1,16 @@
+using rot.net;
+using strange.extensions.command.impl;
+
+namespace Assets.Scripts.command.Network.send
+{
+    public class SendClaimMonthlyGemDailyRewardCommand : Command
+    {
+        [Inject]
+        public ROTConnector connector { get; set; }
+
+        public override void Execute()
+        {
+            connector.SendClaimMonthlyGemDailyRewardRequest();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using rot.net;
+using strange.extensions.command.impl;
+
+namespace Assets.Scripts.command.Network.send
+{
+    public class SendEndSecondArenaBattleCommand : Command
+    {
+        [Inject]
+        public String sessionId { get; set; }
+
+        [Inject]
+        public bool win { get; set; }
+
+        [Inject]
+        public ROTConnector connector { get; set; }
+
+        public override void Execute ()
+        {
+			connector.SendEndSecondArenaBattleRequest (sessionId, win);
+        }
+    }
+}

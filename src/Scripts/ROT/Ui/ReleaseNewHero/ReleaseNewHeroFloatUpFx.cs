@@ -1,0 +1,18 @@
+using UnityEngine;
+
+namespace rot.main.releaseNewHero {
+	public class ReleaseNewHeroFloatUpFx : MonoBehaviour {
+
+		public UIPlayTween tween;
+		public UITable table;
+		public UILabel lb_text;
+		public UISprite icon;
+
+		public void Play(string text){
+			lb_text.text = text;
+			table.Reposition();
+			tween.Play (true);
+		}
+
+	}
+}

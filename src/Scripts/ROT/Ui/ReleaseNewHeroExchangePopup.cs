@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ReleaseNewHeroExchangePopup : MonoBehaviour {
+
+	public ReleaseNewHeroExchangePopup () {}
+
+	void Start () {
+	
+	}
+
+	void Update () {
+	
+	}
+}

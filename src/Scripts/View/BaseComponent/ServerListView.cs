@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ServerListView : MonoBehaviour
+{
+	void Start ()
+	{
+	}
+	
+	void Update ()
+	{
+	}
+}

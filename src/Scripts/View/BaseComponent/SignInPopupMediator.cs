@@ -1,0 +1,6 @@
+using UnityEngine;
+using strange.extensions.mediation.impl;
+
+public class SelectSocialDataWarningPopupMediator : Mediator
+{
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class DecryptProcessing : MonoBehaviour
+{
+	void Start ()
+	{
+	
+	}
+	
+	void Update ()
+	{
+	
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MD5ChecksumProcessing : IBaseChecksumProcessing
+{
+	public string processData (string dataBeProcessed)
+	{
+		return Utils.MD5(dataBeProcessed);
+	}
+}

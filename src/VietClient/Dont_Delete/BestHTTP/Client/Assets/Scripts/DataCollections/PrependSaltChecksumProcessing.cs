@@ -1,0 +1,10 @@
+using UnityEngine;
+public class PrependSaltChecksumProcessing: IBaseChecksumProcessing
+{
+	private static string SALT = "SALT_PLACEHOLDER";
+
+	public string processData (string dataBeProcessed)
+	{
+		return dataBeProcessed + SALT;
+	}
+}

@@ -1,0 +1,20 @@
+using rot.net;
+using rot.net.model.send;
+using strange.extensions.command.impl;
+
+namespace Assets.Scripts.command.Network.send
+{
+    public class SendKickGuildMemberCommand : Command
+    {
+        [Inject]
+        public string memberUserIdToKick { get;set; }
+        
+		[Inject]
+		public ROTConnector connector { get; set;}
+
+        public override void Execute ()
+        {
+            this.connector.SendKickGuildMemberRequest(this.memberUserIdToKick);
+        }
+    }
+}

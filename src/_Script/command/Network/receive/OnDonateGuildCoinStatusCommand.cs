@@ -1,0 +1,17 @@
+using rot.main.datamanager;
+using drataTo.Utils.Core;
+
+namespace rot.command.Network.receive
+{
+    public class OnDonateGuildCoinStatusCommand : strange.extensions.command.impl.Command
+    {
+        [Inject]
+        public RecNotifyApiStatus status { get; set; }
+
+        public override void Execute ()
+        {
+            GameLog.NetworkApiStatusLog (status);
+			Service.Get<SignalManager> ().showErrorPopupSignal.Dispatch (new ErrorPopupParameter (Localization.Get(status.statusCode.ToString()), LocalizationText.OK,null, ErrorPopupPriority.DEFAULT));
+        }
+    }
+}

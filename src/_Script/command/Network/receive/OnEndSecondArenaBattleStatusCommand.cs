@@ -1,0 +1,19 @@
+using rot.main.signals;
+using Sfs2X.Entities.Data;
+using rot.main.datamanager;
+using drataTo.Utils.Core;
+using rot.config;
+
+namespace rot.command.Network.receive
+{
+	public class OnEndSecondArenaBattleStatusCommand : strange.extensions.command.impl.Command
+	{
+		[Inject]
+		public RecNotifyApiStatus status{ get; set; }
+
+		public override void Execute ()
+		{
+			GameLog.NetworkApiStatusLog (status);
+		}
+	}
+}

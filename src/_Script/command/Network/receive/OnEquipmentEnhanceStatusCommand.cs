@@ -1,0 +1,21 @@
+using rot.main.signals;
+using Sfs2X.Entities.Data;
+using rot.main.datamanager;
+using drataTo.Utils.Core;
+using rot.config;
+
+namespace rot.command.Network.receive
+{
+    public class OnEquipmentEnhanceStatusCommand:strange.extensions.command.impl.Command
+    {
+
+        [Inject]
+        public RecNotifyApiStatus status{ get; set; }
+
+        public override void Execute()
+        {
+			Service.Get<SignalManager>().hideBlockInputPopupSignal.Dispatch();
+			Service.Get<SignalManager>().showErrorPopupSignal.Dispatch (new ErrorPopupParameter (Localization.Get(status.statusCode.ToString()), LocalizationText.OK_UPCASE, null, ErrorPopupPriority.DEFAULT));
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace rot.command.gameEvent
+{
+    public class ShowEventPopupCmd : BaseShowPopupCmd {
+
+        public ShowEventPopupCmd() {
+
+        }
+
+        public override void Execute()
+        {
+            EventPopup popup = (EventPopup)GetInstance<EventPopup>();
+            popup.Show();
+        }
+
+        protected override string GetAssetPath()
+        {
+            return "GUIPrefabs/Event/EventPopup";
+        }
+
+        protected override string GetInjectName()
+        {
+            return string.Empty;
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+
+using UnityEngine;
+
+using strange.extensions.signal.impl;
+
+using drataTo.Utils.Core;
+
+using rot.main.datamanager;
+using rot.datamanager.gameEvent;
+using rot.main.signals;
+
+namespace rot.command.gameEvent
+{
+    public class ShowReceiveGiftPopupWithDialogSignalCmd : BaseShowPopupCmd {
+
+        [Inject]
+        public Signal<DialogInfos> dialogSignal {get;set;}
+
+        [Inject]
+        public DialogInfos dialogInfos { get; set; }
+
+        [Inject]
+        public List<GiftInfo> giftInfo { get; set; }
+
+        public ShowReceiveGiftPopupWithDialogSignalCmd() {
+        }
+
+        public override void Execute()
+        {
+            SoundManager.Get().PlaySfx(UISfx.EVENT_CLAIM_REWARD);
+            ReceiveGiftPopup popup = (ReceiveGiftPopup)GetInstance<ReceiveGiftPopup>();
+            popup.Show(giftInfo, dialogSignal, dialogInfos);
+        }
+
+        protected override string GetAssetPath()
+        {
+            return "GUIPrefabs/Event/ReceiveGiftPopup";
+        }
+
+        protected override string GetInjectName()
+        {
+            return string.Empty;
+        }
+
+        protected override PopupCamera GetCamera()
+        {
+            return PopupCamera.UI_3;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ArenaTooltip : MonoBehaviour
+{
+    public string text;
+}
