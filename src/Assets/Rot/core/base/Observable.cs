@@ -1,14 +1,8 @@
-namespace rot.core.base_logic
+public interface Observable<T>
 {
+    void AddObserver(Observer<T> observer, int type);
 
+    void RemoveObserver(Observer<T> observer);
 
-
-    public interface Observable<T>
-    {
-        void AddObserver(Observer<T> observer, int type);
-
-        void RemoveObserver(Observer<T> observer);
-
-        void NotifyObservers(int type);
-    }
+    void NotifyObservers(int type);
 }

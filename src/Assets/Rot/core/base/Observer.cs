@@ -1,8 +1,4 @@
-namespace rot.core.base_logic
+public interface Observer<T>
 {
-    public interface Observer<T>
-    {
-        void UpdateObserver(T subcriber, int type);
-    }
-
+    void UpdateObserver(T subcriber, int type);
 }

@@ -1,4 +1,4 @@
-namespace rot.core.base_logic
+namespace drataTo.Utils.Core
 {
     public interface ISerialization
     {

@@ -5,7 +5,6 @@ using Artemis.Interface;
 using rot.main.systems.logic;
 using Artemis.Manager;
 using System;
-using Analytics;
 using rot.main.Analytics.Event.GameEvent;
 using drataTo.Utils.Core;
 using rot.main.datamanager;

@@ -1,4 +1,3 @@
-using Analytics.Tracking;
 using velveza;
 using LitJson2;
 using drataTo.Utils.Core;

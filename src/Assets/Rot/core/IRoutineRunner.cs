@@ -1,0 +1,7 @@
+using System.Collections;
+using UnityEngine;
+
+public interface IRoutineRunner
+{
+	Coroutine StartCoroutine(IEnumerator routine);
+}

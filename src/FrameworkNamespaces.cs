@@ -1,0 +1,47 @@
+// Namespaces of the studio's framework that scripts in src/ import ("using ...;") but take no type from.
+// C# accepts a using directive only for a namespace that holds a type, so each holds this one marker and nothing else.
+
+namespace AssetLoaders.AssetLoaders { internal static class NamespaceMarker { } }
+namespace Defination { internal static class NamespaceMarker { } }
+namespace GameStateManager { internal static class NamespaceMarker { } }
+namespace GuildWar { internal static class NamespaceMarker { } }
+namespace MyUtilities.RoutineRunners { internal static class NamespaceMarker { } }
+namespace UtilsLib.Logic { internal static class NamespaceMarker { } }
+namespace core.drataTo.GameData { internal static class NamespaceMarker { } }
+namespace drataTo.Analytics.AnalyticsPackage.GameAnalytics.Example { internal static class NamespaceMarker { } }
+namespace drataTo.Config { internal static class NamespaceMarker { } }
+namespace drataTo.Core.Code.Log { internal static class NamespaceMarker { } }
+namespace drataTo.Core.Code.Utils { internal static class NamespaceMarker { } }
+namespace drataTo.Core.Signal { internal static class NamespaceMarker { } }
+namespace drataTo.Glu.FlashCom.control { internal static class NamespaceMarker { } }
+namespace drataTo.Mode1_1 { internal static class NamespaceMarker { } }
+namespace drataTo.Networking.Command.Response { internal static class NamespaceMarker { } }
+namespace drataTo.Networking.Commands { internal static class NamespaceMarker { } }
+namespace drataTo.Service.DataManager { internal static class NamespaceMarker { } }
+namespace drataTo.System { internal static class NamespaceMarker { } }
+namespace drataTo.Utils.CSV { internal static class NamespaceMarker { } }
+namespace drataTo.Utils.Core.Context { internal static class NamespaceMarker { } }
+namespace drataTo.Utils.Core.DesignPattern.command { internal static class NamespaceMarker { } }
+namespace drataTo.Utils.Core.DesignPattern.observer { internal static class NamespaceMarker { } }
+namespace drataTo.Utils.Core.DesignPattern.servicelocator { internal static class NamespaceMarker { } }
+namespace drataTo.Utils.Core.Localize { internal static class NamespaceMarker { } }
+namespace drataTo.Utils.Core.Signals { internal static class NamespaceMarker { } }
+namespace drataTo.Utils.Debug { internal static class NamespaceMarker { } }
+namespace drataTo.Utils.ModelPreview { internal static class NamespaceMarker { } }
+namespace drataTo.Utils.PropertyExtend { internal static class NamespaceMarker { } }
+namespace drataTo.Utils.Resource { internal static class NamespaceMarker { } }
+namespace drataTo.Utils.State { internal static class NamespaceMarker { } }
+namespace drataTo.Utils.UI { internal static class NamespaceMarker { } }
+namespace drataTo.setting.control { internal static class NamespaceMarker { } }
+namespace drataTo.utils { internal static class NamespaceMarker { } }
+namespace dratato.utils { internal static class NamespaceMarker { } }
+namespace manager { internal static class NamespaceMarker { } }
+namespace nFury.Net { internal static class NamespaceMarker { } }
+namespace nFury.Remote.util { internal static class NamespaceMarker { } }
+namespace nFury.Tasks { internal static class NamespaceMarker { } }
+namespace no.mad.common { internal static class NamespaceMarker { } }
+namespace utils.ListExtension { internal static class NamespaceMarker { } }
+namespace utils.extension { internal static class NamespaceMarker { } }
+namespace utils.rot.utils { internal static class NamespaceMarker { } }
+namespace velveza { internal static class NamespaceMarker { } }
+namespace zalnefen.DLeague.common.data { internal static class NamespaceMarker { } }

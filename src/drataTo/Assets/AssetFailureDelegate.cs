@@ -1,0 +1,4 @@
+namespace drataTo.Assets
+{
+	public delegate void AssetFailureDelegate(object cookie);
+}

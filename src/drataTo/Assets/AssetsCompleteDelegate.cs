@@ -1,0 +1,4 @@
+namespace drataTo.Assets
+{
+	public delegate void AssetsCompleteDelegate(object cookie);
+}

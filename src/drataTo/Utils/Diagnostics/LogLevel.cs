@@ -1,0 +1,11 @@
+using System;
+
+namespace drataTo.Utils.Diagnostics
+{
+	[Flags]
+	public enum LogLevel
+	{
+		None = 0,
+		Debug = 1
+	}
+}

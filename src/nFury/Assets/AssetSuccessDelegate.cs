@@ -1,0 +1,4 @@
+namespace nFury.Assets
+{
+	public delegate void AssetSuccessDelegate(object asset, object cookie);
+}

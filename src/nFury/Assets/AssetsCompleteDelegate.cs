@@ -1,0 +1,4 @@
+namespace nFury.Assets
+{
+	public delegate void AssetsCompleteDelegate(object cookie);
+}
