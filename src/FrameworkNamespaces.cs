@@ -2,6 +2,7 @@
 // C# accepts a using directive only for a namespace that holds a type, so each holds this one marker and nothing else.
 
 namespace AssetLoaders.AssetLoaders { internal static class NamespaceMarker { } }
+namespace Assets.Scripts.drataTo.Code.Utils.Extensions { internal static class NamespaceMarker { } }
 namespace Defination { internal static class NamespaceMarker { } }
 namespace GameStateManager { internal static class NamespaceMarker { } }
 namespace GuildWar { internal static class NamespaceMarker { } }

@@ -72,9 +72,12 @@ namespace UnityEngine
 	}
 
 	// Art and prefabs are not in the repository: a load gives a blank placeholder, unless the host provided a real asset for the path.
+	// The game's data files stand in Folder (ROT_RESOURCES, else "Resources" beside the program) as <path>.<txt|json|csv|bytes>.
 	public static class Resources
 	{
 		static readonly Dictionary<string, Object> provided = new Dictionary<string, Object>();
+		static readonly string[] textExtensions = { ".txt", ".json", ".csv", ".bytes" };
+		public static string Folder = Environment.GetEnvironmentVariable("ROT_RESOURCES") ?? System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
 		public static void Provide(string path, Object asset) { provided[path] = asset; }
 		public static Object Load(string path) { return Load(path, null); }
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
@@ -82,6 +85,10 @@ namespace UnityEngine
 		{
 			Object known;
 			if (path != null && provided.TryGetValue(path, out known) && (type == null || type.IsInstanceOfType(known))) return known;
+			if (path != null && (type == null || type == typeof(TextAsset) || type == typeof(Object)))
+				foreach (string ext in textExtensions)
+					if (System.IO.File.Exists(System.IO.Path.Combine(Folder, path + ext)))
+						return new TextAsset(System.IO.File.ReadAllText(System.IO.Path.Combine(Folder, path + ext))) { name = path.Substring(path.LastIndexOf('/') + 1) };
 			if (type == null) type = typeof(GameObject);
 			string name = path == null ? "" : path.Substring(path.LastIndexOf('/') + 1);
 			if (type == typeof(GameObject) || type == typeof(Object)) return Engine.Asset(name);

@@ -105,6 +105,8 @@ namespace UnityEngine
 		public float orthographicSize { get; set; } = 5f;
 		public Color backgroundColor { get; set; }
 		public int cullingMask { get; set; } = -1;
+		public RenderTexture targetTexture { get; set; }
+		public void Render() { }
 		public float fieldOfView { get; set; } = 60f;
 		float aspect { get { return (float)Screen.width / Screen.height; } }
 

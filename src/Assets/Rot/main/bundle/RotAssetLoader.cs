@@ -17,7 +17,7 @@ public class RotAssetLoader
 
 	public void Load(RotAssetRequest request)
 	{
-		Object asset = Resources.Load(request.assetName, AssetTypeOf(request.assetType));
+		Object asset = LoadAsset(request.assetName, request.assetType);
 		if (asset != null)
 		{
 			if (request.onSuccess != null)
@@ -58,16 +58,16 @@ public class RotAssetLoader
 	{
 	}
 
-	static System.Type AssetTypeOf(RotAssetType type)
+	static Object LoadAsset(string path, RotAssetType type)
 	{
 		switch (type)
 		{
 			case RotAssetType.Texture:
-				return typeof(Texture);
+				return Resources.Load<Texture>(path);
 			case RotAssetType.Sound:
-				return typeof(AudioClip);
+				return Resources.Load<AudioClip>(path);
 			default:
-				return typeof(GameObject);
+				return Resources.Load<GameObject>(path);
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using rot.main.signals;
+using rot.net.model;
 using Sfs2X.Entities.Data;
 using rot.main.components;
 using drataTo.Utils.Core;

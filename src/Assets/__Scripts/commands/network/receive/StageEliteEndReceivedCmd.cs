@@ -1,4 +1,5 @@
 using drataTo.Utils.Core;
+using rot.net.model;
 using rot.config;
 using rot.main.datamanager;
 using rot.main.signals;

@@ -1,0 +1,306 @@
+// Stand-in for the game's server: an in-process server behind the SmartFox client stand-in (Sfs2X.ISFSServer). It accepts
+// connections, logins, room joins and public messages, and answers each extension request from a folder of responses that
+// a run gives it, read when the request comes; the client's own code computes every result from them.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using Sfs2X;
+using Sfs2X.Core;
+using Sfs2X.Entities;
+using Sfs2X.Entities.Data;
+using Sfs2X.Requests;
+using Sfs2X.Util;
+
+namespace GameServerStandIn
+{
+	// The folder (DataFolder; at start the ROT_SERVER_DATA environment variable) holds, read anew at each request:
+	//   <CMD>.json          the answer to extension command CMD: a JSON object, sent as the response's SFSObject under the
+	//                       same command name (the name the game's NetworkEventListener listens for); each key of the
+	//                       request's params that the object lacks is copied in. A JSON array instead holds several
+	//                       answers sent in order, each {"cmd": "...", "params": {...}} (cmd left out: CMD; the copy goes
+	//                       into those under CMD), e.g. a response and a NOTIFY_* push.
+	//   login.<action>.json the LOGIN data for a login whose params carry that action (ROTConnector sends Login or
+	//   login.json          ReadUserData), else login.json, else empty. An object with "errorCode" answers LOGIN_ERROR:
+	//                       errorMessage is the code's text (SFSErrorCodes, which the game fills) with "errorMessage" as {0}.
+	//   <url segment>       a WWW download (ConfigServer).
+	// An extension command with no answer gets the game's error status: NOTIFY_API_STATUS with sourceApi CMD, statusCode
+	// UnknownCommandStatus and additionalData CMD, which the game's OnApiStatusNotifiedCommand hands to CMD's status signal.
+	public class GameServer : ISFSServer
+	{
+		public const string DataFolderVariable = "ROT_SERVER_DATA";
+		public const string ApiStatusCommand = "NOTIFY_API_STATUS";
+		public const short RoomJoinError = 1;
+		public static string UnknownCommandStatus = "INVALID_ACTION";
+		public static string DataFolder { get; set; }
+
+		static GameServer()
+		{
+			DataFolder = Environment.GetEnvironmentVariable(DataFolderVariable);
+		}
+
+		// Makes the server the one every SmartFox client reaches, and the one WWW downloads reach. folder null or
+		// empty: DataFolder stays as it is (ROT_SERVER_DATA).
+		public static GameServer Install(string folder)
+		{
+			if (!string.IsNullOrEmpty(folder)) DataFolder = Path.GetFullPath(folder);
+			var server = new GameServer();
+			SmartFox.Server = server;
+			ConfigServer.Install();
+			return server;
+		}
+
+		class Session
+		{
+			public SmartFox Client;
+			public User User;
+			public readonly List<ServerRoom> Rooms = new List<ServerRoom>();
+		}
+
+		class ServerRoom
+		{
+			public int Id;
+			public string Name;
+			public readonly List<Session> Members = new List<Session>();
+		}
+
+		// Events made under the lock and dispatched after it, so that a listener may send again at once.
+		class Outbox : List<KeyValuePair<SmartFox, BaseEvent>>
+		{
+			public void Add(Session to, string type, Hashtable args)
+			{
+				Add(new KeyValuePair<SmartFox, BaseEvent>(to.Client, new SFSEvent(type, args)));
+			}
+		}
+
+		readonly object sync = new object();
+		readonly Dictionary<SmartFox, Session> sessions = new Dictionary<SmartFox, Session>();
+		readonly List<ServerRoom> rooms = new List<ServerRoom>();
+		int lastUserId, lastRoomId;
+
+		public void Connect(SmartFox client)
+		{
+			lock (sync) sessions[client] = new Session { Client = client };
+		}
+
+		public void Disconnect(SmartFox client)
+		{
+			var outbox = new Outbox();
+			lock (sync)
+			{
+				Session s;
+				if (!sessions.TryGetValue(client, out s)) return;
+				LeaveAll(s, outbox, false);
+				sessions.Remove(client);
+			}
+			Deliver(outbox);
+		}
+
+		public void Handle(SmartFox client, IRequest request)
+		{
+			var outbox = new Outbox();
+			lock (sync)
+			{
+				Session s;
+				if (!sessions.TryGetValue(client, out s)) return;
+				if (request is LoginRequest) Login(s, (LoginRequest)request, outbox);
+				else if (request is LogoutRequest) Logout(s, outbox);
+				else if (request is JoinRoomRequest) Join(s, (JoinRoomRequest)request, outbox);
+				else if (request is LeaveRoomRequest) Leave(s, ((LeaveRoomRequest)request).Room, outbox);
+				else if (request is PublicMessageRequest) Message(s, (PublicMessageRequest)request, outbox);
+				else if (request is ExtensionRequest) Extension(s, (ExtensionRequest)request, outbox);
+			}
+			Deliver(outbox);
+		}
+
+		static void Deliver(Outbox outbox)
+		{
+			foreach (var e in outbox) e.Key.DispatchEvent(e.Value);
+		}
+
+		void Login(Session s, LoginRequest req, Outbox outbox)
+		{
+			string action = req.Params != null && req.Params.ContainsKey("action") ? req.Params.GetUtfString("action") : null;
+			ISFSObject data = null;
+			if (!string.IsNullOrEmpty(action)) data = ReadObject(s, "login." + action + ".json");
+			if (data == null) data = ReadObject(s, "login.json") ?? new SFSObject();
+			if (data.ContainsKey("errorCode"))
+			{
+				int code = data.GetInt("errorCode");
+				var arg = data.GetData("errorMessage");
+				object text = arg == null ? "" : arg.Data is ISFSObject ? ((ISFSObject)arg.Data).ToJson()
+					: arg.Data is ISFSArray ? ((ISFSArray)arg.Data).ToJson() : data.GetUtfString("errorMessage");
+				outbox.Add(s, SFSEvent.LOGIN_ERROR, new Hashtable {
+					{ "errorCode", (short)code }, { "errorMessage", SFSErrorCodes.GetErrorMessage(code, text) } });
+				return;
+			}
+			LeaveAll(s, outbox, true);
+			int id = ++lastUserId;
+			string name = string.IsNullOrEmpty(req.UserName) ? "Guest#" + id : req.UserName;
+			s.User = new SFSUser(id, name);
+			outbox.Add(s, SFSEvent.LOGIN, new Hashtable { { "user", s.User }, { "zone", req.ZoneName }, { "data", data } });
+		}
+
+		void Logout(Session s, Outbox outbox)
+		{
+			if (s.User == null) return;
+			LeaveAll(s, outbox, false);
+			s.User = null;
+			outbox.Add(s, SFSEvent.LOGOUT, new Hashtable { { "zoneName", s.Client.CurrentZone } });
+		}
+
+		void Join(Session s, JoinRoomRequest req, Outbox outbox)
+		{
+			ServerRoom r = req.RoomName != null ? rooms.Find(x => x.Name == req.RoomName) : rooms.Find(x => x.Id == req.RoomId);
+			string error = s.User == null ? "Not logged in" : r == null && req.RoomName == null ? "No room with id " + req.RoomId
+				: r != null && r.Members.Contains(s) ? "Already in room " + r.Name : null;
+			if (error != null)
+			{
+				outbox.Add(s, SFSEvent.ROOM_JOIN_ERROR, new Hashtable { { "errorCode", RoomJoinError }, { "errorMessage", error } });
+				return;
+			}
+			if (r == null)
+			{
+				r = new ServerRoom { Id = ++lastRoomId, Name = req.RoomName };
+				rooms.Add(r);
+			}
+			if (req.RoomIdToLeave.HasValue) Leave(s, s.Client.GetRoomById(req.RoomIdToLeave.Value), outbox);
+			foreach (var m in r.Members)
+			{
+				var view = RoomView(m, r);
+				outbox.Add(m, SFSEvent.USER_ENTER_ROOM, new Hashtable { { "user", UserView(m, s, view) }, { "room", view } });
+			}
+			r.Members.Add(s);
+			s.Rooms.Add(r);
+			var mine = RoomView(s, r);
+			foreach (var u in mine.UserList)
+				if (!r.Members.Exists(m => m.User.Id == u.Id)) mine.RemoveUser(u);
+			foreach (var m in r.Members) mine.AddUser(UserView(s, m, mine));
+			outbox.Add(s, SFSEvent.ROOM_JOIN, new Hashtable { { "room", mine } });
+		}
+
+		void Leave(Session s, Room room, Outbox outbox)
+		{
+			var r = room == null ? null : s.Rooms.Find(x => x.Id == room.Id);
+			if (r != null) Leave(s, r, outbox, true);
+		}
+
+		void Leave(Session s, ServerRoom r, Outbox outbox, bool tellSelf)
+		{
+			foreach (var m in r.Members)
+			{
+				if (m == s && !tellSelf) continue;
+				var view = RoomView(m, r);
+				outbox.Add(m, SFSEvent.USER_EXIT_ROOM, new Hashtable { { "user", UserView(m, s, view) }, { "room", view } });
+			}
+			r.Members.Remove(s);
+			s.Rooms.Remove(r);
+		}
+
+		void LeaveAll(Session s, Outbox outbox, bool tellSelf)
+		{
+			foreach (var r in s.Rooms.ToArray()) Leave(s, r, outbox, tellSelf);
+		}
+
+		void Message(Session s, PublicMessageRequest req, Outbox outbox)
+		{
+			var r = req.Room == null ? null : s.Rooms.Find(x => x.Id == req.Room.Id);
+			if (r == null)
+			{
+				s.Client.Logger.Warn("Public message to a room not joined: dropped");
+				return;
+			}
+			foreach (var m in r.Members)
+			{
+				var view = RoomView(m, r);
+				outbox.Add(m, SFSEvent.PUBLIC_MESSAGE, new Hashtable {
+					{ "sender", UserView(m, s, view) }, { "room", view }, { "message", req.Message }, { "data", req.Params ?? new SFSObject() } });
+			}
+		}
+
+		void Extension(Session s, ExtensionRequest req, Outbox outbox)
+		{
+			string cmd = req.Command;
+			int sourceRoom = req.Room != null ? req.Room.Id : -1;
+			var answers = new List<KeyValuePair<string, ISFSObject>>();
+			string text = Read(cmd + ".json");
+			try
+			{
+				if (text != null && text.TrimStart().StartsWith("["))
+				{
+					var list = SFSArray.NewFromJsonData(text);
+					for (int i = 0; i < list.Size(); i++)
+					{
+						var o = list.GetSFSObject(i);
+						if (o == null) throw new FormatException("element " + i + " is not an object");
+						string c = o.ContainsKey("cmd") ? o.GetUtfString("cmd") : cmd;
+						answers.Add(new KeyValuePair<string, ISFSObject>(c, o.GetSFSObject("params") ?? new SFSObject()));
+					}
+				}
+				else if (text != null) answers.Add(new KeyValuePair<string, ISFSObject>(cmd, SFSObject.NewFromJsonData(text)));
+			}
+			catch (FormatException e)
+			{
+				s.Client.Logger.Error("Game server: " + cmd + ".json: " + e.Message);
+				answers.Clear();
+				text = null;
+			}
+			if (text == null)
+			{
+				var status = new SFSObject();
+				status.PutUtfString("sourceApi", cmd);
+				status.PutUtfString("statusCode", UnknownCommandStatus);
+				status.PutUtfString("additionalData", cmd);
+				answers.Add(new KeyValuePair<string, ISFSObject>(ApiStatusCommand, status));
+			}
+			foreach (var a in answers)
+			{
+				if (a.Key == cmd) Echo(req.Params, a.Value);
+				outbox.Add(s, SFSEvent.EXTENSION_RESPONSE, new Hashtable {
+					{ "cmd", a.Key }, { "params", a.Value }, { "sourceRoom", sourceRoom }, { "packetId", -1L } });
+			}
+		}
+
+		static void Echo(ISFSObject request, ISFSObject response)
+		{
+			if (request == null) return;
+			foreach (string key in request.GetKeys())
+				if (!response.ContainsKey(key)) response.Put(key, request.GetData(key));
+		}
+
+		// The client's view of a room: the Room object it already holds, or a new one.
+		static Room RoomView(Session viewer, ServerRoom r)
+		{
+			return viewer.Client.GetRoomById(r.Id) ?? new SFSRoom(r.Id, r.Name);
+		}
+
+		// A client's own user is the one its LOGIN gave; others are its own copies.
+		static User UserView(Session viewer, Session who, Room view)
+		{
+			if (viewer == who) return who.User;
+			return view.GetUserById(who.User.Id) ?? new SFSUser(who.User.Id, who.User.Name);
+		}
+
+		ISFSObject ReadObject(Session s, string name)
+		{
+			string text = Read(name);
+			if (text == null) return null;
+			try { return SFSObject.NewFromJsonData(text); }
+			catch (FormatException e)
+			{
+				s.Client.Logger.Error("Game server: " + name + ": " + e.Message);
+				return null;
+			}
+		}
+
+		// The text of a file in DataFolder, or null when there is none (or the name is not a plain file name).
+		internal static string Read(string name)
+		{
+			string folder = DataFolder;
+			if (string.IsNullOrEmpty(folder) || string.IsNullOrEmpty(name) || name.StartsWith(".")
+				|| name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || name.IndexOfAny(new[] { '/', '\\' }) >= 0) return null;
+			string path = Path.Combine(folder, name);
+			return File.Exists(path) ? File.ReadAllText(path) : null;
+		}
+	}
+}
