@@ -110,7 +110,7 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			var r = Responder;
-			if (r != null) { text = r(url); if (text == null) failure = "404 Not Found"; return; }
+			if (r != null) { text = r(url); if (text_ == null) failure = "404 Not Found"; return; }
 			Uri uri;
 			if (Uri.TryCreate(url, UriKind.Absolute, out uri) && uri.IsLoopback && (uri.Scheme == "http" || uri.Scheme == "https"))
 				task = Task.Run(() => new System.Net.Http.HttpClient().GetStringAsync(uri));
