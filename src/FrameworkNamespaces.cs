@@ -46,3 +46,5 @@ namespace utils.extension { internal static class NamespaceMarker { } }
 namespace utils.rot.utils { internal static class NamespaceMarker { } }
 namespace velveza { internal static class NamespaceMarker { } }
 namespace zalnefen.DLeague.common.data { internal static class NamespaceMarker { } }
+namespace Logger { internal static class NamespaceMarker { } }
+namespace Logger.Scripts { internal static class NamespaceMarker { } }

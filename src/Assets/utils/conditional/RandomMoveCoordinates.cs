@@ -1,4 +1,4 @@
-namespace Utils.Conditional
+namespace utils.conditional
 {
     public enum RandomMoveCoordinates
     {

@@ -1,6 +1,5 @@
 using System.Collections;
-using Artemis.System.BlackBoardSystem;
-using Artemis.System.EntitySystem;
+using static Artemis.System.EntitySystem;
 using rot.main.datamanager;
 using rot.utils;
 using UnityEngine;

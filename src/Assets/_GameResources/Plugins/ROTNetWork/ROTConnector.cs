@@ -12,10 +12,10 @@ using drataTo.Utils.Core;
 using rot.main.datamanager;
 using drataTo.Utils.Diagnostics;
 using rot.net.model.send;
-using Logger = drataTo.Utils.Diagnostics.Logger;
 
 namespace rot.net
 {
+using Logger = drataTo.Utils.Diagnostics.Logger;
 	public class ROTConnector : Connector
 	{
 		private bool connectionSuccess;

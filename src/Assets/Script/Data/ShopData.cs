@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using rot.net;
+
+// The player's shop state as the server sends it: what was bought how often, and the trial items left.
+public class ShopData
+{
+	public const int DEFENSE_MODE_BUY_PLAY_CHANCE = 30000001;
+
+	public BoughtProductData[] boughtProductDatas = new BoughtProductData[0];
+	public TrialItemData[] trialItemDatas = new TrialItemData[0];
+
+	public BoughtProductData GetBoughtProductData(int itemId)
+	{
+		if (boughtProductDatas == null)
+		{
+			return null;
+		}
+		for (int i = 0; i < boughtProductDatas.Length; i++)
+		{
+			if (boughtProductDatas[i].itemId == itemId)
+			{
+				return boughtProductDatas[i];
+			}
+		}
+		return null;
+	}
+}
+
+public class TrialItemData
+{
+	public int itemId;
+	public int remainingTrials;
+	public KeyData keyData;
+}

@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using drataTo.Utils.Core;
+using LitJson2;
+using UnityEngine;
+
+// Holds the game's static data. Each config is a JSON text named after its class: the game ships them under
+// Resources/Config/<Name> and the server can send newer ones (DOWNLOAD_CONFIG); MapValue reads either.
+public class ConfigManager
+{
+	public const string RESOURCES_PATH = "Config/";
+	private ArenaShopConfig arenaShopConfig = new ArenaShopConfig();
+	private ChestShopConfig chestShopConfig = new ChestShopConfig();
+	private CrusadeShopConfig crusadeShopConfig = new CrusadeShopConfig();
+	private DungeonConfig dungeonConfig = new DungeonConfig();
+	private EliteModeConfig eliteModeConfig = new EliteModeConfig();
+	private EquipmentEnhanceConfig equipmentEnhanceConfig = new EquipmentEnhanceConfig();
+	private EquipmentGeneratorConfig equipmentGeneratorConfig = new EquipmentGeneratorConfig();
+	private EquipmentRankUpConfig equipmentRankUpConfig = new EquipmentRankUpConfig();
+	private EventCheckInGemConfig eventCheckInGemConfig = new EventCheckInGemConfig();
+	private EventConfig eventConfig = new EventConfig();
+	private GuildConfig guildConfig = new GuildConfig();
+	private HeroConfig heroConfig = new HeroConfig();
+	private HeroDisassembleConfig heroDisassembleConfig = new HeroDisassembleConfig();
+	private HeroEnchantManager heroEnchantManager = new HeroEnchantManager();
+	private HeroRankupConfig heroRankupConfig = new HeroRankupConfig();
+	private LoadingScreenConfig loadingScreenConfig = new LoadingScreenConfig();
+	private MainQuestConfig mainQuestConfig = new MainQuestConfig();
+	private MiningConfig miningConfig = new MiningConfig();
+	private MobSpawnConfig mobSpawnConfig = new MobSpawnConfig();
+	private PremiumShopConfig premiumShopConfig = new PremiumShopConfig();
+	private SecondArenaConfig secondArenaConfig = new SecondArenaConfig();
+	private SecondVipConfig secondVipConfig = new SecondVipConfig();
+	private SecretShopConfig secretShopConfig = new SecretShopConfig();
+	private ShopChestSecondConfig shopChestSecondConfig = new ShopChestSecondConfig();
+	private EquipmentConfig equipmentConfig = new EquipmentConfig();
+	private ShopConfig shopConfig = new ShopConfig();
+	private ShopDefenseModeConfig shopDefenseModeConfig = new ShopDefenseModeConfig();
+	private ShopMerchantConfig shopMerchantConfig = new ShopMerchantConfig();
+	private ShopReleaseNewHeroesConfig shopReleaseNewHeroesConfig = new ShopReleaseNewHeroesConfig();
+	private ConstantConfig constantConfig = new ConstantConfig();
+	private UserDataConfig userDataConfig = new UserDataConfig();
+	private TowerOfDevilsConfig towerOfDevilsConfig = new TowerOfDevilsConfig();
+	private GameInitConfig gameInitConfig = new GameInitConfig();
+
+	private readonly Dictionary<string, Action<string>> mappers = new Dictionary<string, Action<string>>();
+
+	public bool isLoaded { get; private set; }
+
+	public ConfigManager()
+	{
+		RegisterMappers();
+		Service.Set<ConfigManager>(this);
+	}
+
+	public ConfigManager(Action callBack) : this()
+	{
+		LoadShippedConfigs();
+		if (callBack != null)
+		{
+			callBack();
+		}
+	}
+
+	private void RegisterMappers()
+	{
+		mappers["ArenaShopConfig"] = delegate(string json) { arenaShopConfig = JsonMapper.ToObject<ArenaShopConfig>(json); };
+		mappers["ChestShopConfig"] = delegate(string json) { chestShopConfig = JsonMapper.ToObject<ChestShopConfig>(json); };
+		mappers["CrusadeShopConfig"] = delegate(string json) { crusadeShopConfig = JsonMapper.ToObject<CrusadeShopConfig>(json); };
+		mappers["DungeonConfig"] = delegate(string json) { dungeonConfig = JsonMapper.ToObject<DungeonConfig>(json); };
+		mappers["EliteModeConfig"] = delegate(string json) { eliteModeConfig = JsonMapper.ToObject<EliteModeConfig>(json); };
+		mappers["EquipmentEnhanceConfig"] = delegate(string json) { equipmentEnhanceConfig = JsonMapper.ToObject<EquipmentEnhanceConfig>(json); };
+		mappers["EquipmentGeneratorConfig"] = delegate(string json) { equipmentGeneratorConfig = JsonMapper.ToObject<EquipmentGeneratorConfig>(json); };
+		mappers["EquipmentRankUpConfig"] = delegate(string json) { equipmentRankUpConfig = JsonMapper.ToObject<EquipmentRankUpConfig>(json); };
+		mappers["EventCheckInGemConfig"] = delegate(string json) { eventCheckInGemConfig = JsonMapper.ToObject<EventCheckInGemConfig>(json); };
+		mappers["EventConfig"] = delegate(string json) { eventConfig = JsonMapper.ToObject<EventConfig>(json); };
+		mappers["GuildConfig"] = delegate(string json) { guildConfig = JsonMapper.ToObject<GuildConfig>(json); };
+		mappers["HeroConfig"] = delegate(string json) { heroConfig = JsonMapper.ToObject<HeroConfig>(json); heroConfig.OnMapValue(); };
+		mappers["HeroDisassembleConfig"] = delegate(string json) { heroDisassembleConfig = JsonMapper.ToObject<HeroDisassembleConfig>(json); };
+		mappers["HeroEnchantManager"] = delegate(string json) { heroEnchantManager = JsonMapper.ToObject<HeroEnchantManager>(json); };
+		mappers["HeroRankupConfig"] = delegate(string json) { heroRankupConfig = JsonMapper.ToObject<HeroRankupConfig>(json); };
+		mappers["LoadingScreenConfig"] = delegate(string json) { loadingScreenConfig = JsonMapper.ToObject<LoadingScreenConfig>(json); };
+		mappers["MainQuestConfig"] = delegate(string json) { mainQuestConfig = JsonMapper.ToObject<MainQuestConfig>(json); };
+		mappers["MiningConfig"] = delegate(string json) { miningConfig = JsonMapper.ToObject<MiningConfig>(json); };
+		mappers["MobSpawnConfig"] = delegate(string json) { mobSpawnConfig = JsonMapper.ToObject<MobSpawnConfig>(json); };
+		mappers["PremiumShopConfig"] = delegate(string json) { premiumShopConfig = JsonMapper.ToObject<PremiumShopConfig>(json); };
+		mappers["SecondArenaConfig"] = delegate(string json) { secondArenaConfig = JsonMapper.ToObject<SecondArenaConfig>(json); };
+		mappers["SecondVipConfig"] = delegate(string json) { secondVipConfig = JsonMapper.ToObject<SecondVipConfig>(json); };
+		mappers["SecretShopConfig"] = delegate(string json) { secretShopConfig = JsonMapper.ToObject<SecretShopConfig>(json); };
+		mappers["ShopChestSecondConfig"] = delegate(string json) { shopChestSecondConfig = JsonMapper.ToObject<ShopChestSecondConfig>(json); };
+		mappers["ShopConfig"] = delegate(string json) { shopConfig = JsonMapper.ToObject<ShopConfig>(json); };
+		mappers["ShopDefenseModeConfig"] = delegate(string json) { shopDefenseModeConfig = JsonMapper.ToObject<ShopDefenseModeConfig>(json); };
+		mappers["ShopMerchantConfig"] = delegate(string json) { shopMerchantConfig = JsonMapper.ToObject<ShopMerchantConfig>(json); };
+		mappers["ShopReleaseNewHeroesConfig"] = delegate(string json) { shopReleaseNewHeroesConfig = JsonMapper.ToObject<ShopReleaseNewHeroesConfig>(json); };
+		mappers["ConstantConfig"] = delegate(string json) { constantConfig = JsonMapper.ToObject<ConstantConfig>(json); };
+		mappers["UserDataConfig"] = delegate(string json) { userDataConfig = JsonMapper.ToObject<UserDataConfig>(json); };
+		mappers["TowerOfDevilsConfig"] = delegate(string json) { towerOfDevilsConfig = JsonMapper.ToObject<TowerOfDevilsConfig>(json); };
+		mappers["EquipmentConfig"] = delegate(string json) { equipmentConfig = JsonMapper.ToObject<EquipmentConfig>(json); };
+		mappers["GameInitConfig"] = delegate(string json) { gameInitConfig = JsonMapper.ToObject<GameInitConfig>(json); };
+	}
+
+	public IEnumerable<string> GetConfigNames()
+	{
+		return mappers.Keys;
+	}
+
+	private void LoadShippedConfigs()
+	{
+		foreach (string name in new List<string>(mappers.Keys))
+		{
+			TextAsset asset = Resources.Load<TextAsset>(RESOURCES_PATH + name);
+			if (asset != null && !string.IsNullOrEmpty(asset.text))
+			{
+				MapValue(name, asset.text);
+			}
+		}
+	}
+
+	public void MapValue(string configName, string json)
+	{
+		Action<string> mapper;
+		if (!mappers.TryGetValue(configName, out mapper))
+		{
+			DLog.Log("ConfigManager: no config named " + configName);
+			return;
+		}
+		mapper(json);
+	}
+
+	public void LoadGameConstantConfigFromServer(GameConstantConfigBag bag)
+	{
+		if (bag != null && bag.gameInitConfig != null)
+		{
+			gameInitConfig = bag.gameInitConfig;
+		}
+	}
+
+	public void OnFinishLoadConfig()
+	{
+		isLoaded = true;
+	}
+
+	public GameInitConfig GetGameInitConfig() { return gameInitConfig; }
+
+	public EquipmentConfig GetIEquipmentConfig() { return equipmentConfig; }
+
+	public ArenaShopConfig GetArenaShopConfig() { return arenaShopConfig; }
+
+	public ChestShopConfig GetChestShopConfig() { return chestShopConfig; }
+
+	public CrusadeShopConfig GetCrusadeShopConfig() { return crusadeShopConfig; }
+
+	public DungeonConfig GetDungeonConfig() { return dungeonConfig; }
+
+	public EliteModeConfig GetEliteModeConfig() { return eliteModeConfig; }
+
+	public EquipmentEnhanceConfig GetEquipmentEnhanceConfig() { return equipmentEnhanceConfig; }
+
+	public EquipmentGeneratorConfig GetEquipmentGeneratorConfig() { return equipmentGeneratorConfig; }
+
+	public EquipmentRankUpConfig GetEquipmentRankUpConfig() { return equipmentRankUpConfig; }
+
+	public EventCheckInGemConfig GetEventCheckInGemConfig() { return eventCheckInGemConfig; }
+
+	public EventConfig GetEventConfig() { return eventConfig; }
+
+	public GuildConfig GetGuildConfig() { return guildConfig; }
+
+	public HeroConfig GetHeroConfig() { return heroConfig; }
+
+	public HeroDisassembleConfig GetHeroDisassembleConfig() { return heroDisassembleConfig; }
+
+	public HeroEnchantManager GetHeroEnchantManager() { return heroEnchantManager; }
+
+	public HeroRankupConfig GetHeroRankupConfig() { return heroRankupConfig; }
+
+	public LoadingScreenConfig GetLoadingScreenConfig() { return loadingScreenConfig; }
+
+	public MainQuestConfig GetMainQuestConfig() { return mainQuestConfig; }
+
+	public MiningConfig GetMiningConfig() { return miningConfig; }
+
+	public MobSpawnConfig GetMobSpawnConfig() { return mobSpawnConfig; }
+
+	public PremiumShopConfig GetPremiumShopConfig() { return premiumShopConfig; }
+
+	public SecondArenaConfig GetSecondArenaConfig() { return secondArenaConfig; }
+
+	public SecondVipConfig GetSecondVipConfig() { return secondVipConfig; }
+
+	public SecretShopConfig GetSecretShopConfig() { return secretShopConfig; }
+
+	public ShopChestSecondConfig GetShopChestSecondConfig() { return shopChestSecondConfig; }
+
+	public ShopConfig GetShopConfig() { return shopConfig; }
+
+	public ShopDefenseModeConfig GetShopDefenseModeConfig() { return shopDefenseModeConfig; }
+
+	public ShopMerchantConfig GetShopMerchantConfig() { return shopMerchantConfig; }
+
+	public ShopReleaseNewHeroesConfig GetShopReleaseNewHeroesConfig() { return shopReleaseNewHeroesConfig; }
+
+	public ConstantConfig GetConstantConfig() { return constantConfig; }
+
+	public UserDataConfig GetUserDataConfig() { return userDataConfig; }
+
+	public TowerOfDevilsConfig GetTowerOfDevilsConfig() { return towerOfDevilsConfig; }
+}

@@ -1,0 +1,39 @@
+namespace rot.main.components
+{
+	// The status a CC routine puts on a character (shown on its HUD, read by the state machine).
+	public enum CharacterStatus
+	{
+		Invalid,
+		Stun,
+		Freeze,
+		Root,
+		Silent,
+		Blind,
+		Confuse,
+		Poison,
+		Burn,
+		Electrocute,
+		Marked,
+		Regen,
+		LifeSteal,
+		Immunity,
+		ImmuneNormalAtk,
+		AbsorbDamage,
+		ForceAttack,
+		DisablePassive,
+		CooldownReduction,
+		Remove_debuff,
+		TakeDamPeriodicalCC,
+		MoveAndAtkSpdDown,
+		AllResist_down,
+		Atk_power_up,
+		Atk_power_down,
+		Atk_spd_up,
+		Def_up,
+		Def_down,
+		Block_chance_up,
+		Critical_rate_up,
+		Mobility_up,
+		Mobility_down
+	}
+}
