@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using drataTo.Utils.Core;
 using LitJson2;
+using rot.config;
+using rot.main.releaseNewHero;
 using UnityEngine;
 
 // Holds the game's static data. Each config is a JSON text named after its class: the game ships them under

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using drataTo.Utils.Core;
 
 // One of the player's teams: the collected heroes by slot (-1 is an empty slot) and the formation it fights in.
 public class TeamData
@@ -39,25 +38,6 @@ public class TeamData
 			}
 		}
 		return slots;
-	}
-
-	public List<HeroData> GetHeroData()
-	{
-		List<HeroData> heroes = new List<HeroData>();
-		UserCollectData collect = Service.Get<UserCollectData>();
-		for (int i = 0; i < team.Count; i++)
-		{
-			if (team[i] == EMPTY)
-			{
-				continue;
-			}
-			HeroCollectData hero = collect.GetHeroCollectData(team[i]);
-			if (hero != null)
-			{
-				heroes.Add(hero.GetHeroData());
-			}
-		}
-		return heroes;
 	}
 
 	public void Reset()

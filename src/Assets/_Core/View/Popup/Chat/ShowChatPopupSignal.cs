@@ -2,11 +2,10 @@ using strange.extensions.signal.impl;
 namespace rot.main.signals
 {
     public class ShowChatPopupSignal : Signal<ChatGroupType>{}
-    
+}
     public enum ChatGroupType
     {
         PERSONAL,
-        WORLD,
+        NORMAL,
         GUILD
     }
-}

@@ -18,7 +18,7 @@ public class ShowInventoryParameter
 		this.inventory = inventory;
 		this.collectType = collectType;
 		this.inventoryType = inventoryType;
-		this.rule = rule ?? new DefaultGetCollectDataRule();
+		this.rule = rule;
 		this.comparer = comparer;
 	}
 }

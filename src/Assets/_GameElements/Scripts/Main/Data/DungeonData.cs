@@ -1,9 +1,7 @@
-using drataTo.Utils.Core;
-
 namespace rot.main.datamanager
 {
 	// The dungeon being played: its config, its scenes and the one in play (CurrentScenes, -1 before the first),
-	// the mobs its scenes spawn, and the revives used in this run.
+	// the mobs its scenes spawn (each with its wave and the spawn cells it uses), and the revives used in this run.
 	public class DungeonData
 	{
 		public DungeonInfo CurrentDungeon { get; set; }
@@ -31,27 +29,52 @@ namespace rot.main.datamanager
 
 		public int GetMaxMobInScene()
 		{
-			return MobSpawns().GetMaxEnemyInScene(mobSpawns, CurrentSceneID());
+			int sceneID = CurrentSceneID();
+			int max = 0;
+			for (int i = 0; i < mobSpawns.Length; i++)
+			{
+				if (mobSpawns[i].sceneID == sceneID)
+				{
+					max += mobSpawns[i].cellIds.Count;
+				}
+			}
+			return max;
 		}
 
+		// The mob that the current scene spawns in this wave on the spawn cell with this index.
 		public MobSpawnInfo GetMobSpawnInfo(int wave, int index)
 		{
-			return MobSpawns().FindMobSpawnInfo(mobSpawns, CurrentSceneID(), wave, index);
+			int sceneID = CurrentSceneID();
+			for (int i = 0; i < mobSpawns.Length; i++)
+			{
+				MobSpawnInfo info = mobSpawns[i];
+				if (info.sceneID == sceneID && info.wave == wave && info.cellIds.Contains(index))
+				{
+					return info;
+				}
+			}
+			return null;
 		}
 
+		// The next timed spawn of the current scene that is due at this time; each one is handed out once.
 		public MobSpawnInfo GetMobSpawnInfoByTime(float time)
 		{
-			return MobSpawns().FindMobSpawnInfoByTime(mobSpawns, CurrentSceneID(), time);
+			int sceneID = CurrentSceneID();
+			for (int i = 0; i < mobSpawns.Length; i++)
+			{
+				MobSpawnInfo info = mobSpawns[i];
+				if (info.sceneID == sceneID && time > info.time)
+				{
+					info.time = double.MaxValue;
+					return info;
+				}
+			}
+			return null;
 		}
 
 		private int CurrentSceneID()
 		{
 			return scenes[CurrentScenes].id;
-		}
-
-		private static MobSpawnConfig MobSpawns()
-		{
-			return Service.Get<ConfigManager>().GetMobSpawnConfig();
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using Artemis;
 using UnityEngine;
 using rot.main.components;
 using rot.main.skill;

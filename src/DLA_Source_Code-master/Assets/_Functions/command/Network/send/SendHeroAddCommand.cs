@@ -1,5 +1,4 @@
 using rot.net;
-using Purpose = rot.main.user.hero.TeamData.Purpose;
 using strange.extensions.command.impl;
 using drataTo.Core.Code.Utils;
 using drataTo.Utils.Core;

@@ -1,6 +1,5 @@
 using rot.net;
 using UnityEngine;
-using Purpose = rot.main.user.hero.TeamData.Purpose;
 using strange.extensions.command.impl;
 using rot.net.model.send;
 using drataTo.Core.Code.Utils;

@@ -51,7 +51,6 @@ namespace rot.net
 		public SlotMachineData slotMachineData;
 		public SecondVipData secondVipData;
 		public VipPrivileges vipPrivileges;
-		public WorldMapData mapData;
 
 		public UserData()
 		{
@@ -126,61 +125,6 @@ namespace rot.net
 				foreach (MaterialCollectItem item in inventoryData.materialCollectItems)
 				{
 					ReleaseNewHeroMaterialCollectData material = item.ToCollectData();
-					collect.releaseHeroMaterial[material.ID.ToString()] = material;
-				}
-			}
-			return collect;
-			}
-			if (inventoryData.heroCollectItems != null)
-			{
-				foreach (HeroCollectItem item in inventoryData.heroCollectItems)
-				{
-					HeroCollectData hero = item.ToHeroCollectData();
-					collect.hero[hero.collectID.ToString()] = hero;
-				}
-			}
-			if (inventoryData.equipmentCollectItems != null)
-			{
-				foreach (EquipmentCollectItem item in inventoryData.equipmentCollectItems)
-				{
-					EquipmentCollectData equipment = item.ToEquipmentCollectData();
-					collect.equipment[equipment.collectID.ToString()] = equipment;
-				}
-			}
-			if (inventoryData.shardCollectItems != null)
-			{
-				foreach (ShardCollectItem item in inventoryData.shardCollectItems)
-				{
-					ShardCollectData shard = new ShardCollectData();
-					shard.ID = item.configId;
-					shard.collectID = item.configId;
-					shard.quantities = item.count;
-					collect.shard[shard.collectID.ToString()] = shard;
-				}
-			}
-			if (inventoryData.socketGemCollectItems != null)
-			{
-				foreach (SocketGemCollectItem item in inventoryData.socketGemCollectItems)
-				{
-					GemCollectData gem = new GemCollectData(item.configId, item.collectId);
-					collect.gem[gem.collectID.ToString()] = gem;
-				}
-			}
-			if (inventoryData.combineScrollCollectItems != null)
-			{
-				foreach (CombineScrollCollectItem item in inventoryData.combineScrollCollectItems)
-				{
-					CombineScrollCollectData scroll = new CombineScrollCollectData(item.configId, item.collectId);
-					scroll.quantity = item.count;
-					collect.scroll[scroll.collectID.ToString()] = scroll;
-				}
-			}
-			if (inventoryData.releaseHeroMaterialCollectItems != null)
-			{
-				foreach (CombineScrollCollectItem item in inventoryData.releaseHeroMaterialCollectItems)
-				{
-					ReleaseNewHeroMaterialCollectData material = new ReleaseNewHeroMaterialCollectData(item.configId, item.collectId);
-					material.quantity = item.count;
 					collect.releaseHeroMaterial[material.ID.ToString()] = material;
 				}
 			}

@@ -1,3 +1,4 @@
+using Artemis;
 using UnityEngine;
 using System.Collections.Generic;
 using rot.main.components;

@@ -1,3 +1,4 @@
+using rot.core.base_logic;
 using System.Collections.Generic;
 using System.Text;
 using LitJson2;

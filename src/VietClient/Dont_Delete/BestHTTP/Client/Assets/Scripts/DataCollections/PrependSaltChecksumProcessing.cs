@@ -1,3 +1,4 @@
+using rot.core.base_logic;
 using UnityEngine;
 public class PrependSaltChecksumProcessing: IBaseChecksumProcessing
 {

@@ -1,3 +1,4 @@
+using rot.core.base_logic;
 using System.Text;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using rot.net;
 using rot.main.user.hero;
-using Purpose = rot.main.user.hero.TeamData.Purpose;
 using strange.extensions.command.impl;
 using drataTo.Core.Code.Utils;
 using drataTo.Utils.Core;

@@ -1,0 +1,4 @@
+using strange.extensions.signal.impl;
+
+// The user data of a log-in is read and stored
+public class FinishGetUserDataSignal : Signal { }
