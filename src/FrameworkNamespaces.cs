@@ -48,3 +48,7 @@ namespace velveza { internal static class NamespaceMarker { } }
 namespace zalnefen.DLeague.common.data { internal static class NamespaceMarker { } }
 namespace Logger { internal static class NamespaceMarker { } }
 namespace Logger.Scripts { internal static class NamespaceMarker { } }
+namespace rot.command.request { internal static class NamespaceMarker { } }
+namespace Assets.Scripts.net.model.request { internal static class NamespaceMarker { } }
+namespace rot.main.user.hero { internal static class NamespaceMarker { } }
+namespace rot.main.forceUpdate { internal static class NamespaceMarker { } }

@@ -1,4 +1,5 @@
-// Whether a tutorial stage's dialog or pointer is taken down (DISABLE) or left up (ENABLE) when the stage completes.
+// Whether a tutorial stage's dialog or mask is taken down when the stage completes (ENABLE) or left up for the
+// stage that follows at once (DISABLE).
 public enum TutDisableWhenComplete
 {
 	DISABLE,

@@ -9,6 +9,7 @@ using rot.main.components;
 using rot.main.datamanager;
 using rot.main.systems;
 using rot.main.view;
+using rot.core.base_logic;
 using rot.utils;
 using UnityEngine;
 

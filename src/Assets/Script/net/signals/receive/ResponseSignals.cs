@@ -317,9 +317,3 @@ public class OnSwitchThemeSignal : Signal<ISFSObject>
 public class OnEnhanceHeroSkillSignal : Signal<ISFSObject>
 {
 }
-public class TestCmdSignal : Signal<ISFSObject>
-{
-}
-public class OnApiStatusNotifiedSignal : Signal<ISFSObject>
-{
-}

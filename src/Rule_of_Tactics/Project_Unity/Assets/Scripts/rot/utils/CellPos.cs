@@ -2,9 +2,10 @@ using UnityEngine;
 
 namespace rot.utils
 {
-	// A cell of the battle map grid (one unit per cell on the ground plane: X along x, Z along z).
+	// A cell of the battle map grid (half a unit a cell on the ground plane, as MapData lays them: X along x, Z along z).
 	public class CellPos
 	{
+		public const float SIZE = 0.5f;
 		public int X;
 		public int Z;
 
@@ -16,15 +17,21 @@ namespace rot.utils
 			Z = z;
 		}
 
+		public CellPos(float x, float z)
+		{
+			X = Tools.CellRound(x);
+			Z = Tools.CellRound(z);
+		}
+
 		public CellPos(Vector3 pos)
 		{
 			X = Tools.CellRound(pos.x);
 			Z = Tools.CellRound(pos.z);
 		}
 
-		public Vector3 CellPosToVector3() { return new Vector3(X, 0f, Z); }
+		public Vector3 CellPosToVector3() { return new Vector3(X * SIZE, 0f, Z * SIZE); }
 		public Vector3 ToVector3() { return CellPosToVector3(); }
-		public Vector2 ToVector2() { return new Vector2(X, Z); }
+		public Vector2 ToVector2() { return new Vector2(X * SIZE, Z * SIZE); }
 
 		public override bool Equals(object obj)
 		{

@@ -29,8 +29,8 @@ namespace rot.utils
 		public static float Cos(float deg) { return (float)Math.Cos(deg * Mathf.Deg2Rad); }
 		public static float Sin(float deg) { return (float)Math.Sin(deg * Mathf.Deg2Rad); }
 
-		public static int CellRound(this float v) { return Mathf.RoundToInt(v); }
-		public static Vector3 CellPosToVector3(CellPos c) { return new Vector3(c.X, 0f, c.Z); }
+		public static int CellRound(this float v) { return Mathf.RoundToInt(v / CellPos.SIZE); }
+		public static Vector3 CellPosToVector3(CellPos c) { return c.CellPosToVector3(); }
 		public static CellPos Vector3ToCellPos(Vector3 v) { return new CellPos(CellRound(v.x), CellRound(v.z)); }
 
 		public static float SquareDistance(Vector3 v) { return v.x * v.x + v.y * v.y + v.z * v.z; }

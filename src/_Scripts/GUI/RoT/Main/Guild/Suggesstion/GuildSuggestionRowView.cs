@@ -96,7 +96,7 @@ namespace rot.main.guild
 				return;
 			}
 			Service.Get<AnalyticsWrapper> ().trackGuildClick ();
-			if (guild.privacy == Guild_Privacy.AUTO_ACCEPT) {
+			if (guild.privacy == GuildPrivacy.Open) {
 				Service.Get<rot.main.datamanager.SignalManager> ().sendJoinGuildSignal.Dispatch (guild.id);
 			} else {
 				string message = string.Format (LocalizationText.GUILD_REQUIRES_PERMISSION_FROM_GUILD_MASTER, this.guild.name);
