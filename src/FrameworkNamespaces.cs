@@ -1,4 +1,4 @@
-// Namespaces of the studio's framework that scripts in src/ import ("using ...;") but take no type from.
+// Namespaces that scripts in src/ import ("using ...;") but take no type from, or none that is written yet.
 // C# accepts a using directive only for a namespace that holds a type, so each holds this one marker and nothing else.
 
 namespace AssetLoaders.AssetLoaders { internal static class NamespaceMarker { } }
@@ -52,3 +52,26 @@ namespace rot.command.request { internal static class NamespaceMarker { } }
 namespace Assets.Scripts.net.model.request { internal static class NamespaceMarker { } }
 namespace rot.main.user.hero { internal static class NamespaceMarker { } }
 namespace rot.main.forceUpdate { internal static class NamespaceMarker { } }
+namespace DataSource { internal static class NamespaceMarker { } }
+namespace rot.main.asset { internal static class NamespaceMarker { } }
+namespace rot.main.context.signal { internal static class NamespaceMarker { } }
+namespace rot.main.endSeasonSecondArena.command { internal static class NamespaceMarker { } }
+namespace rot.main.mediation { internal static class NamespaceMarker { } }
+namespace rot.main.secondArena.prepare.command.request { internal static class NamespaceMarker { } }
+namespace rot.tools.pattern { internal static class NamespaceMarker { } }
+namespace rot.main.@event { internal static class NamespaceMarker { } }
+namespace rot.main.facebook { internal static class NamespaceMarker { } }
+namespace rot.main.input { internal static class NamespaceMarker { } }
+namespace rot.main.logic.network { internal static class NamespaceMarker { } }
+namespace rot.main.logic.entitysystem { internal static class NamespaceMarker { } }
+namespace rot.main.logic.constant { internal static class NamespaceMarker { } }
+namespace rot.main.metrics { internal static class NamespaceMarker { } }
+namespace rot.main.data { internal static class NamespaceMarker { } }
+namespace rot.main.data.config { internal static class NamespaceMarker { } }
+namespace rot.main.data.model { internal static class NamespaceMarker { } }
+namespace rot.main.data.iap { internal static class NamespaceMarker { } }
+namespace rot.main.SDKs { internal static class NamespaceMarker { } }
+namespace rot.main.model { internal static class NamespaceMarker { } }
+namespace rot.main.tornroad.datamanager { internal static class NamespaceMarker { } }
+namespace rot.tutorial { internal static class NamespaceMarker { } }
+namespace rot.command.tutorial { internal static class NamespaceMarker { } }

@@ -16,7 +16,6 @@ using rot.main.logic.entitysystem;
 using strange.extensions.mediation.impl;
 using rot.main.metrics;
 using rot.main.datamanager;
-using rot.main.utils;
 using rot.main.data;
 using manager;
 using rot.main.logic;

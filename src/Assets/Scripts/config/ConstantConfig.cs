@@ -32,6 +32,16 @@ public class ConstantConfig
 	public int eventTwoOfAKindScenarioToFlipChanceRate;
 	public int guildSloganMaxLenght;
 	public long guildInnRentCooldown;
+	public int guildMaxMember;
+	public int guildMaxPendingRequest;
+	public int guildCreateGoldRequirement;
+	public int guildCreateLevelRequirement;
+	public int guildCoinCheckIn;
+	public int guildMemberMaxCoinDonatePerDay;
+	public int guildMaxCoinDonatePerDay;
+	public long guildMasterPromotionCooldown;
+	public int scenarioGuildBossFightsOfDay;
+	public long scenarioGuildWorldResetTimeOfDay;
 	public long secretShopDuration;
 	public int messageTimeToLiveInDays;
 	public int timeZoneOffset;

@@ -3,6 +3,8 @@ public class GameInitConfig
 {
 	public bool isLoginWithYoyo;
 	public bool enableLog;
+	public bool enableFirstTopup = true;
+	public string staticUrl = string.Empty;
 }
 
 public class GameConstantConfigBag

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 // One of the player's teams: the collected heroes by slot (-1 is an empty slot) and the formation it fights in.
-public class TeamData
+public partial class TeamData
 {
 	public const int EMPTY = -1;
 

@@ -44,6 +44,11 @@ public class UserData : rot.net.UserData, Observable<UserData>
 		if (slotMachineData == null) slotMachineData = new SlotMachineData();
 		if (secondVipData == null) secondVipData = new SecondVipData();
 		if (vipPrivileges == null) vipPrivileges = new VipPrivileges();
+		if (mapData == null) mapData = new WorldMapData();
+		if (achievementData == null) achievementData = new AchievementData();
+		if (miningData == null) miningData = new rot.dataManager.offlineMode.MiningData();
+		if (messages == null) messages = new UserMessages();
+		if (userSecondArenaData == null) userSecondArenaData = new UserSecondArenaData();
 	}
 
 	public string name

@@ -56,7 +56,7 @@ public class ErrorPopupParameter
 		string content, 
 		string btnContent,
 		EventDelegate callback = null,
-		ErrorPopupPriority priority = ErrorPopupPriority.ERROR)
+		ErrorPopupPriority priority = ErrorPopupPriority.DEFAULT)
 	{
 		this.content = content;
 		this.btnContent = btnContent;

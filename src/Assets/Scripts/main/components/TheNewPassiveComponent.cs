@@ -9,7 +9,6 @@ using rot.main.Analytics.Event.GameEvent;
 using drataTo.Utils.Core;
 using rot.main.datamanager;
 using GameAnalyticsSDK;
-using rot.main.utils;
 using rot.main.thenewskill;
 using rot.datas;
 using rot.effectEditor;

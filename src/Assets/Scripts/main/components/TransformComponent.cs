@@ -5,7 +5,6 @@ using Artemis.System;
 using Artemis.Utils;
 using rot.main.components;
 using rot.main.datamanager;
-using rot.main.utils;
 using rot.utils;
 
 namespace rot.main.components

@@ -15,7 +15,6 @@ using rot.main.Facebook;
 using rot.main.Analytics;
 using strange.extensions.context.impl;
 using rot.main.datamanager;
-using rot.main.utils;
 using System.Collections;
 
 namespace rot.main

@@ -19,15 +19,11 @@ namespace rot.utils
 
 		public CellPos(float x, float z)
 		{
-			X = Tools.CellRound(x);
-			Z = Tools.CellRound(z);
+			X = Mathf.RoundToInt(x / SIZE);
+			Z = Mathf.RoundToInt(z / SIZE);
 		}
 
-		public CellPos(Vector3 pos)
-		{
-			X = Tools.CellRound(pos.x);
-			Z = Tools.CellRound(pos.z);
-		}
+		public CellPos(Vector3 pos) : this(pos.x, pos.z) { }
 
 		public Vector3 CellPosToVector3() { return new Vector3(X * SIZE, 0f, Z * SIZE); }
 		public Vector3 ToVector3() { return CellPosToVector3(); }

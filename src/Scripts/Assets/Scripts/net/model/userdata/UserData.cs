@@ -51,9 +51,26 @@ namespace rot.net
 		public SlotMachineData slotMachineData;
 		public SecondVipData secondVipData;
 		public VipPrivileges vipPrivileges;
+		public WorldMapData mapData = new WorldMapData();
+		public AchievementData achievementData;
+		public rot.dataManager.offlineMode.MiningData miningData;
+		public UserMessages messages;
+		public UserSecondArenaData userSecondArenaData;
 
 		public UserData()
 		{
+		}
+
+		public void UpdateSearchCount(int searchCount)
+		{
+			miningData.searchCount = searchCount;
+		}
+
+		// A new second-arena season began: the current one becomes the previous one.
+		public void UpdateArenaNewSeason(SecondArenaSeason season)
+		{
+			userSecondArenaData.previousSeason = userSecondArenaData.currentSeason;
+			userSecondArenaData.currentSeason = season;
 		}
 
 		// The client's UserData: the same values, with its own rules around them.

@@ -8,7 +8,7 @@ namespace Assets.Scripts.net.model.userdata
 		public int guildId = -1;
 		public Guild joinedGuild;
 		public int checkInOfDay;
-		public long donatedCoin;
+		public int donatedCoin;
 		public int scenarioBossFightsOfDay;
 		public string guildMasterPromotionTimeInSeconds = "0";
 		public List<GuildJoiningRequest> joiningRequests = new List<GuildJoiningRequest>();

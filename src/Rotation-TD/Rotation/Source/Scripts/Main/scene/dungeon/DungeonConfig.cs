@@ -36,7 +36,7 @@ public class DungeonConfig
         for (int i = 1; i <= map.Count; ++i)
         {
             MapInfo item = map[i.ToString()];
-            if(item.type == MapType.NORMAL && item.id > result)
+            if(item.type == MapType.DUNGEON && item.id > result)
             {
                 result = item.id;
             }

@@ -1,0 +1,13 @@
+using drataTo.Utils.Core;
+
+namespace rot.command
+{
+	// The next scene of the dungeon is set up: the scene's rules start the fight (OnBattleReadySignal).
+	public class BattleReadyCmd : strange.extensions.command.impl.Command
+	{
+		public override void Execute()
+		{
+			Service.Get<SignalManager>().onBattleReadySignal.Dispatch();
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using drataTo.Utils.Core;
+using strange.extensions.command.impl;
+
+namespace rot.command
+{
+	// Goes to the main screen through the loading screen.
+	public class LoadMainSceneCmd : Command
+	{
+		public override void Execute()
+		{
+			Service.Get<SignalManager>().openLoadingScreenSignal.Dispatch("MainScene");
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using drataTo.Utils.Core;
+using strange.extensions.command.impl;
+
+namespace rot.command
+{
+	// Goes to the world map through the loading screen.
+	public class LoadSceneWorldMapCmd : Command
+	{
+		public override void Execute()
+		{
+			Service.Get<SignalManager>().openLoadingScreenSignal.Dispatch(SceneConstants.WORLD_MAP);
+		}
+	}
+}

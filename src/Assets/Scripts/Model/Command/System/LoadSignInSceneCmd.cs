@@ -1,0 +1,14 @@
+using drataTo.Utils.Core;
+using strange.extensions.command.impl;
+
+namespace rot.command
+{
+	// Goes to the sign-in screen (after a lost connection, or logging out) through the loading screen.
+	public class LoadSignInSceneCmd : Command
+	{
+		public override void Execute()
+		{
+			Service.Get<SignalManager>().openLoadingScreenSignal.Dispatch("SigninScreen");
+		}
+	}
+}

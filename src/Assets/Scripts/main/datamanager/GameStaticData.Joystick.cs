@@ -1,0 +1,5 @@
+// GameStaticData: the battle's movement joystick (the tutorial moves and enables it).
+public partial class GameStaticData
+{
+	public RotJoystick joystick;
+}

@@ -1,0 +1,5 @@
+public enum StepType
+{
+	STORY,
+	TUTORIAL
+}

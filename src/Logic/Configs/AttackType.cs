@@ -1,0 +1,6 @@
+// How a hero attacks (HeroAdvanceStats.attackType in the hero config).
+public enum AttackType
+{
+	melee,
+	range
+}
