@@ -12,29 +12,35 @@ namespace host
 		public static int Main(string[] args)
 		{
 			string start = args.Length > 0 ? args[0] : "main";
-			if (start != "map")
+			if (start != "map" && start != "main")
 			{
-				Console.WriteLine("host: the '" + start + "' start is not in the build yet");
-				return 1;
+				Console.WriteLine("usage: host main [frames] [server-data-folder] | host map [frames]");
+				return 2;
 			}
 			int frames = DefaultFrames;
 			if (args.Length > 1 && (!int.TryParse(args[1], out frames) || frames < 0))
 			{
-				Console.WriteLine("usage: host map [frames]   (frames: a whole number, default " + DefaultFrames + ")");
+				Console.WriteLine("usage: host " + start + " [frames]   (frames: a whole number, default " + DefaultFrames + ")");
 				return 2;
 			}
 
 			// As a scene does, the host names the bootstrap's class; the game's assembly supplies it.
-			Type bootstrap = Type.GetType("rot.main.MapBoostrap, rot");
+			Type bootstrap = Type.GetType(start == "map" ? "rot.main.MapBoostrap, rot" : "rot.main.MainBootstrap, rot");
 			if (bootstrap == null)
 			{
-				Console.WriteLine("host: the 'map' start is not in the build yet");
+				Console.WriteLine("host: the '" + start + "' start is not in the build yet");
 				return 1;
+			}
+			if (start == "main")
+			{
+				// The game's scene holds the server connector beside the bootstrap; the server is the in-process stand-in.
+				GameServerStandIn.GameServer.Install(args.Length > 2 ? args[2] : null);
+				new GameObject("Connector").AddComponent(Type.GetType("rot.net.ROTConnector, rot"));
 			}
 			GameObject go = new GameObject(bootstrap.Name);
 			go.AddComponent(bootstrap);
 			Engine.Run(frames);
-			Console.WriteLine("host: map ran " + frames + " frames, " + Engine.Exceptions.Count + " exceptions");
+			Console.WriteLine("host: " + start + " ran " + frames + " frames, " + Engine.Exceptions.Count + " exceptions");
 			return Engine.Exceptions.Count == 0 ? 0 : 1;
 		}
 	}

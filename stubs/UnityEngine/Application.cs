@@ -24,6 +24,18 @@ namespace UnityEngine
 	{
 		public static int width { get; set; } = 1280;
 		public static int height { get; set; } = 720;
+		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
+	}
+
+	public static class QualitySettings
+	{
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { }
 	}
 
 	public enum KeyCode { None = 0, G = 103 }

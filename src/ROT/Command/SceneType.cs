@@ -1,5 +1,6 @@
 // The scene the game is in (GameStaticData.currentScene, SceneController.scene): the popup notify queue and the
-// tutorial pick what to show from it. DEFAULT until the first scene has loaded; GAME is any battle.
+// tutorial pick what to show from it. DEFAULT until the first scene has loaded; GAME is any battle;
+// GUILD_HOME_TOWN and GUILD_MAP are the guild's two scenes (GuildUtils asks for them).
 public enum SceneType
 {
 	DEFAULT,
@@ -7,5 +8,7 @@ public enum SceneType
 	MAIN,
 	MAIN_VISIT,
 	WORLDMAP,
-	GAME
+	GAME,
+	GUILD_HOME_TOWN,
+	GUILD_MAP
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using drataTo.Utils.Core;
 using LitJson2;
@@ -44,6 +45,11 @@ public class ConfigManager
 	private UserDataConfig userDataConfig = new UserDataConfig();
 	private TowerOfDevilsConfig towerOfDevilsConfig = new TowerOfDevilsConfig();
 	private GameInitConfig gameInitConfig = new GameInitConfig();
+	private GemConfig gemConfig = new GemConfig();
+	private VipConfig vipConfig = new VipConfig();
+	private ScrollSummoningConfig scrollSummoningConfig = new ScrollSummoningConfig();
+	private MonsterConfig monsterConfig = new MonsterConfig();
+	private CombineScrollConfig combineScrollConfig = new CombineScrollConfig();
 
 	private readonly Dictionary<string, Action<string>> mappers = new Dictionary<string, Action<string>>();
 
@@ -55,13 +61,11 @@ public class ConfigManager
 		Service.Set<ConfigManager>(this);
 	}
 
+	// Loads asynchronously as the game did: InitAssetMgrCmd holds the StartSignal sequence (Retain) until callBack,
+	// so InitDataManager's FinishSetupMainContext comes after MainBootstrap.DelayAdd listens (a frame later).
 	public ConfigManager(Action callBack) : this()
 	{
-		LoadShippedConfigs();
-		if (callBack != null)
-		{
-			callBack();
-		}
+		RotCoroutiner.StartCoroutine(LoadShippedConfigs(callBack));
 	}
 
 	private void RegisterMappers()
@@ -69,7 +73,7 @@ public class ConfigManager
 		mappers["ArenaShopConfig"] = delegate(string json) { arenaShopConfig = JsonMapper.ToObject<ArenaShopConfig>(json); };
 		mappers["ChestShopConfig"] = delegate(string json) { chestShopConfig = JsonMapper.ToObject<ChestShopConfig>(json); };
 		mappers["CrusadeShopConfig"] = delegate(string json) { crusadeShopConfig = JsonMapper.ToObject<CrusadeShopConfig>(json); };
-		mappers["DungeonConfig"] = delegate(string json) { dungeonConfig = JsonMapper.ToObject<DungeonConfig>(json); };
+		mappers["DungeonConfig"] = delegate(string json) { dungeonConfig = JsonMapper.ToObject<DungeonConfig>(json); dungeonConfig.OnDeserialized(); };
 		mappers["EliteModeConfig"] = delegate(string json) { eliteModeConfig = JsonMapper.ToObject<EliteModeConfig>(json); };
 		mappers["EquipmentEnhanceConfig"] = delegate(string json) { equipmentEnhanceConfig = JsonMapper.ToObject<EquipmentEnhanceConfig>(json); };
 		mappers["EquipmentGeneratorConfig"] = delegate(string json) { equipmentGeneratorConfig = JsonMapper.ToObject<EquipmentGeneratorConfig>(json); };
@@ -99,6 +103,11 @@ public class ConfigManager
 		mappers["TowerOfDevilsConfig"] = delegate(string json) { towerOfDevilsConfig = JsonMapper.ToObject<TowerOfDevilsConfig>(json); };
 		mappers["EquipmentConfig"] = delegate(string json) { equipmentConfig = JsonMapper.ToObject<EquipmentConfig>(json); };
 		mappers["GameInitConfig"] = delegate(string json) { gameInitConfig = JsonMapper.ToObject<GameInitConfig>(json); };
+		mappers["GemConfig"] = delegate(string json) { gemConfig = JsonMapper.ToObject<GemConfig>(json); };
+		mappers["VipConfig"] = delegate(string json) { vipConfig = JsonMapper.ToObject<VipConfig>(json); };
+		mappers["ScrollSummoningConfig"] = delegate(string json) { scrollSummoningConfig = JsonMapper.ToObject<ScrollSummoningConfig>(json); };
+		mappers["MonsterConfig"] = delegate(string json) { monsterConfig = JsonMapper.ToObject<MonsterConfig>(json); };
+		mappers["CombineScrollConfig"] = delegate(string json) { combineScrollConfig = JsonMapper.ToObject<CombineScrollConfig>(json); };
 	}
 
 	public IEnumerable<string> GetConfigNames()
@@ -106,7 +115,7 @@ public class ConfigManager
 		return mappers.Keys;
 	}
 
-	private void LoadShippedConfigs()
+	private IEnumerator LoadShippedConfigs(Action callBack)
 	{
 		foreach (string name in new List<string>(mappers.Keys))
 		{
@@ -115,6 +124,11 @@ public class ConfigManager
 			{
 				MapValue(name, asset.text);
 			}
+			yield return null;
+		}
+		if (callBack != null)
+		{
+			callBack();
 		}
 	}
 
@@ -207,4 +221,14 @@ public class ConfigManager
 	public UserDataConfig GetUserDataConfig() { return userDataConfig; }
 
 	public TowerOfDevilsConfig GetTowerOfDevilsConfig() { return towerOfDevilsConfig; }
+
+	public GemConfig GetGemConfig() { return gemConfig; }
+
+	public VipConfig GetVipConfig() { return vipConfig; }
+
+	public ScrollSummoningConfig GetScrollSummoningConfig() { return scrollSummoningConfig; }
+
+	public MonsterConfig GetMonsterConfig() { return monsterConfig; }
+
+	public CombineScrollConfig GetCombineScrollConfig() { return combineScrollConfig; }
 }

@@ -57,4 +57,39 @@ public class ConstantConfig
 	public bool enableMerchantBtn;
 	public bool enableOfflineMode;
 	public bool enableSpecialTreasure;
+	public int maxFormationEnhanceLv;
+	public double newServerStatus;
+	public float delayPerNotifyObserverUpdateTeam;
+	public int tutorialStepId;
+	public int tutorialShopProductId;
+	public int tutorialDefaultGraphicQuality;
+	public int[] storyRewardIds = new int[0];
+
+	// The tutorial's last step: a player whose prepared steps end here has finished it.
+	public int GetTutorialStepId()
+	{
+		return tutorialStepId;
+	}
+
+	// The chest-shop product the tutorial lets the player open.
+	public int GetTutorialShopProductId()
+	{
+		return tutorialShopProductId;
+	}
+
+	public GraphicsLevel DefaultGraphicsQuality()
+	{
+		return (GraphicsLevel)defaultGraphicQuality;
+	}
+
+	public GraphicsLevel GetTutorialDefaultGraphicsQuality()
+	{
+		return (GraphicsLevel)tutorialDefaultGraphicQuality;
+	}
+
+	// Where a story step's reward stands among the story rewards; -1 when the step gives none.
+	public int GetRewardIndex(int rewardId)
+	{
+		return System.Array.IndexOf(storyRewardIds, rewardId);
+	}
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using EventManagerSystem;
+
 using rot.main.components;
 using rot.main.skill.timingEvent;
 using drataTo.Utils.Core;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using drataTo.Utils.Core;
 using rot.main.components;
-using EventManagerSystem;
+
 using rot.main.skill.timingEvent;
 using rot.main.datamanager;
 

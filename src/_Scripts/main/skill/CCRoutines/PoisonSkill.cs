@@ -2,7 +2,7 @@ using UnityEngine;
 using drataTo.Utils.Core;
 using rot.main.components;
 using rot.main.skill.timingEvent;
-using EventManagerSystem;
+
 
 namespace rot.main.skill
 {
@@ -29,7 +29,7 @@ namespace rot.main.skill
 
             damageElementType = ElementType.PoisonElement;
             observe = new ObserverOnStartAttack(TriggerPoison);
-            Service.Get<EventManagerSystem.EventManagerSystem>().SubscribeEvent(GameEvent.SelfAsCaster_StartAtk, self, observe);
+            Service.Get<EventManagerSystem>().SubscribeEvent(GameEvent.SelfAsCaster_StartAtk, self, observe);
         }
 
         public void TriggerPoison(SkillRoutine selfSkill)
@@ -48,7 +48,7 @@ namespace rot.main.skill
             }
             base.OnExit();
             self.GetComponent<CachingComponent>().GetMaterial().SetColor("_color", Color.white);
-            Service.Get<EventManagerSystem.EventManagerSystem>().UnsubscribeEvent(GameEvent.SelfAsCaster_StartAtk, self, observe);
+            Service.Get<EventManagerSystem>().UnsubscribeEvent(GameEvent.SelfAsCaster_StartAtk, self, observe);
         }
 
         public override bool IsResisted()

@@ -1,5 +1,5 @@
 using UnityEngine;
-using EventManagerSystem;
+
 using rot.main.skill.timingEvent;
 using rot.main.components;
 using drataTo.Utils.Core;
@@ -18,8 +18,8 @@ namespace rot.main.skill
         {
             damageReduction = effectParameter;
             observe = new ObserverOnAttack(OnBeingHit);
-            Service.Get<EventManagerSystem.EventManagerSystem>().SubscribeEvent(GameEvent.SelfAsTarget_BeingHitByAtk, self, observe);
-            Service.Get<EventManagerSystem.EventManagerSystem>().SubscribeEvent(GameEvent.SelfAsTarget_BeingHitBySkill, self, observe);
+            Service.Get<EventManagerSystem>().SubscribeEvent(GameEvent.SelfAsTarget_BeingHitByAtk, self, observe);
+            Service.Get<EventManagerSystem>().SubscribeEvent(GameEvent.SelfAsTarget_BeingHitBySkill, self, observe);
             AttachEffect(fxPath, StatusEffectLayer.Ground);
         }
 
@@ -30,8 +30,8 @@ namespace rot.main.skill
 
         public override void OnExit()
         {
-            Service.Get<EventManagerSystem.EventManagerSystem>().UnsubscribeEvent(GameEvent.SelfAsTarget_BeingHitByAtk, self, observe);
-            Service.Get<EventManagerSystem.EventManagerSystem>().UnsubscribeEvent(GameEvent.SelfAsTarget_BeingHitBySkill, self, observe);
+            Service.Get<EventManagerSystem>().UnsubscribeEvent(GameEvent.SelfAsTarget_BeingHitByAtk, self, observe);
+            Service.Get<EventManagerSystem>().UnsubscribeEvent(GameEvent.SelfAsTarget_BeingHitBySkill, self, observe);
             base.OnExit();
         }
     }

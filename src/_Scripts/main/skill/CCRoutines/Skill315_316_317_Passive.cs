@@ -3,7 +3,7 @@ using drataTo.Utils.Core;
 using rot.entitasManager;
 using rot.main.components;
 using rot.main.skill.timingEvent;
-using EventManagerSystem;
+
 
 namespace rot.main.skill
 {
@@ -41,7 +41,7 @@ namespace rot.main.skill
 
 
             observe = new ObserverOnAttack(OnBeingHit);
-            Service.Get<EventManagerSystem.EventManagerSystem>().SubscribeEvent(GameEvent.SelfAsTarget_BeingHitByAtk, self, observe);
+            Service.Get<EventManagerSystem>().SubscribeEvent(GameEvent.SelfAsTarget_BeingHitByAtk, self, observe);
         }
 
         void OnBeingHit(DamageInfo damageInfo)
@@ -51,7 +51,7 @@ namespace rot.main.skill
 
         public override void OnExit()
         {
-            Service.Get<EventManagerSystem.EventManagerSystem>().UnsubscribeEvent(GameEvent.SelfAsTarget_BeingHitByAtk, self, observe);
+            Service.Get<EventManagerSystem>().UnsubscribeEvent(GameEvent.SelfAsTarget_BeingHitByAtk, self, observe);
             base.OnExit();
             this.smc.ReleaseFreezeStatus();
             cache.RemoveTemporaryMaterial(matFreeze);

@@ -2,7 +2,7 @@ using UnityEngine;
 using drataTo.Utils.Core;
 using rot.main.components;
 using rot.main.skill.timingEvent;
-using EventManagerSystem;
+
 
 namespace rot.main.skill
 {
@@ -20,8 +20,8 @@ namespace rot.main.skill
             this.damageAbsorbThreshold = effectParameter;
 
             observe = new ObserverOnAttack(OnAbsorbDamage);
-            Service.Get<EventManagerSystem.EventManagerSystem>().SubscribeEvent(GameEvent.SelfAsTarget_AfterTakenDamByAtk, self, observe);
-            Service.Get<EventManagerSystem.EventManagerSystem>().SubscribeEvent(GameEvent.SelfAsTarget_AfterTakenDamBySkill, self, observe);
+            Service.Get<EventManagerSystem>().SubscribeEvent(GameEvent.SelfAsTarget_AfterTakenDamByAtk, self, observe);
+            Service.Get<EventManagerSystem>().SubscribeEvent(GameEvent.SelfAsTarget_AfterTakenDamBySkill, self, observe);
         }
 
         void OnAbsorbDamage(DamageInfo damageInfo)
@@ -47,8 +47,8 @@ namespace rot.main.skill
 
         public override void OnExit()
         {
-            Service.Get<EventManagerSystem.EventManagerSystem>().UnsubscribeEvent(GameEvent.SelfAsTarget_AfterTakenDamByAtk, self, observe);
-            Service.Get<EventManagerSystem.EventManagerSystem>().UnsubscribeEvent(GameEvent.SelfAsTarget_AfterTakenDamBySkill, self, observe);
+            Service.Get<EventManagerSystem>().UnsubscribeEvent(GameEvent.SelfAsTarget_AfterTakenDamByAtk, self, observe);
+            Service.Get<EventManagerSystem>().UnsubscribeEvent(GameEvent.SelfAsTarget_AfterTakenDamBySkill, self, observe);
             base.OnExit();
         }
 

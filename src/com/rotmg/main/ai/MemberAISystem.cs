@@ -78,7 +78,7 @@ namespace rot.main.ai
         protected override void DoAction(int entityID, float deltaTime, AbstractAIComponent AI)
         {
             MemberAIComponent ai = AI as MemberAIComponent;
-            if (ai.CurState != AI_STATE.IDLE)
+            if (ai.CurState != AIState.IDLE)
             {
                 if (ai.useSkill)
                 {
@@ -297,7 +297,7 @@ namespace rot.main.ai
                 Entity entity = entityWorld.GetEntity(memberID);
                 main.components.TransformComponent trans = entity.GetComponent<main.components.TransformComponent>();
                 MemberAIComponent AI = entity.GetComponent<MemberAIComponent>();
-                if (AI.CurState != AI_STATE.IDLE)
+                if (AI.CurState != AIState.IDLE)
                 {
                     Vector3 position = followLeaderFormation.FindNearestFormationPosition(trans.absolutePos, formation);
                     formation.Remove(position);

@@ -3,6 +3,7 @@ using UnityEngine;
 // The log switches GameLog reads (an asset set on ScriptableObjectController): which kinds of log lines are written.
 public class GameLogTools : ScriptableObject
 {
+	public bool enable;
 	public bool networkPacket;
 	public bool pushLogToChat;
 	public bool logDamageTaken;

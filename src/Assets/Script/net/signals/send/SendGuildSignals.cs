@@ -65,3 +65,9 @@ public class SendEndScenarioGuildBattleSignal : Signal<SendEndScenarioGuildBattl
 public class SendResetScenarioGuildWorldSignal : Signal<int>
 {
 }
+public class SendRegisterHeroForHireSignal : Signal<int>
+{
+}
+public class SendCallHeroBackSignal : Signal<string>
+{
+}

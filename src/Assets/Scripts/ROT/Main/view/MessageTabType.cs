@@ -2,6 +2,7 @@ namespace rot.main.view {
 	public enum MessageTabType
 	{
 		RESOURCES,//0
-		DRAW
+		DRAW,
+		REWARD = RESOURCES
 	}
 }

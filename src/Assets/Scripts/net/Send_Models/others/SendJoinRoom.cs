@@ -3,7 +3,7 @@ using Sfs2X.Entities.Data;
 using UnityEngine;
 
 namespace rot.net.model.send {
-	public class SendJoinRoom : core.drataTo.Network.BaseReq {
+	public class SendJoinRoom : global::core.drataTo.Network.BaseReq {
 		
 		public SendJoinRoom(string roomToJoin, string roomToLeave = null) : base(CmdId.JOIN_ROOM.ToString()) {
 			this.roomToJoin = roomToJoin;

@@ -15,7 +15,7 @@ namespace rot.command.Network.receive
         {
             GameLog.NetworkPacketLog("guild name check", obj);
             bool existed = obj.GetBool("existed");
-            onGuildNameCheckResponse.Dispatch(existed ? GuildNameCheckStatus.EXISTED : GuildNameCheckStatus.AVAILABLE);
+            onGuildNameCheckResponse.Dispatch(existed ? GuildNameCheckStatus.EXISTED : GuildNameCheckStatus.CAN_BE_USE);
         }
     }
 }

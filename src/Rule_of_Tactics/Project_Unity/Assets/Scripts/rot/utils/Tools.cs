@@ -8,7 +8,7 @@ using UnityEngine;
 namespace rot.utils
 {
 	// Battle maths: ground-plane geometry, grid cells, valid targets and target picking, knock-back, element counters.
-	public static class Tools
+	public static partial class Tools
 	{
 		public static NFRandom Random = new NFRandom((int)DateTime.Now.Ticks);
 		public static float maxAngleAcceleration = 720f;
@@ -29,9 +29,6 @@ namespace rot.utils
 		public static float Cos(float deg) { return (float)Math.Cos(deg * Mathf.Deg2Rad); }
 		public static float Sin(float deg) { return (float)Math.Sin(deg * Mathf.Deg2Rad); }
 
-		public static int CellRound(this float v) { return Mathf.RoundToInt(v / CellPos.SIZE); }
-		public static Vector3 CellPosToVector3(CellPos c) { return c.CellPosToVector3(); }
-		public static CellPos Vector3ToCellPos(Vector3 v) { return new CellPos(CellRound(v.x), CellRound(v.z)); }
 
 		public static float SquareDistance(Vector3 v) { return v.x * v.x + v.y * v.y + v.z * v.z; }
 		public static float SquareDistance(Vector3 a, Vector3 b) { return SquareDistance(a - b); }

@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using drataTo.Utils.Core;
+using rot.main.datamanager;
+using strange.extensions.mediation.impl;
+using UnityEngine;
+
+// A team whose slots can be edited (TeamView and the formation views): while shown it hands its slots to
+// ModifyTeamCacheData, and a tap on a slot selects it there for a swap, or says why a locked slot is locked.
+public abstract class TeamEditView : View
+{
+	protected abstract GameObject[] GameObjectClick();
+
+	public abstract CardViewType GetCardViewType(GameObject o, out int slot);
+
+	protected abstract UIWidget GetInventoryCenterPoint();
+
+	protected abstract bool CheckServer();
+
+	protected override void Awake()
+	{
+		base.Awake();
+		GameObject[] objects = GameObjectClick();
+		for (int i = 0; objects != null && i < objects.Length; i++)
+		{
+			UIEventListener.Get(objects[i]).onClick += OnClickCard;
+		}
+	}
+
+	protected virtual void OnEnable()
+	{
+		ModifyTeamCacheData cache = Service.Get<ModifyTeamCacheData>();
+		if (cache == null)
+		{
+			return;
+		}
+		Dictionary<int, GameObject> slots = new Dictionary<int, GameObject>();
+		GameObject[] objects = GameObjectClick();
+		for (int i = 0; objects != null && i < objects.Length; i++)
+		{
+			int slot;
+			GetCardViewType(objects[i], out slot);
+			slots[slot] = objects[i];
+		}
+		cache.teamEditView = this;
+		cache.ListSlotObject = slots;
+		cache.InventoryCenterPoint = GetInventoryCenterPoint();
+		cache.CheckServer = CheckServer();
+		cache.Enable = true;
+	}
+
+	protected virtual void OnDisable()
+	{
+		ModifyTeamCacheData cache = Service.Get<ModifyTeamCacheData>();
+		if (cache != null && cache.teamEditView == this)
+		{
+			cache.Reset();
+		}
+	}
+
+	private void OnClickCard(GameObject o)
+	{
+		int slot;
+		CardViewType type = GetCardViewType(o, out slot);
+		if (type == CardViewType.LOCK)
+		{
+			OnClickSlotLock(slot);
+		}
+		else if (type == CardViewType.EQUIP)
+		{
+			Service.Get<ModifyTeamCacheData>().OnSelectTeamSlot(slot);
+		}
+	}
+
+	protected virtual void OnClickSlotLock(int slot)
+	{
+		int[] unlock = Service.Get<ConfigManager>().GetConstantConfig().teamSlotUnlockLevel;
+		int level = unlock != null && slot >= 0 && slot < unlock.Length ? unlock[slot] : 0;
+		Service.Get<SignalManager>().showWarningPopupSignal.Dispatch(string.Format(LocalizationText.LEVEL_UNLOCK_SLOT, level));
+	}
+}

@@ -1,0 +1,8 @@
+using drataTo.Utils.State;
+
+namespace rot.main.characterstate.state
+{
+	public class DieState : IState
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public enum DrawShopTab
+{
+	Gold,
+	Gem,
+	Key
+}

@@ -1,0 +1,13 @@
+namespace rot.main.view
+{
+	public class NormalInventoryItemMediator : AbsHeroAndItemInventoryItemMediator
+	{
+		[Inject]
+		public NormalInventoryItemView view { get; set; }
+
+		protected override NormalInventoryItemView GetView()
+		{
+			return view;
+		}
+	}
+}
