@@ -81,7 +81,6 @@ namespace rot.common { internal static class NamespaceMarker { } }
 namespace rot.datas { internal static class NamespaceMarker { } }
 namespace rot.data.skilldata { internal static class NamespaceMarker { } }
 namespace rot.entitasManager { internal static class NamespaceMarker { } }
-namespace rot.main.Analytics { internal static class NamespaceMarker { } }
 namespace rot.main.actionQueue { internal static class NamespaceMarker { } }
 namespace rot.main.attachment { internal static class NamespaceMarker { } }
 namespace rot.main.boardcell { internal static class NamespaceMarker { } }
@@ -98,7 +97,6 @@ namespace rot.main.init { internal static class NamespaceMarker { } }
 namespace rot.main.leaderskill { internal static class NamespaceMarker { } }
 namespace rot.main.skill.countingRealWorld { internal static class NamespaceMarker { } }
 namespace rot.main.skill.factory { internal static class NamespaceMarker { } }
-namespace rot.main.skill.service { internal static class NamespaceMarker { } }
 namespace rot.main.skill.targeter { internal static class NamespaceMarker { } }
 namespace rot.main.systems.damagesystem { internal static class NamespaceMarker { } }
 namespace rot.main.systems.logic { internal static class NamespaceMarker { } }
@@ -114,3 +112,11 @@ namespace rot.utils.config { internal static class NamespaceMarker { } }
 namespace rot.utils.pool { internal static class NamespaceMarker { } }
 namespace rot.web { internal static class NamespaceMarker { } }
 namespace rot.server.message { internal static class NamespaceMarker { } }
+namespace rot.main.skill.service.projectiles { internal static class NamespaceMarker { } }
+namespace NullClass { internal static class NamespaceMarker { } }
+namespace rot.effectEditor.Event { internal static class NamespaceMarker { } }
+namespace rot.main.Analytics.Event.GameEvent { internal static class NamespaceMarker { } }
+namespace Core.Audio { internal static class NamespaceMarker { } }
+namespace rot.main.editor.ai { internal static class NamespaceMarker { } }
+namespace rot.main.history { internal static class NamespaceMarker { } }
+namespace rot.main.mail.web { internal static class NamespaceMarker { } }

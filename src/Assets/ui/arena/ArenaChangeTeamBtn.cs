@@ -29,13 +29,13 @@ public class ArenaChangeTeamBtn : View
         int depth = 0;
         if (arenaTeamType == type)
         {
-            button = (int)type == (int)ArenaTeamType.Attack ? ATTACK_SELECT : DEF_SELECT;
+            button = (int)type == (int)ArenaTeamType.ATTACK ? ATTACK_SELECT : DEF_SELECT;
             lb.color = Color.white;
             depth = -7;
         }
         else
         {
-            button = (int)type == (int)ArenaTeamType.Attack ? ATTACK_UNSELECT : DEF_UNSELECT;
+            button = (int)type == (int)ArenaTeamType.ATTACK ? ATTACK_UNSELECT : DEF_UNSELECT;
             lb.color = color;
             depth = -8;
         }

@@ -12,6 +12,11 @@ namespace core.drataTo.Network
 			this.cmd = cmd;
 		}
 
+		// A nested part of a request (e.g. OpponentHeroStatus) has no command of its own.
+		public BaseReq()
+		{
+		}
+
 		public virtual ISFSObject GetParams()
 		{
 			return new SFSObject();

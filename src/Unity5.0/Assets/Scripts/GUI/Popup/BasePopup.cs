@@ -66,6 +66,12 @@ public abstract class BasePopup : View
 		NGUITools.SetActive(gameObject, false);
 	}
 
+	// A close button's listener (UIEventListener.onClick += Hide).
+	public void Hide(GameObject o)
+	{
+		Hide();
+	}
+
 	public void BackPopup()
 	{
 		BackPopup(null);

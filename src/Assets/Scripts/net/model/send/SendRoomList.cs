@@ -1,0 +1,9 @@
+namespace rot.net.model.send
+{
+	public class SendRoomList : BaseReqModel
+	{
+		public SendRoomList() : base(CmdId.ROOM_LIST)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace rot.net.model.send
+{
+	public class SendSlotMachineDoSpin : BaseReqModel
+	{
+		public SendSlotMachineDoSpin() : base(CmdId.SLOT_MACHINE_DO_SPIN)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace rot.net.model.send
+{
+	public class SendSlotMachinePeriod : BaseReqModel
+	{
+		public SendSlotMachinePeriod() : base(CmdId.SLOT_MACHINE_PERIOD)
+		{
+		}
+	}
+}
