@@ -120,3 +120,15 @@ namespace Core.Audio { internal static class NamespaceMarker { } }
 namespace rot.main.editor.ai { internal static class NamespaceMarker { } }
 namespace rot.main.history { internal static class NamespaceMarker { } }
 namespace rot.main.mail.web { internal static class NamespaceMarker { } }
+namespace rot.common.controls { internal static class NamespaceMarker { } }
+namespace rot.main.environment { internal static class NamespaceMarker { } }
+namespace rot.main.controller.command { internal static class NamespaceMarker { } }
+namespace rot.main.uiview { internal static class NamespaceMarker { } }
+namespace rot.main.onboardingSequences { internal static class NamespaceMarker { } }
+namespace rot.core.csharp { internal static class NamespaceMarker { } }
+namespace rot.main.command { internal static class NamespaceMarker { } }
+namespace Level { internal static class NamespaceMarker { } }
+namespace rot.main.uicontroller.pause { internal static class NamespaceMarker { } }
+namespace rot.main.boardcell.component { internal static class NamespaceMarker { } }
+namespace rot.main.systems.skillsystem.buff { internal static class NamespaceMarker { } }
+namespace Drive.CharacterController { internal static class NamespaceMarker { } }

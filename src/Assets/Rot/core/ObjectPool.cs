@@ -75,6 +75,11 @@ public static class ObjectPool
 		return prefab == null ? null : SpawnEffect(path, null, position, prefab.transform.rotation);
 	}
 
+	public static GameObject SpawnEffect(string path, Transform parent)
+	{
+		return Spawn(GetPrefab(path), parent);
+	}
+
 	public static GameObject SpawnEffect(string path, Vector3 position, Quaternion rotation)
 	{
 		return SpawnEffect(path, null, position, rotation);

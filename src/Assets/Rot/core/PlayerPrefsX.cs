@@ -42,6 +42,32 @@ public static class PlayerPrefsX
 		PlayerPrefs.SetString(key, Scramble(value));
 	}
 
+	public static string GetString(string key, string defaultValue)
+	{
+		string value = PlayerPrefs.GetString(key, null);
+		if (value == null)
+		{
+			return defaultValue;
+		}
+		if (value.Length == 0 || privateKey.Length == 0)
+		{
+			return value;
+		}
+		try
+		{
+			byte[] bytes = Convert.FromBase64String(value);
+			for (int i = 0; i < bytes.Length; i++)
+			{
+				bytes[i] ^= (byte)privateKey[i % privateKey.Length];
+			}
+			return Encoding.UTF8.GetString(bytes);
+		}
+		catch (FormatException)
+		{
+			return value;
+		}
+	}
+
 	static string Scramble(string value)
 	{
 		if (string.IsNullOrEmpty(value) || privateKey.Length == 0)

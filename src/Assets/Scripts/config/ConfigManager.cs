@@ -50,6 +50,12 @@ public class ConfigManager
 	private ScrollSummoningConfig scrollSummoningConfig = new ScrollSummoningConfig();
 	private MonsterConfig monsterConfig = new MonsterConfig();
 	private CombineScrollConfig combineScrollConfig = new CombineScrollConfig();
+	private ReleaseNewHeroConfig releaseNewHeroConfig = new ReleaseNewHeroConfig();
+	private ScenarioGuildConfig scenarioGuildConfig = new ScenarioGuildConfig();
+	private ShopGuildConfig shopGuildConfig = new ShopGuildConfig();
+	private AchievementConfig achievementConfig = new AchievementConfig();
+	private rot.main.guild.GuildFlagConfig guildFlagConfig = new rot.main.guild.GuildFlagConfig();
+	private rot.main.starchest.ScenarioStarChestConfig scenarioStarChestConfig = new rot.main.starchest.ScenarioStarChestConfig();
 
 	private readonly Dictionary<string, Action<string>> mappers = new Dictionary<string, Action<string>>();
 
@@ -108,6 +114,12 @@ public class ConfigManager
 		mappers["ScrollSummoningConfig"] = delegate(string json) { scrollSummoningConfig = JsonMapper.ToObject<ScrollSummoningConfig>(json); };
 		mappers["MonsterConfig"] = delegate(string json) { monsterConfig = JsonMapper.ToObject<MonsterConfig>(json); };
 		mappers["CombineScrollConfig"] = delegate(string json) { combineScrollConfig = JsonMapper.ToObject<CombineScrollConfig>(json); };
+		mappers["ReleaseNewHeroConfig"] = delegate(string json) { releaseNewHeroConfig = JsonMapper.ToObject<ReleaseNewHeroConfig>(json); };
+		mappers["ScenarioGuildConfig"] = delegate(string json) { scenarioGuildConfig = JsonMapper.ToObject<ScenarioGuildConfig>(json); };
+		mappers["ShopGuildConfig"] = delegate(string json) { shopGuildConfig = JsonMapper.ToObject<ShopGuildConfig>(json); };
+		mappers["AchievementConfig"] = delegate(string json) { achievementConfig = JsonMapper.ToObject<AchievementConfig>(json); };
+		mappers["GuildFlagConfig"] = delegate(string json) { guildFlagConfig = JsonMapper.ToObject<rot.main.guild.GuildFlagConfig>(json); };
+		mappers["ScenarioStarChestConfig"] = delegate(string json) { scenarioStarChestConfig = JsonMapper.ToObject<rot.main.starchest.ScenarioStarChestConfig>(json); };
 	}
 
 	public IEnumerable<string> GetConfigNames()
@@ -231,4 +243,16 @@ public class ConfigManager
 	public MonsterConfig GetMonsterConfig() { return monsterConfig; }
 
 	public CombineScrollConfig GetCombineScrollConfig() { return combineScrollConfig; }
+
+	public ReleaseNewHeroConfig GetReleaseNewHeroConfig() { return releaseNewHeroConfig; }
+
+	public ScenarioGuildConfig GetScenarioGuildConfig() { return scenarioGuildConfig; }
+
+	public ShopGuildConfig GetShopGuildConfig() { return shopGuildConfig; }
+
+	public AchievementConfig GetAchievementConfig() { return achievementConfig; }
+
+	public rot.main.guild.GuildFlagConfig GetGuildFlagConfig() { return guildFlagConfig; }
+
+	public rot.main.starchest.ScenarioStarChestConfig GetScenarioStarChestConfig() { return scenarioStarChestConfig; }
 }

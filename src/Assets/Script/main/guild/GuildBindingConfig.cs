@@ -74,14 +74,14 @@ namespace rot.main.guild
 			injectionBinder.Bind<UpdateGuildSuggestionSignal>().ToSingleton();
 			injectionBinder.Bind<UpdateGuildTotalCoinSignal>().ToSingleton();
 			injectionBinder.Bind<UpdateUserGuildJoinedSignal>().ToSingleton();
-			injectionBinder.Bind<GoToGuildHomeTownSignal>().ToSingleton();
-			injectionBinder.Bind<ShowGuildBossBriefingPopupSignal>().ToSingleton();
-			injectionBinder.Bind<HideGuildBossBriefingPopupSignal>().ToSingleton();
-			injectionBinder.Bind<ShowGuildInnRulePopupSignal>().ToSingleton();
-			injectionBinder.Bind<ShowGuildShopPopupSignal>().ToSingleton();
-			injectionBinder.Bind<ValidateGuildDungeonTeamSignal>().ToSingleton();
-			injectionBinder.Bind<rot.main.signals.LoadSceneGuildMapSignal>().ToSingleton();
-			injectionBinder.Bind<rot.main.signals.FinishGuildBattleSignal>().ToSingleton();
+			commandBinder.Bind<GoToGuildHomeTownSignal>().To<GoToGuildHomeTownCmd>();
+			commandBinder.Bind<ShowGuildBossBriefingPopupSignal>().To<ShowGuildBossBriefingPopupCmd>();
+			commandBinder.Bind<HideGuildBossBriefingPopupSignal>().To<HideGuildBossBriefingPopupCmd>();
+			commandBinder.Bind<ShowGuildInnRulePopupSignal>().To<ShowGuildInnRulePopupCmd>();
+			commandBinder.Bind<ShowGuildShopPopupSignal>().To<ShowGuildShopPopupCmd>();
+			commandBinder.Bind<ValidateGuildDungeonTeamSignal>().To<ValidateGuildDungeonTeamCmd>();
+			commandBinder.Bind<rot.main.signals.LoadSceneGuildMapSignal>().To<LoadSceneGuildMapCmd>();
+			commandBinder.Bind<rot.main.signals.FinishGuildBattleSignal>().To<FinishGuildBattleCmd>();
 			injectionBinder.Bind<rot.main.signals.OnGuildDungeonUpdateDamageSignal>().ToSingleton();
 			injectionBinder.Bind<rot.main.signals.SetupGuildBossInitHpSignal>().ToSingleton();
 

@@ -1,6 +1,6 @@
 using Drive.CharacterController;
 using rot.web;
-using rot.utils.Tools;
+using static rot.utils.Tools;
 using rot.main.characterstate.state;
 using rot.main.components;
 using rot.main.gameFlow;

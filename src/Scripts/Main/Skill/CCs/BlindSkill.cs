@@ -1,14 +1,13 @@
 using UnityEngine;
 using rot.main.skill.timingEvent;
 using rot.main.components;
-using rot.utils.Tools;
+using static rot.utils.Tools;
 using rot.main.characterstate.state;
 using rot.data.skilldata;
 using rot.effectEditor;
 using nFury.Utils.Core;
 using rot.main.gameEvent;
 using rot.main.enviromentloop;
-using Random = rot.utils.Tools.Random;
 
 namespace rot.main.skill
 {
@@ -32,7 +31,7 @@ namespace rot.main.skill
         //miss chance.
         public void OnHit(DamageInfo damageInfo)
         {
-            if (Random.RangeFloat(0f, 1f) < blindChance)
+            if (rot.utils.Tools.Random.RangeFloat(0f, 1f) < blindChance)
             {
                 damageInfo.dodgeFlag = true;
             }
@@ -49,7 +48,7 @@ namespace rot.main.skill
         {
             HealthComponent hComp = self.GetComponent<HealthComponent>();
             if (hComp.Immunity ||
-                Random.RangeFloat(0f, 1f) < hComp.ccResistance)
+                rot.utils.Tools.Random.RangeFloat(0f, 1f) < hComp.ccResistance)
             {
                 return true;
             }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using rot.main.skill.timingEvent;
 using rot.main.components;
-using rot.utils.Tools;
+using static rot.utils.Tools;
 using rot.main.characterstate.state;
 using rot.data.skilldata;
 using rot.effectEditor;

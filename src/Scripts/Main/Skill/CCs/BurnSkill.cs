@@ -1,7 +1,7 @@
 using UnityEngine;
 using rot.main.skill.timingEvent;
 using rot.main.components;
-using rot.utils.Tools;
+using static rot.utils.Tools;
 using rot.main.characterstate.state;
 using rot.effectEditor;
 using rot.utils;
@@ -10,7 +10,6 @@ using rot.services;
 using Artemis;
 using nFury.Utils.Core;
 using rot.main.enviromentloop;
-using Random = rot.utils.Tools.Random;
 
 namespace rot.main.skill
 {
@@ -62,7 +61,7 @@ namespace rot.main.skill
         {
             HealthComponent hComp = self.GetComponent<HealthComponent>();
             if (hComp.Immunity ||
-                Random.RangeFloat(0f, 1f) < hComp.fireRes + hComp.allElementRes)
+                Tools.Random.RangeFloat(0f, 1f) < hComp.fireRes + hComp.allElementRes)
             {
                 return true;
             }

@@ -28,7 +28,7 @@ namespace rot.main
 			injectionBinder.Bind<SendTapToPlaySignal>().ToSingleton();
 			injectionBinder.Bind<SendTrackIapWithAppsflyerSignal>().ToSingleton();
 			injectionBinder.Bind<ShowRewardReceiveNotifyPopupSignal>().ToSingleton();
-			injectionBinder.Bind<ShowRewardSendToMailPopupSignal>().ToSingleton();
+			commandBinder.Bind<ShowRewardSendToMailPopupSignal>().To<ShowRewardSendToMailPopupCmd>();
 			injectionBinder.Bind<ShowSellScrollPopupSignal>().ToSingleton();
 			injectionBinder.Bind<ShowSwitchChannelSignal>().ToSingleton();
 			injectionBinder.Bind<ShowWebEventPopupSignal>().ToSingleton();

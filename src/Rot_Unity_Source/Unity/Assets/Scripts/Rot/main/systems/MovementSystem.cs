@@ -17,6 +17,7 @@ using rot.Configuration;
 using drataTo.Utils.Core;
 using rot.main.boardcell.component;
 using RVO;
+using Vector2 = UnityEngine.Vector2;
 
 namespace rot.main.systems {
     public class MovementSystem : EntityProcessingSystemWithTime {

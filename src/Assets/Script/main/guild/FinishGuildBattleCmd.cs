@@ -1,0 +1,26 @@
+// The guild boss battle is over (won or time out): the damage dealt and the frames played go to the server,
+// whose answer shows the result.
+using drataTo.Utils.Core;
+using rot.main.datamanager;
+using rot.main.systems;
+using rot.net.model.send;
+using strange.extensions.command.impl;
+
+namespace rot.main.guild
+{
+	public class FinishGuildBattleCmd : Command
+	{
+		[Inject]
+		public bool isWin { get; set; }
+
+		public override void Execute()
+		{
+			NormalSceneRuleSystem ruleSystem = Service.Get<GameModeData>().RuleSystem;
+			GuildDungeonRuleSystem guildRule = ruleSystem as GuildDungeonRuleSystem;
+			long damage = guildRule != null ? (long)guildRule.GetTotalDamage() : 0;
+			int elapsedFrames = ruleSystem != null ? ruleSystem.GetElapsedFrames(false) : 0;
+			string sessionId = Service.Get<GameStaticData>().battleID;
+			Service.Get<SignalManager>().sendEndScenarioGuildBattleSignal.Dispatch(new SendEndScenarioGuildBattle(sessionId, damage, elapsedFrames));
+		}
+	}
+}
