@@ -126,9 +126,12 @@ namespace rot.main.controller.command { internal static class NamespaceMarker { 
 namespace rot.main.uiview { internal static class NamespaceMarker { } }
 namespace rot.main.onboardingSequences { internal static class NamespaceMarker { } }
 namespace rot.core.csharp { internal static class NamespaceMarker { } }
-namespace rot.main.command { internal static class NamespaceMarker { } }
 namespace Level { internal static class NamespaceMarker { } }
 namespace rot.main.uicontroller.pause { internal static class NamespaceMarker { } }
 namespace rot.main.boardcell.component { internal static class NamespaceMarker { } }
 namespace rot.main.systems.skillsystem.buff { internal static class NamespaceMarker { } }
 namespace Drive.CharacterController { internal static class NamespaceMarker { } }
+namespace appdplugin { internal static class NamespaceMarker { } }
+namespace logger { internal static class NamespaceMarker { } }
+namespace Assets.Scripts.Main.models { internal static class NamespaceMarker { } }
+namespace rot.main.command { internal static class NamespaceMarker { } }

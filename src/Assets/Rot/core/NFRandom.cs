@@ -17,6 +17,12 @@ public class NFRandom
 		return min + (int)(Next() * (max - min));
 	}
 
+	// A draw in [0, 1).
+	public float RangeFloat()
+	{
+		return (float)Next();
+	}
+
 	public float RangeFloat(float min, float max)
 	{
 		return min + (float)Next() * (max - min);

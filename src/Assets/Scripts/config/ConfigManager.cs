@@ -51,6 +51,7 @@ public class ConfigManager
 	private MonsterConfig monsterConfig = new MonsterConfig();
 	private CombineScrollConfig combineScrollConfig = new CombineScrollConfig();
 	private ReleaseNewHeroConfig releaseNewHeroConfig = new ReleaseNewHeroConfig();
+	private ArenaTeamFormationConfig arenaTeamFormationConfig = new ArenaTeamFormationConfig();
 	private ScenarioGuildConfig scenarioGuildConfig = new ScenarioGuildConfig();
 	private ShopGuildConfig shopGuildConfig = new ShopGuildConfig();
 	private AchievementConfig achievementConfig = new AchievementConfig();
@@ -114,6 +115,7 @@ public class ConfigManager
 		mappers["ScrollSummoningConfig"] = delegate(string json) { scrollSummoningConfig = JsonMapper.ToObject<ScrollSummoningConfig>(json); };
 		mappers["MonsterConfig"] = delegate(string json) { monsterConfig = JsonMapper.ToObject<MonsterConfig>(json); };
 		mappers["CombineScrollConfig"] = delegate(string json) { combineScrollConfig = JsonMapper.ToObject<CombineScrollConfig>(json); };
+		mappers["ArenaTeamFormationConfig"] = delegate(string json) { arenaTeamFormationConfig = JsonMapper.ToObject<ArenaTeamFormationConfig>(json); };
 		mappers["ReleaseNewHeroConfig"] = delegate(string json) { releaseNewHeroConfig = JsonMapper.ToObject<ReleaseNewHeroConfig>(json); };
 		mappers["ScenarioGuildConfig"] = delegate(string json) { scenarioGuildConfig = JsonMapper.ToObject<ScenarioGuildConfig>(json); };
 		mappers["ShopGuildConfig"] = delegate(string json) { shopGuildConfig = JsonMapper.ToObject<ShopGuildConfig>(json); };
@@ -255,4 +257,6 @@ public class ConfigManager
 	public rot.main.guild.GuildFlagConfig GetGuildFlagConfig() { return guildFlagConfig; }
 
 	public rot.main.starchest.ScenarioStarChestConfig GetScenarioStarChestConfig() { return scenarioStarChestConfig; }
+
+	public ArenaTeamFormationConfig GetArenaTeamFormationConfig() { return arenaTeamFormationConfig; }
 }

@@ -26,7 +26,7 @@ public class OnConnectionCommand : Command
 
         if (success)
         {
-            if (loginType == LoginType.GUEST || !Service.Get<GameStaticData>().isCheckPrepareDataLogin)
+            if (loginType == LoginType.Guest || !Service.Get<GameStaticData>().isCheckPrepareDataLogin)
             {
                 Service.Get<SignalManager>().sendLoginSignal.Dispatch(Service.Get<LoginDataManager>().GetLoginParameter());
             }

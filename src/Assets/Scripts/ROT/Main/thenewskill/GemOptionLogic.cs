@@ -14,12 +14,13 @@ namespace rot.main.thenewskill
 		{
 		}
 
-		public void UpdateData(float chance, float power, float duration, float cooldown)
+		// The equipment's skill stats are doubles.
+		public void UpdateData(double chance, double power, double duration, double cooldown)
 		{
-			this.chance = chance;
-			this.power = power;
-			this.duration = duration;
-			this.maxCD = cooldown;
+			this.chance = (float)chance;
+			this.power = (float)power;
+			this.duration = (float)duration;
+			this.maxCD = (float)cooldown;
 		}
 	}
 }

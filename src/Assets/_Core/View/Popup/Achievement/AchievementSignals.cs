@@ -3,9 +3,9 @@ using rot.command.Network.receive;
 
 namespace rot.main.signals
 {
-    public class MetricAchievementSignal : Signal<command.MetricAchievementSendingData> { }
+    public class MetricAchievementSignal : Signal<rot.command.MetricAchievementSendingData> { }
     public class AchievementRewardReceivedSignal : Signal<int> { }
-    public class AchievementServerRespondSignal : Signal<command.AchievementData> { }
+    public class AchievementServerRespondSignal : Signal<rot.command.AchievementData> { }
     public class ShowAchievementPopupSignal : Signal<int> { }
     public class PopulateAchievementFromUserDataSignal : Signal<net.AchievementData> { }
     public class AchievementShortcutSignal : Signal<string> { }

@@ -22,5 +22,6 @@ public enum GameEvent
     SelfAsCaster_KilledTarget,
     SelfAsTarget_Death,
     SelfAsCaster_AddBEToOther,
-    SelfAsTarget_GotBonusEffect
+    SelfAsTarget_GotBonusEffect,
+    All_StartSkill
 }

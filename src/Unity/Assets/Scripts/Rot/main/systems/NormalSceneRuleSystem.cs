@@ -6,6 +6,7 @@ using drataTo.Utils.Core.Localize;
 using rot.main.components;
 using rot.main.datamanager;
 using rot.main.uicontroller.hud;
+using rot.utils;
 using UnityEngine;
 
 namespace rot.main.systems {
