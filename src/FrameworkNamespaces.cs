@@ -135,3 +135,8 @@ namespace appdplugin { internal static class NamespaceMarker { } }
 namespace logger { internal static class NamespaceMarker { } }
 namespace Assets.Scripts.Main.models { internal static class NamespaceMarker { } }
 namespace rot.main.command { internal static class NamespaceMarker { } }
+namespace rot.frontend { internal static class NamespaceMarker { } }
+namespace rot.main.uicontroller.hud { internal static class NamespaceMarker { } }
+namespace rot.main.leaderskill.target { internal static class NamespaceMarker { } }
+namespace rot.main.logger { internal static class NamespaceMarker { } }
+namespace rot.main.logger.definitions { internal static class NamespaceMarker { } }

@@ -23,6 +23,7 @@ namespace UnityEngine
 	{
 		public Transform[] bones { get; set; } = new Transform[0];
 		public Mesh sharedMesh { get; set; }
+		public Transform rootBone { get; set; }
 	}
 
 	public class Material : Object

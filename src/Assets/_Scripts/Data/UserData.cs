@@ -30,7 +30,7 @@ public class UserData : rot.net.UserData, Observable<UserData>
 		if (teamData == null) teamData = new TeamsData();
 		if (formationData == null) formationData = new FormationData();
 		if (tutorialData == null) tutorialData = new TutorialData();
-		if (eventData == null) eventData = new EventData();
+		if (eventData == null) eventData = new rot.net.EventData();
 		if (friendData == null) friendData = new FriendData();
 		if (heroBookData == null) heroBookData = new HeroBookData();
 		if (mainQuestData == null) mainQuestData = new MainQuestData();

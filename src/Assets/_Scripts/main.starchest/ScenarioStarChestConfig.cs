@@ -32,7 +32,7 @@ namespace rot.main.starchest
 		public int mapId { get; set; }
 		public int difficultyId { get; set; }
 		public int requiredStars { get; set; }
-		// what the chest gives: rewardTypes[i] ("gold", "gem", "hero", "scroll", "equipment" ...) x rewardQuantities[i] of rewardConfigIds[i]
+		// what the chest gives: rewardQuantities[i] of rewardTypes[i] (a GiftType name: "GOLD", "GEM", "HERO", "SCROLL", "ITEM" ...), of config rewardConfigIds[i] where the type has one
 		public string[] rewardTypes { get; set; }
 		public int[] rewardConfigIds { get; set; }
 		public int[] rewardQuantities { get; set; }

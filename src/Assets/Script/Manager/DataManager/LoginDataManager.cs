@@ -4,6 +4,7 @@ using drataTo.Utils.Core;
 using rot.main.datamanager;
 using rot.main.login;
 using rot.net;
+using UnityEngine;
 
 // Who the player logs in as and where: the login way (guest or a social network), the credentials, the
 // server list and the selected server. Login connects to the selected server; OnConnectionCommand then sends

@@ -27,7 +27,7 @@ namespace rot.net
 
     public class OpponentEquiment
     {
-        public int configId;
+        public EquipmentConfigId configId;
         public int enhanceLevel;
     }
 }

@@ -472,7 +472,7 @@ public class GiftInfo
 
 public class RandomEquipmentGiftInfo : GiftInfo
 {
-    public EquipmentType equipmentType = EquipmentType.Weapon;
+    public EquipmentType equipmentType = EquipmentType.WEAPON;
     public int[] gradeArray = { 1, 1 };
     public RandomEquipmentGiftInfo()
     {
