@@ -10,6 +10,7 @@ using drataTo.Utils.Core;
 using drataTo.Assets;
 
 using rot.main.signals;
+using rot.main.datamanager;
 
 public class FinishUpgradeEffectCmd : Command {
     

@@ -4,7 +4,7 @@ using UnityEngine;
 public static class NGUITools
 {
 	// A copy of prefab placed under parent with a reset local transform and the parent's layer.
-	public static GameObject AddChild(GameObject parent, GameObject prefab)
+	public static GameObject AddChild(this GameObject parent, GameObject prefab)
 	{
 		GameObject go = Object.Instantiate(prefab) as GameObject;
 		if (go != null && parent != null)

@@ -154,6 +154,7 @@ namespace UnityEngine
 		}
 		public AnimationState this[string name] { get { return State(name); } }
 		public AnimationClip GetClip(string name) { return State(name).clip; }
+		public bool playAutomatically { get; set; }
 		public bool isPlaying { get { return false; } }
 		public bool IsPlaying(string name) { return false; }
 		public bool Play(string name) { State(name); return true; }

@@ -57,6 +57,7 @@ namespace UnityEngine
 		public Transform parent { get { return _parent; } set { SetParent(value, true); } }
 		public Transform root { get { var t = this; while (t._parent != null) t = t._parent; return t; } }
 		public int childCount { get { return children.Count; } }
+		public int GetSiblingIndex() { return _parent == null ? 0 : _parent.children.IndexOf(this); }
 
 		void SetParent(Transform p, bool worldPositionStays)
 		{

@@ -3,6 +3,7 @@ using UnityEngine;
 using drataTo.Utils.Core;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
+using rot.main.datamanager;
 
 public class SelectHeroInfoPanel : strange.extensions.mediation.impl.View
 {

@@ -1,5 +1,6 @@
 using drataTo.Utils.Core;
 using strange.extensions.command.impl;
+using rot.main.datamanager;
 
 // Before a battle that may drop heroes: goes on (runs the callback) when the hero inventory has room for the given number
 // of heroes; otherwise says the inventory is full and offers to buy slots.

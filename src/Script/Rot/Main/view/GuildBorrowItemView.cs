@@ -1,6 +1,7 @@
 using drataTo.Utils.Core;
 using rot.main.guild;
 using UnityEngine;
+using rot.main.datamanager;
 
 namespace rot.main.view
 {

@@ -5,6 +5,7 @@ using rot.net;
 using LitJson2;
 using Sfs2X.Entities.Data;
 using rot.utils;
+using rot.main.datamanager;
 
 namespace rot.command.Network.receive
 {

@@ -4,6 +4,7 @@ using Sfs2X.Entities.Data;
 using strange.extensions.signal.impl;
 using drataTo.Utils.Core;
 using rot.net.model.send;
+using rot.main.datamanager;
 
 public class HeroBuyConfirmPopup : BasePopup
 {

@@ -1,5 +1,6 @@
 using drataTo.Utils.Core;
 using strange.extensions.command.impl;
+using rot.main.datamanager;
 
 namespace rot.command
 {

@@ -8,6 +8,7 @@ namespace Assets.Scripts.command.Network.receive
     using rot.net;
     using rot.net.model;
     using Sfs2X.Entities.Data;
+    using rot.main.datamanager;
 
     public class OnTwoOfAKindFlipCardCommand : strange.extensions.command.impl.Command
     {

@@ -6,6 +6,7 @@ using rot.main.view;
 using rot.net.model;
 using Sfs2X.Entities.Data;
 using UnityEngine;
+using rot.main.datamanager;
 
 namespace rot.command.Network.receive
 {

@@ -3,6 +3,7 @@ using rot.main.signals;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
+using rot.main.datamanager;
 
 namespace rot.main
 {

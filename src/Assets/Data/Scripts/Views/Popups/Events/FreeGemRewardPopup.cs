@@ -1,6 +1,7 @@
 using UnityEngine;
 using drataTo.Utils;
 using System.Collections;
+using rot.main.datamanager;
 
 public class FreeGemRewardPopup : BasePopup {
     public UILabel lb_remain;

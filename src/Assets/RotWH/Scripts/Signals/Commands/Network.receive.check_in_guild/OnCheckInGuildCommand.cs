@@ -11,6 +11,7 @@ using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
 using System;
 using System.Collections.Generic;
+using rot.main.datamanager;
 
 namespace rot.command.Network.receive
 {

@@ -8,6 +8,7 @@ using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
 using System.Collections.Generic;
 using System.Linq;
+using rot.main.datamanager;
 
 namespace rot.command.Network.receive
 {

@@ -1,4 +1,5 @@
 using drataTo.Utils.Core;
+using rot.main.datamanager;
 
 namespace rot.command
 {

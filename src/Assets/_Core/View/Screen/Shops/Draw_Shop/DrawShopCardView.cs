@@ -3,6 +3,7 @@ using rot.config;
 using rot.main.shopsignals;
 using strange.extensions.mediation.impl;
 using UnityEngine;
+using rot.main.datamanager;
 
 namespace rot.main.view
 {
