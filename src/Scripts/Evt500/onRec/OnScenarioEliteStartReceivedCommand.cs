@@ -9,7 +9,7 @@ public class OnScenarioEliteStartReceivedCommand : ExtensionResponseBaseCommand 
     public override void Execute()
     {
         GameLog.Log("Start an elite scenario: server respond and about to start!");
-        cmd.RecUserScenarioEliteStartBattle receivedPackage = packageProcessing.processReceivedPackage<cmd.RecUserScenarioEliteStartBattle>(param);
+        RecUserScenarioEliteStartBattle receivedPackage = packageProcessing.processReceivedPackage<RecUserScenarioEliteStartBattle>(param);
 
         GameLog.Log("scenario elite start", receivedPackage);
 

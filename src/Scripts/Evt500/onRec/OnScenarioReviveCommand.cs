@@ -14,7 +14,7 @@ public class OnScenarioReviveCommand : ExtensionResponseBaseCommand
 
     public override void Execute()
     {
-        cmd.RecUserScenarioRevive receivedPackage = packageProcessing.processReceivedPackage<cmd.RecUserScenarioRevive>(param);
+        RecUserScenarioRevive receivedPackage = packageProcessing.processReceivedPackage<RecUserScenarioRevive>(param);
 
         GameLog.Log("Revive Result: " + receivedPackage.result);
         GameLog.Log("Revive CurGem: " + receivedPackage.currentGem);

@@ -3,11 +3,11 @@ using rot.main.onboardingSequences;
 
 namespace rot.main.signals
 {
-    public class ShowMainQuestExtensionSignal : Signal<view.ShowPopupNotifyParameter>{}
+    public class ShowMainQuestExtensionSignal : Signal<ShowPopupNotifyParameter>{}
 
     public class ShowDialogPopupSignal : Signal<DialogInfos>{}
 
-    public class ShowMainQuestNotiPopupSignal : Signal<view.ShowPopupNotifyParameter>{}
+    public class ShowMainQuestNotiPopupSignal : Signal<ShowPopupNotifyParameter>{}
 
-    public class ShowCompleteMainQuestNotiPopupSignal : Signal<view.ShowPopupNotifyParameter>{}
+    public class ShowCompleteMainQuestNotiPopupSignal : Signal<ShowPopupNotifyParameter>{}
 }
