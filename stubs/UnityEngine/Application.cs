@@ -38,13 +38,19 @@ namespace UnityEngine
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { }
 	}
 
-	public enum KeyCode { None = 0, G = 103 }
+	public enum KeyCode
+	{
+		None = 0, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52,
+		A = 97, D = 100, E = 101, G = 103, J = 106, K = 107, Q = 113, S = 115, W = 119, X = 120, Z = 122,
+		UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276
+	}
 
 	// No keyboard or mouse: every key is up.
 	public static class Input
 	{
 		public static Vector3 mousePosition { get; set; }
 		public static bool GetKey(KeyCode key) { return false; }
+		public static bool GetKeyDown(KeyCode key) { return false; }
 	}
 
 	public static class SystemInfo

@@ -50,7 +50,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type) { return Engine.Add(this, type, -1); }
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
-		internal Component GetComponent(Type type)
+		public Component GetComponent(Type type)
 		{
 			foreach (var c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
 			if (placeholder) return Engine.MakeAsked(this, type);
@@ -76,6 +76,7 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
+		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
 
 		public T[] GetComponents<T>()
 		{

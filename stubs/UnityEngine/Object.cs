@@ -36,6 +36,8 @@ namespace UnityEngine
 		public static Object Instantiate(Object original) { return Cloner.Clone(original, false, Vector3.zero, Quaternion.identity); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, true, position, rotation); }
 
+		public static T FindObjectOfType<T>() where T : Object { Object[] found = FindObjectsOfType(typeof(T)); return found.Length > 0 ? (T)found[0] : null; }
+
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			var list = new List<Object>();

@@ -7,6 +7,7 @@ namespace UnityEngine
 	public class ScriptableObject : Object
 	{
 		internal static ScriptableObject CreateInstance(Type type) { return (ScriptableObject)Placeholders.NewBlank(type, type.Name); }
+		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
 	}
 
 	public class Renderer : Component
@@ -198,7 +199,11 @@ namespace UnityEngine
 	{
 		public bool enabled { get; set; } = true;
 	}
-	public class BoxCollider : Collider { }
+	public class BoxCollider : Collider
+	{
+		public Vector3 center { get; set; }
+		public Vector3 size { get; set; } = Vector3.one;
+	}
 
 	public struct Ray
 	{

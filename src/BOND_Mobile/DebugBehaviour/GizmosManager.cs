@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using rot.utils;
 using rot.main.components;
+using Telriro.Common.Pooling;
 
 public class GizmosManager : MonoBehaviour
 {

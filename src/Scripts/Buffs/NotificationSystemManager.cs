@@ -2,6 +2,7 @@ using UnityEngine;
 using drataTo.Utils.Scheduling;
 using drataTo.Utils.Core;
 using rot.main.datamanager;
+using rot.sea.guild.notify;
 
 public class NotificationSystemManager : drataTo.Utils.Scheduling.ISimTimeObserver
 {

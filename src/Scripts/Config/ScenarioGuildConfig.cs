@@ -8,6 +8,22 @@ namespace rot.config
 	{
 		public Dictionary<string, ScenarioGuildWorldInfo> worlds = new Dictionary<string, ScenarioGuildWorldInfo>();
 		public Dictionary<string, ScenarioGuildBossInfo> bosses = new Dictionary<string, ScenarioGuildBossInfo>();
+		public Dictionary<string, ScenarioGuildRewardInfo> rewards = new Dictionary<string, ScenarioGuildRewardInfo>();
+
+		// What a boss's chest gives the guilds of a rank (rows name the rank as ScenarioGuildRewardRank does).
+		public ScenarioGuildRewardInfo[] GetGuildRewardInfoByBossAndRank(int bossId, ScenarioGuildRewardRank rank)
+		{
+			List<ScenarioGuildRewardInfo> list = new List<ScenarioGuildRewardInfo>();
+			foreach (ScenarioGuildRewardInfo info in rewards.Values)
+			{
+				if (info.bossId == bossId && string.Equals(info.rank, rank.ToString(), System.StringComparison.OrdinalIgnoreCase))
+				{
+					list.Add(info);
+				}
+			}
+			list.Sort((a, b) => a.id.CompareTo(b.id));
+			return list.ToArray();
+		}
 
 		public ScenarioGuildBossInfo GetGuildBossInfoById(int id)
 		{

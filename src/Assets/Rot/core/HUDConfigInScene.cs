@@ -12,6 +12,7 @@ public class HUDConfigInScene : MonoBehaviour
 	public GameObject EmptyObjPrefab;
 	public GameObject MemberDurationBarPrefab;
 	public GameObject InterfaceObj;
+	public utils.hudtext.HUDTextData hudTextData;
 
 	// The battle's interface panel, shown and hidden with the HUD.
 	public void SetInterface(GameObject interfacePanel)

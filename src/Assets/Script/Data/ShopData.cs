@@ -8,6 +8,8 @@ public class ShopData
 
 	public BoughtProductData[] boughtProductDatas = new BoughtProductData[0];
 	public TrialItemData[] trialItemDatas = new TrialItemData[0];
+	public SecretShopData secretShopData = new SecretShopData();
+	public PremiumShopData premiumShopData = new PremiumShopData();
 
 	public BoughtProductData GetBoughtProductData(int itemId)
 	{
@@ -30,5 +32,22 @@ public class TrialItemData
 {
 	public int itemId;
 	public int remainingTrials;
+	public int maxTrials;
 	public KeyData keyData;
+
+	// Uses free trials: each one used comes back resetTime seconds after the last one due (keyData's recovery time).
+	public void Consume(int count, long resetTime, long now)
+	{
+		remainingTrials = System.Math.Max(0, remainingTrials - count);
+		if (keyData == null)
+		{
+			return;
+		}
+		long fullyRecovered;
+		if (!long.TryParse(keyData.fullyRecoveredTime, out fullyRecovered) || fullyRecovered < now)
+		{
+			fullyRecovered = now;
+		}
+		keyData.fullyRecoveredTime = (fullyRecovered + count * resetTime).ToString();
+	}
 }

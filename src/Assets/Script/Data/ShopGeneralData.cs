@@ -16,7 +16,7 @@ public class ShopGeneralData : Observer<UserData>
     private long secretOpenTime = 0;
 
     public List<int> secretShopProductIDs = new List<int>();                                   // 神秘商店
-    public ShopGeneralData(rot.net.ShopData data)
+    public ShopGeneralData(ShopData data)
     {
         Service.Get<UserData>().AddObserver(this, 22);
         UpdateMerchantShopBaseOnVipLevel();

@@ -23,7 +23,7 @@ public class TrapCmd : Command
         SkillEffectData3 tablar = prefab.GetComponent<SkillEffectData3>();
         ObjectPool.Recycle(prefab);
         
-        List<ActionBlockData> blockData = tablar.actionBlocks;
+        List<ActionBlock> blockData = tablar.actionBlocks;
         for (int i = 0; i < blockData.Count; i++)
         {
             int last = blockData[i].startFrame;

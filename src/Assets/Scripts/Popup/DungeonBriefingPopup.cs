@@ -126,7 +126,7 @@ public class DungeonBriefingPopup : BasePopup, Observer<UserData>
         DungeonInfo dungeon = Service.Get<DungeonData>().CurrentDungeon;
         ConstantConfig constantConfig = Service.Get<ConfigManager>().GetConstantConfig();
 
-        int keyNumberToPlay = dungeon.mode == Mode.NORMAL ? constantConfig.dungeonKeyRequired
+        int keyNumberToPlay = dungeon.mode == DungeonMode.NORMAL ? constantConfig.dungeonKeyRequired
             : constantConfig.eliteModeKeyRequired;
         Utils.ShowText(this.lb_key, ScriptableObjectData.textColorTools.scenarioKeyRequire, "-" + ((int)keyNumberToPlay).ToString());
     }
@@ -165,7 +165,7 @@ public class DungeonBriefingPopup : BasePopup, Observer<UserData>
         DungeonInfo dungeon = Service.Get<DungeonData>().CurrentDungeon;
         ConstantConfig constantConfig = Service.Get<ConfigManager>().GetConstantConfig();
 
-        int keyNumberToPlay = dungeon.mode == Mode.NORMAL ? constantConfig.dungeonKeyRequired
+        int keyNumberToPlay = dungeon.mode == DungeonMode.NORMAL ? constantConfig.dungeonKeyRequired
             : constantConfig.eliteModeKeyRequired;
         if (userDatas.dungeonKeys >= keyNumberToPlay)
         {
@@ -174,7 +174,7 @@ public class DungeonBriefingPopup : BasePopup, Observer<UserData>
                 Service.Get<SwitchMateDataManager>().GetCurrentSelectMate(),
                 userDatas.dungeonTeamID);
 
-            if (dungeon.mode == Mode.NORMAL)
+            if (dungeon.mode == DungeonMode.NORMAL)
             {
                 Service.Get<SignalManager>().sendScenarioBattleStartSignal.Dispatch(sendScenarioBattleStartObject);
             }

@@ -57,6 +57,16 @@ public class ConfigManager
 	private AchievementConfig achievementConfig = new AchievementConfig();
 	private rot.main.guild.GuildFlagConfig guildFlagConfig = new rot.main.guild.GuildFlagConfig();
 	private rot.main.starchest.ScenarioStarChestConfig scenarioStarChestConfig = new rot.main.starchest.ScenarioStarChestConfig();
+	private RandomCouponConfig randomCouponConfig = new RandomCouponConfig();
+	private EventGemAccumulationRewardConfig eventGemAccumulationRewardConfig = new EventGemAccumulationRewardConfig();
+	private EventScenarioClearConfig eventScenarioClearConfig = new EventScenarioClearConfig();
+	private rot.config.EventTwoOfAKindConfig eventTwoOfAKindConfig = new rot.config.EventTwoOfAKindConfig();
+	private rot.config.SlotMachineConfig slotMachineConfig = new rot.config.SlotMachineConfig();
+	private TakenPlaceConfig takenPlaceConfig = new TakenPlaceConfig();
+	private ToolTipConfig toolTipConfig = new ToolTipConfig();
+	private DefenseModeConfig defenseModeConfig = new DefenseModeConfig();
+	private TowerTrapConfig towerTrapConfig = new TowerTrapConfig();
+	private TeamBuffConfig teamBuffConfig = new TeamBuffConfig();
 
 	private readonly Dictionary<string, Action<string>> mappers = new Dictionary<string, Action<string>>();
 
@@ -122,6 +132,16 @@ public class ConfigManager
 		mappers["AchievementConfig"] = delegate(string json) { achievementConfig = JsonMapper.ToObject<AchievementConfig>(json); };
 		mappers["GuildFlagConfig"] = delegate(string json) { guildFlagConfig = JsonMapper.ToObject<rot.main.guild.GuildFlagConfig>(json); };
 		mappers["ScenarioStarChestConfig"] = delegate(string json) { scenarioStarChestConfig = JsonMapper.ToObject<rot.main.starchest.ScenarioStarChestConfig>(json); };
+		mappers["RandomCouponConfig"] = delegate(string json) { randomCouponConfig = JsonMapper.ToObject<RandomCouponConfig>(json); };
+		mappers["EventGemAccumulationRewardConfig"] = delegate(string json) { eventGemAccumulationRewardConfig = JsonMapper.ToObject<EventGemAccumulationRewardConfig>(json); };
+		mappers["EventScenarioClearConfig"] = delegate(string json) { eventScenarioClearConfig = JsonMapper.ToObject<EventScenarioClearConfig>(json); };
+		mappers["EventTwoOfAKindConfig"] = delegate(string json) { eventTwoOfAKindConfig = JsonMapper.ToObject<rot.config.EventTwoOfAKindConfig>(json); };
+		mappers["SlotMachineConfig"] = delegate(string json) { slotMachineConfig = JsonMapper.ToObject<rot.config.SlotMachineConfig>(json); };
+		mappers["TakenPlaceConfig"] = delegate(string json) { takenPlaceConfig = JsonMapper.ToObject<TakenPlaceConfig>(json); };
+		mappers["ToolTipConfig"] = delegate(string json) { toolTipConfig = JsonMapper.ToObject<ToolTipConfig>(json); };
+		mappers["DefenseModeConfig"] = delegate(string json) { defenseModeConfig = JsonMapper.ToObject<DefenseModeConfig>(json); };
+		mappers["TowerTrapConfig"] = delegate(string json) { towerTrapConfig = JsonMapper.ToObject<TowerTrapConfig>(json); };
+		mappers["TeamBuffConfig"] = delegate(string json) { teamBuffConfig = JsonMapper.ToObject<TeamBuffConfig>(json); };
 	}
 
 	public IEnumerable<string> GetConfigNames()
@@ -259,4 +279,24 @@ public class ConfigManager
 	public rot.main.starchest.ScenarioStarChestConfig GetScenarioStarChestConfig() { return scenarioStarChestConfig; }
 
 	public ArenaTeamFormationConfig GetArenaTeamFormationConfig() { return arenaTeamFormationConfig; }
+
+	public RandomCouponConfig GetRandomCouponConfig() { return randomCouponConfig; }
+
+	public EventGemAccumulationRewardConfig GetEventGemAccumulationRewardConfig() { return eventGemAccumulationRewardConfig; }
+
+	public EventScenarioClearConfig GetEventScenarioClearConfig() { return eventScenarioClearConfig; }
+
+	public rot.config.EventTwoOfAKindConfig GetEventTwoOfAKindConfig() { return eventTwoOfAKindConfig; }
+
+	public rot.config.SlotMachineConfig GetSlotMachineConfig() { return slotMachineConfig; }
+
+	public TakenPlaceConfig GetTakenPlaceConfig() { return takenPlaceConfig; }
+
+	public ToolTipConfig GetToolTipConfig() { return toolTipConfig; }
+
+	public DefenseModeConfig GetDefenseMOdeConfig() { return defenseModeConfig; }
+
+	public TowerTrapConfig GetTowerTrapConfig() { return towerTrapConfig; }
+
+	public TeamBuffConfig GetTeamBuffConfig() { return teamBuffConfig; }
 }

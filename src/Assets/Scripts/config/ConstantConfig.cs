@@ -51,7 +51,7 @@ public class ConstantConfig
 	public float tooltipDelay;
 	public double achievementNotifyDuration;
 	public double achievementNotifyHideDurtaion;
-	public string heroTranscendHelp = string.Empty;
+	public int[] heroTranscendHelp = new int[0];
 	public bool enableGiftCode;
 	public bool enableIAPTestMode;
 	public bool enableMerchantBtn;

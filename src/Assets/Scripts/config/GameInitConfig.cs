@@ -5,6 +5,8 @@ public class GameInitConfig
 	public bool enableLog;
 	public bool enableFirstTopup = true;
 	public string staticUrl = string.Empty;
+	public bool enableChooseServer;
+	public bool enableUserNameInput;
 }
 
 public class GameConstantConfigBag

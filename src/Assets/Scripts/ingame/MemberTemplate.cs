@@ -41,7 +41,7 @@ public class MemberTemplate : BaseEntityTemplate {
 		
 		entity.GetComponent<AgentComponent>().SetTimeHorizon((GameEngine.SIM_TIME_PER_FRAME / 1000f) * 10f);
 		
-		entity.AddComponent<MemberDurationMediatorComponent>(new MemberDurationMediatorComponent(baseHeroTemplateArgs.heroData, entity.GetComponent<CachingComponent>().GetPivot(), baseHeroTemplateArgs.abilities.summonTime));
+		entity.AddComponent<MemberDurationMediatorComponent>(new MemberDurationMediatorComponent(baseHeroTemplateArgs.heroData, entity.GetComponent<CachingComponent>().GetPivot(), (float)baseHeroTemplateArgs.abilities.summonTime));
     }
 
     protected override void lastSetup(Entity entity, BaseHeroTemplateArgs baseHeroTemplateArgs)

@@ -11,16 +11,28 @@ public static partial class Utils
 		return UtcNowInSeconds();
 	}
 
-	// Seconds since a moment in the past.
-	public static long GetDeltaTimeUtc(long pastSeconds)
+	// Seconds since a moment in the past (the server sends it as a string of UTC seconds).
+	public static long GetDeltaTimeUtc(string pastSeconds)
 	{
-		return GetCurrentTimeUTC() - pastSeconds;
+		return GetCurrentTimeUTC() - ParseSeconds(pastSeconds);
 	}
 
 	// Seconds left until a moment in the future (0 once it has passed).
-	public static long GetDeltaTimeUtcFromCurToFuture(long futureSeconds)
+	public static long GetDeltaTimeUtcFromCurToFuture(string futureSeconds)
 	{
-		return Math.Max(0, futureSeconds - GetCurrentTimeUTC());
+		return Math.Max(0, ParseSeconds(futureSeconds) - GetCurrentTimeUTC());
+	}
+
+	private static long ParseSeconds(string seconds)
+	{
+		long value;
+		return long.TryParse(seconds, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
+	}
+
+	// A clock time -> "hh:mm:ss"
+	public static string TimeToString(DateTime time)
+	{
+		return time.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
 	}
 
 	// The first moment after `fromSeconds` at which the day reaches `timeOfDaySeconds` (UTC).

@@ -222,6 +222,12 @@ public class UserCollectData : Observable<UserCollectData>
 		}
 	}
 
+	// An equipment that a config id (an EquipmentConfigId's string form, as a number) names.
+	public void AddNewEquipment(int configId, int collectId, ReceiveCollectDataReason reason, bool throwEvent)
+	{
+		AddNewEquipment(new EquipmentConfigId().ParseFromString(configId.ToString()), collectId, reason, throwEvent);
+	}
+
 	public void AddNewEquipment(int collectId, int configId)
 	{
 		EquipmentCollectData data = new EquipmentCollectData();

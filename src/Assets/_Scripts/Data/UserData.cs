@@ -248,6 +248,8 @@ public class UserData : rot.net.UserData, Observable<UserData>
 
 	public int GetDungeonKey() { return GetKey(KeyCode.Dungeon); }
 
+	public int dungeonKeys { get { return GetDungeonKey(); } }
+
 	public int GetDungeonKey(ref int sec) { return GetKey(KeyCode.Dungeon, ref sec); }
 
 	public void SetDungeonKey(KeyData data) { SetKeyData(KeyCode.Dungeon, data); }

@@ -140,6 +140,17 @@ namespace rot.dataManager.offlineMode
 			return null;
 		}
 
+		// The cave a mining team works: the plunder for the arena team, else the team's gold cave (MINING_1 the first).
+		public ICave GetCaveInfo (Purpose team)
+		{
+			if (team == Purpose.MINING_ARENA) {
+				return GetGoldCavePlunder ();
+			}
+			int index = (int)team - (int)Purpose.MINING_1;
+			List<GoldCave> goldCaves = GetListGoldCaves ();
+			return index >= 0 && index < goldCaves.Count ? goldCaves [index] : null;
+		}
+
 		public int IndexOfCavePlunder ()
 		{
 

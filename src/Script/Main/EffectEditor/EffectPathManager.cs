@@ -1,5 +1,5 @@
-// Effect paths and tunings of the battle, read from the effect editor's data object (EffectEditorData);
-// the named effects are the first entries of its effects list, in this order.
+// Effect paths and tunings of the battle, read from the effect editor's data object (HackToolsForEffector), whose
+// effects list is laid out in EffectPathIndex order.
 using drataTo.Utils.Core;
 using rot.effectEditor;
 using UnityEngine;
@@ -14,50 +14,51 @@ public class EffectPathManager
 		Service.Set<EffectPathManager>(this);
 	}
 
-	string Path(int index)
+	string Path(EffectPathIndex index)
 	{
-		return data != null && data.effects != null && index < data.effects.Count ? data.effects[index] : string.Empty;
+		int i = (int)index;
+		return data != null && data.effects != null && i < data.effects.Count ? data.effects[i] : string.Empty;
 	}
 
-	public string AtkPowerDownEffect { get { return Path(0); } }
-	public string AtkPowerUpEffect { get { return Path(1); } }
-	public string AtkSpdDownEffect { get { return Path(2); } }
-	public string AtkSpdUpEffect { get { return Path(3); } }
-	public string BeingCritHitPath { get { return Path(4); } }
-	public string BeingHitPath { get { return Path(5); } }
-	public string BurnEffect { get { return Path(6); } }
-	public string ConfuseEffect { get { return Path(7); } }
-	public string CritRateUpEffect { get { return Path(8); } }
-	public string DefPowerDownEffect { get { return Path(9); } }
-	public string DefPowerUpEffect { get { return Path(10); } }
-	public string ElementBurnBehitEffect { get { return Path(11); } }
-	public string ElementDarkBehitEffect { get { return Path(12); } }
-	public string ElementFreezeBehitEffect { get { return Path(13); } }
-	public string ElementPoisonBehitEffect { get { return Path(14); } }
-	public string ElementShockBehitEffect { get { return Path(15); } }
-	public string FreezeEffect { get { return Path(16); } }
-	public string HealBehitEffect { get { return Path(17); } }
-	public string IgnoreDefEffect { get { return Path(18); } }
-	public string ImmunityEffect { get { return Path(19); } }
-	public string KnockbackEffect { get { return Path(20); } }
-	public string LeaderAuraEffect { get { return Path(21); } }
-	public string LeaderDirectionIndicatorEffect { get { return Path(22); } }
-	public string MemberAuraEffect { get { return Path(23); } }
-	public string MobilityDownEffect { get { return Path(24); } }
-	public string MobilityUpEffect { get { return Path(25); } }
-	public string MobSpawnEffect { get { return Path(26); } }
-	public string NoEnemySpeedUpEffect { get { return Path(27); } }
-	public string NormalMeleeResEffect { get { return Path(28); } }
-	public string NormalRangedResEffect { get { return Path(29); } }
-	public string PoisonEffect { get { return Path(30); } }
-	public string PortalPath { get { return Path(31); } }
-	public string PortalPathLocked { get { return Path(32); } }
-	public string ReturnMemberEffect { get { return Path(33); } }
-	public string ReviveEffect { get { return Path(34); } }
-	public string RootedEffect { get { return Path(35); } }
-	public string ShockEffect { get { return Path(36); } }
-	public string SummonMemberEffect { get { return Path(37); } }
-	public string SwitchFriendEffect { get { return Path(38); } }
+	public string AtkPowerDownEffect { get { return Path(EffectPathIndex.AtkPowerDown); } }
+	public string AtkPowerUpEffect { get { return Path(EffectPathIndex.AtkPowerUpPath); } }
+	public string AtkSpdDownEffect { get { return Path(EffectPathIndex.AtkSpeedDownPath); } }
+	public string AtkSpdUpEffect { get { return Path(EffectPathIndex.AtkSpeedUpPath); } }
+	public string BeingCritHitPath { get { return Path(EffectPathIndex.BeingCrtHitPath); } }
+	public string BeingHitPath { get { return Path(EffectPathIndex.BeingHitPath); } }
+	public string BurnEffect { get { return Path(EffectPathIndex.BurnEffectPath); } }
+	public string ConfuseEffect { get { return Path(EffectPathIndex.confuseEffectPath); } }
+	public string CritRateUpEffect { get { return Path(EffectPathIndex.CrtChanceUpPath); } }
+	public string DefPowerDownEffect { get { return Path(EffectPathIndex.DefPowerDownPath); } }
+	public string DefPowerUpEffect { get { return Path(EffectPathIndex.DefPowerUpPath); } }
+	public string ElementBurnBehitEffect { get { return Path(EffectPathIndex.EleBurnBehit); } }
+	public string ElementDarkBehitEffect { get { return Path(EffectPathIndex.EleDarkBehit); } }
+	public string ElementFreezeBehitEffect { get { return Path(EffectPathIndex.EleFreezeBehit); } }
+	public string ElementPoisonBehitEffect { get { return Path(EffectPathIndex.ElePoisonBehit); } }
+	public string ElementShockBehitEffect { get { return Path(EffectPathIndex.EleShockBehit); } }
+	public string FreezeEffect { get { return Path(EffectPathIndex.FreezeEffectPath); } }
+	public string HealBehitEffect { get { return Path(EffectPathIndex.HealBehit); } }
+	public string IgnoreDefEffect { get { return Path(EffectPathIndex.IgnoreDefPath); } }
+	public string ImmunityEffect { get { return Path(EffectPathIndex.InvinciblePath); } }
+	public string KnockbackEffect { get { return Path(EffectPathIndex.KnockbackEffectPath); } }
+	public string LeaderAuraEffect { get { return Path(EffectPathIndex.LeaderAuraPath); } }
+	public string LeaderDirectionIndicatorEffect { get { return Path(EffectPathIndex.LeaderDirectionIndicator); } }
+	public string MemberAuraEffect { get { return Path(EffectPathIndex.MemberAuraPath); } }
+	public string MobilityDownEffect { get { return Path(EffectPathIndex.MoveSpeedDownPath); } }
+	public string MobilityUpEffect { get { return Path(EffectPathIndex.MoveSpeedUpPath); } }
+	public string MobSpawnEffect { get { return Path(EffectPathIndex.MobSpawnPath); } }
+	public string NoEnemySpeedUpEffect { get { return Path(EffectPathIndex.NoEnemySpeedUp); } }
+	public string NormalMeleeResEffect { get { return Path(EffectPathIndex.NormalMeleeRes); } }
+	public string NormalRangedResEffect { get { return Path(EffectPathIndex.NormalRangedRes); } }
+	public string PoisonEffect { get { return Path(EffectPathIndex.PoisonEffectPath); } }
+	public string PortalPath { get { return Path(EffectPathIndex.PortalPath); } }
+	public string PortalPathLocked { get { return Path(EffectPathIndex.PortalLockedPath); } }
+	public string ReturnMemberEffect { get { return Path(EffectPathIndex.ReturnMemberPath); } }
+	public string ReviveEffect { get { return Path(EffectPathIndex.ReviveEffect); } }
+	public string RootedEffect { get { return Path(EffectPathIndex.RootedEffect); } }
+	public string ShockEffect { get { return Path(EffectPathIndex.ShockEffectPath); } }
+	public string SummonMemberEffect { get { return Path(EffectPathIndex.SummonMemberPath); } }
+	public string SwitchFriendEffect { get { return Path(EffectPathIndex.SwitchFriendPath); } }
 	public string SwitchFriendEffect2 { get { return data != null ? data.SwitchEffect2 : string.Empty; } }
 	public Color AtkSpdDownColor { get { return data != null ? data.AtkSpdDownColor : Color.white; } }
 	public Color MobilityDownColor { get { return data != null ? data.MobilityDownColor : Color.white; } }

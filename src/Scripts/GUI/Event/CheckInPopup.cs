@@ -59,7 +59,7 @@ public class CheckInPopup : BasePopup
 
     public void ShowData()
     {
-        EventData eventData = drataTo.Utils.Core.Service.Get<UserData>().eventData;
+        rot.net.EventData eventData = drataTo.Utils.Core.Service.Get<UserData>().eventData;
         lb_signin.text = eventData.checkInData.claimedGifts.Length.ToString();
     }
 

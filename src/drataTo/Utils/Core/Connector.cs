@@ -60,6 +60,11 @@ namespace drataTo.Utils.Core
 			}
 		}
 
+		public bool IsConnected()
+		{
+			return smartFox != null && smartFox.IsConnected;
+		}
+
 		public void SendSystemRequest(IRequest request)
 		{
 			smartFox.Send(request);

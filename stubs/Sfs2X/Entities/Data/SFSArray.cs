@@ -4,7 +4,7 @@ using Sfs2X.Util;
 
 namespace Sfs2X.Entities.Data
 {
-	public interface ISFSArray
+	public interface ISFSArray : System.Collections.IEnumerable
 	{
 		int Size();
 		int Count { get; }
@@ -53,6 +53,9 @@ namespace Sfs2X.Entities.Data
 			if (a == null) throw new System.FormatException("JSON text is not an array");
 			return a;
 		}
+
+		// Enumerates the element values (an ISFSObject for each object element).
+		public System.Collections.IEnumerator GetEnumerator() { foreach (SFSDataWrapper w in items) yield return w.Data; }
 
 		public int Size() { return items.Count; }
 		public int Count { get { return items.Count; } }

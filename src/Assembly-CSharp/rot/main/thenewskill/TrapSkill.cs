@@ -30,7 +30,7 @@ namespace rot.main.thenewskill {
 			this.damRadius = damRadius;
 			this.behitEffects = new List<string>();
 			for (int i = 0; i < actionBlocks.Count; i++) {
-				if (actionBlocks[i].type == 4) {
+				if ((int)actionBlocks[i].type == 4) {
 					this.passedActions[i] = true;
 					this.behitEffects.Add(actionBlocks[i].effectPath);
 				}

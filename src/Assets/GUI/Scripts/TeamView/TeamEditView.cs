@@ -6,6 +6,7 @@ using UnityEngine;
 
 // A team whose slots can be edited (TeamView and the formation views): while shown it hands its slots to
 // ModifyTeamCacheData, and a tap on a slot selects it there for a swap, or says why a locked slot is locked.
+// A hero info popup's buttons come here too: add a hero to the first free slot, pick a hero's slot to swap, cancel.
 public abstract class TeamEditView : View
 {
 	protected abstract GameObject[] GameObjectClick();
@@ -76,5 +77,45 @@ public abstract class TeamEditView : View
 		int[] unlock = Service.Get<ConfigManager>().GetConstantConfig().teamSlotUnlockLevel;
 		int level = unlock != null && slot >= 0 && slot < unlock.Length ? unlock[slot] : 0;
 		Service.Get<SignalManager>().showWarningPopupSignal.Dispatch(string.Format(LocalizationText.LEVEL_UNLOCK_SLOT, level));
+	}
+
+	public virtual void AddHeroMode(AddHeroToTeamParameter parameter)
+	{
+		ModifyTeamCacheData cache = Service.Get<ModifyTeamCacheData>();
+		GameObject[] objects = GameObjectClick();
+		int emptySlot = -1;
+		for (int i = 0; objects != null && i < objects.Length; i++)
+		{
+			int slot;
+			if (GetCardViewType(objects[i], out slot) == CardViewType.EMPTY && (emptySlot == -1 || slot < emptySlot))
+			{
+				emptySlot = slot;
+			}
+		}
+		if (emptySlot == -1)
+		{
+			Service.Get<SignalManager>().showWarningPopupSignal.Dispatch(Localization.Get("TEAM_IS_FULL"));
+			return;
+		}
+		SendHeroAddObject add = new SendHeroAddObject(parameter.collectId, emptySlot, cache.Team);
+		if (CheckServer())
+		{
+			Service.Get<SignalManager>().sendHeroAddSignal.Dispatch(add);
+		}
+		else
+		{
+			Service.Get<SignalManager>().quickHeroAddToTeamSignal.Dispatch(add);
+		}
+	}
+
+	public virtual void SwapHeroMode(SwapHeroInTeamParameter parameter)
+	{
+		Service.Get<ModifyTeamCacheData>().OnSelectTeamSlot(parameter.position);
+	}
+
+	public virtual void CancelChangeTeam()
+	{
+		Service.Get<ModifyTeamCacheData>().slotSelected = -1;
+		Service.Get<SignalManager>().hideTeamMofifyMaskPopupSignal.Dispatch();
 	}
 }

@@ -88,7 +88,7 @@ namespace rot.main.view {
 			NGUITools.SetActiveSelf(table.gameObject, !maxLevel);
 		}
  
-		public void OnEnhanceSuccess(OnEnhanceResponseParameters param) {
+		public void OnEnhanceSuccess(rot.main.signals.OnEnhanceResponseParameters param) {
 			Core.Service.Get<SignalManager>().onEnhanceProgressActivatedSignal.Dispatch(param.success);
 			ActivateEnhance(false);
 		}

@@ -4,6 +4,7 @@ using drataTo.Utils.Core;
 using rot.main.view;
 using rot.main.uiview;
 using rot.dataManager;
+using rot.sea.pvp.arena;
 
 namespace rot.main.signals
 {

@@ -56,7 +56,7 @@ public class BookDataManger
     public void InitHero()
     {
         List<HeroCollectData> list = new List<HeroCollectData>();
-        foreach (KeyValuePair<string, rot.HeroAdvanceStats> pair in Service.Get<ConfigManager>().GetHeroConfig().advance)
+        foreach (KeyValuePair<string, HeroAdvanceStats> pair in Service.Get<ConfigManager>().GetHeroConfig().advance)
         {
             if (pair.Value.tag != "towerboss" 
                 && pair.Value.IsVisible())

@@ -1,8 +1,14 @@
+using System.Collections.Generic;
 using drataTo.Utils.Core;
 
-// The socket-gem inventory's mode (equipping a gem, upgrading, or browsing) and the gem chosen in it.
+// The socket-gem inventory's mode (equipping a gem, upgrading, or browsing), the gem chosen in it, and the gems
+// picked to be fused into one.
 public class SocketGemDataManager
 {
+	// Gems fused into one at a time.
+	public const int FUSION_MATERIAL_COUNT = 3;
+
+	private readonly List<int> fusionMaterials = new List<int>();
 	private SocketGemInventoryState state = SocketGemInventoryState.NONE;
 	private SocketGemSelectData selectData = new SocketGemSelectData();
 
@@ -20,6 +26,11 @@ public class SocketGemDataManager
 		}
 	}
 
+	public SocketGemInventoryState GetSocketGemInventoryState()
+	{
+		return state;
+	}
+
 	public SocketGemSelectData GetSelectedData()
 	{
 		return selectData;
@@ -29,6 +40,41 @@ public class SocketGemDataManager
 	public void ResetFusionMaterials()
 	{
 		selectData = new SocketGemSelectData();
+		fusionMaterials.Clear();
+	}
+
+	public void SetFusionMaterials(int[] collectIds)
+	{
+		fusionMaterials.Clear();
+		for (int i = 0; collectIds != null && i < collectIds.Length && fusionMaterials.Count < FUSION_MATERIAL_COUNT; i++)
+		{
+			AddFusionMaterial(collectIds[i]);
+		}
+	}
+
+	public bool AddFusionMaterial(int collectId)
+	{
+		if (fusionMaterials.Contains(collectId) || fusionMaterials.Count >= FUSION_MATERIAL_COUNT)
+		{
+			return false;
+		}
+		fusionMaterials.Add(collectId);
+		return true;
+	}
+
+	public void RemoveFusionMaterial(int collectId)
+	{
+		fusionMaterials.Remove(collectId);
+	}
+
+	public bool IsFusionMaterial(int collectId)
+	{
+		return fusionMaterials.Contains(collectId);
+	}
+
+	public int[] GetFusionMaterials()
+	{
+		return fusionMaterials.ToArray();
 	}
 }
 

@@ -93,7 +93,7 @@ namespace rot.main.view
             }
             InitAtlas();
             UpdateMainTheme();
-            rot.main.utils.Utils.LoadAllHeroIconAtlas();
+            Utils.LoadAllHeroIconAtlas();
             isFistTime = false;
         }
         public void CheckPopup()
@@ -238,8 +238,8 @@ namespace rot.main.view
 
         private void DisplaySecretShop()
         {
-            bool isAlwaysAvailable = rot.main.utils.Utils.IsSecretShopAlwaysAvailable() || 
-                Service.Get<ShopGeneralData>().GetSecretShopOpenTime() + Service.Get<ConfigManager>().GetConstantConfig().secretShopDuration > rot.main.utils.Utils.GetCurrentTimeUTC();
+            bool isAlwaysAvailable = Utils.IsSecretShopAlwaysAvailable() || 
+                Service.Get<ShopGeneralData>().GetSecretShopOpenTime() + Service.Get<ConfigManager>().GetConstantConfig().secretShopDuration > Utils.GetCurrentTimeUTC();
             if (isAlwaysAvailable)
             {
                 btn_shopSecret.SetActive(true);

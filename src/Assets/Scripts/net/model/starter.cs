@@ -11,7 +11,7 @@ public class RecUsingRaidTicket : BaseRecModel
     public Round[] rewards;
     public string currentGold;
     public string currentExp;
-    public Assets.Scripts.net.model.userdata.SecondVipData secondVipData;
+    public SecondVipData secondVipData;
     public ItemInfo[] eventDrops;
 
     public RecUsingRaidTicket() { }

@@ -15,6 +15,12 @@ namespace rot.net
 			RandomCoupon
 		}
 
+		public enum State
+		{
+			Unread,
+			Read
+		}
+
 		public int id;
 		public string title = string.Empty;
 		public string content = string.Empty;

@@ -16,7 +16,7 @@ public class AddNewGoldCaveSignal : Signal<int[]> { }
 public class AddNewGoldCavePlunderSignal : Signal { }
 // the cave id
 public class UpdateCaveArrowAndTittleSignal : Signal<int> { }
-public class StartCaveBattleSignal : Signal<StartPvPParameter> { }
+public class StartCaveBattleSignal : Signal<rot.main.parameter.StartPvPParameter> { }
 // won
 public class FinishCaveBattleSignal : Signal<bool> { }
 public class ShowMiningClaimRewardPopupSignal : Signal<UserSyncGoldParameter, UserSyncGemParameter> { }

@@ -1,7 +1,6 @@
 using drataTo.Utils.Core;
 using rot.config;
 using rot.main.datamanager;
-using rot.main.ScriptableObjectData;
 using rot.main.signals;
 using rot.net.model;
 using rot.net.model.send;

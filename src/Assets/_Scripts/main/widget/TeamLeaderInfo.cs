@@ -1,6 +1,5 @@
 using System;
 using rot.main.datamanager;
-using rot.main.ScriptableObjectData;
 using UnityEngine;
 
 public class TeamLeaderInfo : MonoBehaviour

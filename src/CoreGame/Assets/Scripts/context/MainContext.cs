@@ -2241,16 +2241,16 @@ namespace rot.main
 			mediationBinder.Bind<ScrollSummonInfoPopup>().To<ScrollSummonInfoMediator>();
 			
 			//StarChest
-			new StarChestBindingConfig(injectionBinder, commandBinder, mediationBinder);
+			new rot.main.starchest.StarChestBindingConfig(injectionBinder, commandBinder, mediationBinder);
 			
 			//Guild
 			new rot.main.guild.GuildBindingConfig(injectionBinder, commandBinder, mediationBinder);
 			
 			new MainContextExtendBindingConfig(injectionBinder, commandBinder, mediationBinder);
 			
-			new GiftBoxBindingConfig(injectionBinder, commandBinder, mediationBinder);
+			new rot.main.giftbox.GiftBoxBindingConfig(injectionBinder, commandBinder, mediationBinder);
 
-			new ReleaseNewHeroBindingConfig(injectionBinder, commandBinder, mediationBinder);
+			new rot.main.releaseNewHero.ReleaseNewHeroBindingConfig(injectionBinder, commandBinder, mediationBinder);
 			
 			new rot.main.hopscotchX.HopscotchXBindingConfig(injectionBinder, commandBinder, mediationBinder);
 			

@@ -23,9 +23,9 @@ namespace rot.main.ai
 		private float skillCheckCountdown;
 		private readonly HashSet<int> reachedWaves = new HashSet<int>();
 
-		public LeaderAIComponent(Entity entity, float atkRange) : base(entity)
+		public LeaderAIComponent(Entity entity, double atkRange) : base(entity)
 		{
-			this.atkRange = atkRange;
+			this.atkRange = (float)atkRange;
 			teamSlot = 0;
 			curSkillId = -1;
 			isEnable = Service.Get<GameStaticData>() != null && Service.Get<GameStaticData>().IsAutoController;

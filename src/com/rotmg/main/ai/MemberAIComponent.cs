@@ -22,10 +22,10 @@ namespace rot.main.ai
 		private float skillCheckCountdown;
 		private GameObject returningEffect;
 
-		public MemberAIComponent(Entity entity, float atkRange, float summonTime, int teamSlot) : base(entity)
+		public MemberAIComponent(Entity entity, double atkRange, double summonTime, int teamSlot) : base(entity)
 		{
-			this.atkRange = atkRange;
-			this.lifeTime = summonTime;
+			this.atkRange = (float)atkRange;
+			this.lifeTime = (float)summonTime;
 			this.teamSlot = teamSlot;
 			entityStuck = new CheckEntityStuck(1f);
 			CurState = AIState.SUMMON;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using drataTo.Utils.Core;
 using rot.main.datamanager;
-using Logger = rot.Logger;
+using Logger = drataTo.Utils.Diagnostics.Logger;
 
 public class MainSceneLoadMapAndModelCmd : AbsLoadMapAndCharacterCmd
 {

@@ -1,6 +1,6 @@
 using drataTo.Utils.Core;
 using rot.main.datamanager;
-using Logger = rot.Logger;
+using Logger = drataTo.Utils.Diagnostics.Logger;
 
 public class MiningLoadMapAndCharacterCmd : PvPLoadMapAndCharacterCmd
 {

@@ -6,6 +6,8 @@ namespace rot.main.login {
         Facebook,
         Google,
         Yoyo,
+        // an account linked to no social network (only the device's guest login)
+        Default,
     }
 
     public interface ILogin {

@@ -5,6 +5,7 @@ namespace rot.command.Network.receive
     using System.Collections.Generic;
     using rot.main.datamanager;
     using rot.main.story;
+    using rot.config;
 
     public class OnTutorialPrepareDataCommand : strange.extensions.command.impl.Command
     {

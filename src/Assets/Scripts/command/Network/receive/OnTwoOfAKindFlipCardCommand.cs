@@ -2,7 +2,7 @@ namespace Assets.Scripts.command.Network.receive
 {
     using System.Collections.Generic;
     using LitJson2;
-    using drataTo.Utils.Core;
+    using global::drataTo.Utils.Core;
     using rot.main.signals;
     using rot.main.view;
     using rot.net;

@@ -1,6 +1,6 @@
 namespace Assets.Scripts.command.Network.receive
 {
-    using drataTo.Utils.Core;
+    using global::drataTo.Utils.Core;
     using rot;
     using rot.main.datamanager;
     using rot.net;

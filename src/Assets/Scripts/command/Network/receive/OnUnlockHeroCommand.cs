@@ -1,6 +1,6 @@
 namespace Assets.Scripts.command.Network.receive
 {
-    using drataTo.Utils.Core;
+    using global::drataTo.Utils.Core;
     using Sfs2X.Entities.Data;
 
     public class OnUnlockHeroCommand : strange.extensions.command.impl.Command
@@ -15,7 +15,7 @@ namespace Assets.Scripts.command.Network.receive
             int heroCollectId = obj.GetInt("hci");
             GameLog.Log("hero collected id " + heroCollectId, false);
 
-            Service.Get<UserCollectData>().SetLockCollectItem(heroCollectId, rot.net.model.CollectType.HERO, false);
+            Service.Get<UserCollectData>().SetLockCollectItem(heroCollectId, CollectType.HERO, false);
         }
     }
 }

@@ -34,11 +34,11 @@ namespace rot.command.Network.receive
             SetVipData(rec);
 
             SendUsingMultipleRaidTicketObject requestData = this.CacheServerRequestData.GetSendUsindRaidTicketObject() as SendUsingMultipleRaidTicketObject;
-            Service.Get<UserData>().SubRaidTicket(requestData.count);
+            Service.Get<global::UserData>().SubRaidTicket(requestData.count);
 
             int clearCount = requestData.count;
             Service.Get<WorldMapData>().SetClearCount(requestData.scenarioId, clearCount);
-            Service.Get<UserData>().SubDungeonKey(clearCount * energy);
+            Service.Get<global::UserData>().SubDungeonKey(clearCount * energy);
 
             Service.Get<HopscotchXDataManager>().AddScenarioKeyConsumed(clearCount * energy);
 
@@ -52,7 +52,7 @@ namespace rot.command.Network.receive
 
         private void SetVipData(RecUsingRaidTicket rec)
         {
-            Service.Get<UserData>().secondVipData = rec.secondVipData;
+            Service.Get<global::UserData>().secondVipData = rec.secondVipData;
 
             for (int i = 0; i < rec.rewards.Length; i++)
             {
@@ -105,7 +105,7 @@ namespace rot.command.Network.receive
 
         private void UpdateTOAKEvent(int count, ItemInfo[] eventDrops)
         {
-            TwoOfAKindData data = Service.Get<UserData>().eventData.twoOfAKindData;
+            TwoOfAKindData data = Service.Get<global::UserData>().eventData.twoOfAKindData;
 
             data.AddScenarioClear(count);
             for (int i = 0; i < eventDrops.Length; i++)

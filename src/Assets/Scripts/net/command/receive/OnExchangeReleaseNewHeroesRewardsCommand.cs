@@ -46,7 +46,7 @@ namespace rot.command.Network.receive
             AddRewardToInventory(currentMaterials, rewards);
 
             UserData ud = Service.Get<UserData>();
-            Assets.Scripts.net.model.userdata.AnalyticsData ad = ud.analyticsData;
+            rot.net.AnalyticsData ad = ud.analyticsData;
             ad.goddess.exchangeCount++;
             aw.trackGoddess(ad.goddess.exchangeCount);
         }

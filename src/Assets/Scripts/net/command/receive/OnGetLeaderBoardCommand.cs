@@ -2,6 +2,7 @@ using rot.main.datamanager;
 using rot.main.signals;
 using rot.net.model.receive;
 using Sfs2X.Entities.Data;
+using rot.sea.pvp.arena;
 
 namespace rot.command.Network.receive
 {

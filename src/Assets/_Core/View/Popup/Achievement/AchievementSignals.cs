@@ -3,7 +3,7 @@ using rot.command.Network.receive;
 
 namespace rot.main.signals
 {
-    public class MetricAchievementSignal : Signal<rot.command.MetricAchievementSendingData> { }
+    public class MetricAchievementSignal : Signal<MetricAchievementSendingData> { }
     public class AchievementRewardReceivedSignal : Signal<int> { }
     public class AchievementServerRespondSignal : Signal<rot.command.AchievementData> { }
     public class ShowAchievementPopupSignal : Signal<int> { }

@@ -1,12 +1,13 @@
-// A popup button: its caption and what a click runs (null: nothing).
+// A popup button: its caption, what a click runs (null: nothing) and whether it can be pressed.
 public class ButtonDelegate
 {
-	public string text;
-	public EventDelegate onClick;
+	public string tittle;
+	public EventDelegate onClickDelegate;
+	public bool isActiveButton = true;
 
-	public ButtonDelegate(string text, EventDelegate onClick)
+	public ButtonDelegate(string tittle, EventDelegate onClickDelegate)
 	{
-		this.text = text;
-		this.onClick = onClick;
+		this.tittle = tittle;
+		this.onClickDelegate = onClickDelegate;
 	}
 }

@@ -26,5 +26,9 @@ public enum MusicScene
     GUILD_BOSS_BATTLE,
     BGM_TOWER_2,
     BGM_TOWER_2_BOSS,
-    BGM_TUT
+    BGM_TUT,
+    Tower,
+    Tower_2,
+    TowerBoss,
+    TowerBoss_2
 }

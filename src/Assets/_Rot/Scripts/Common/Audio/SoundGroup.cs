@@ -6,5 +6,11 @@ public enum SoundGroup
     IMPACT,
     BGM,
     BUTTON,
-    FX
+    FX,
+    UI_FX,
+    ENVRIONMENT,
+    VFX,
+    SFX,
+    CombatGame_SFX,
+    CombatGame_Damage
 }

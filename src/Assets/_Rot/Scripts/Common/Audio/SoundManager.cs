@@ -90,6 +90,11 @@ public class SoundManager
 		// a game effect plays once, at the entity's place
 	}
 
+	// a clip already loaded (a hero's voice)
+	public void PlayGameSfx(SoundGroup group, UnityEngine.AudioClip clip, bool overlap = true)
+	{
+	}
+
 	public bool IsPlaying(UISfx sfx)
 	{
 		return loops.Contains(sfx);

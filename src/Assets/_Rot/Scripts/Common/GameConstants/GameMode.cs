@@ -8,5 +8,6 @@ public enum GameMode
     CRUSADE = 5,
     DAILY = 6,
     DEFENSE = 7,
-    GUILD = 8
+    GUILD = 8,
+    Infinity = 9
 }

@@ -76,5 +76,9 @@ public enum EffectPathIndex
 
     AllResistDownEffect,
     DisablePassiveEffect,
-    MoveAtkSpdDown
+    MoveAtkSpdDown,
+    AtkSpdDown,
+    MoveSpdUp,
+    MoveSpdDown,
+    Switch
 }

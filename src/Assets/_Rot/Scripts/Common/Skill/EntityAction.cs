@@ -14,6 +14,8 @@ public enum EntityAction
     CastSkill,
     Move,
     SummonMember,
-    BeHitByAtk
+    BeHitByAtk,
+    Skill,
+    Attack
         
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
 using drataTo.Utils.Core;
+using rot.sea.pvp;
 
 
 

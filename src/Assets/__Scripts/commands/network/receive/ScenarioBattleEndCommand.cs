@@ -66,27 +66,27 @@ public class OnScenarioBattleEndCommand : ExtensionResponseBaseCommand
 	        DungeonInfo dungeon = Service.Get<DungeonData>().CurrentDungeon;
 	        Service.Get<SignalManager>().metricAchievementSignal.Dispatch(new MetricAchievementSendingData(2, 1));
 	        Service.Get<SignalManager>().metricAchievementSignal.Dispatch(new MetricAchievementSendingData(14, 1));
-            if (AchievementTools.monsterHuntCount > 0)
+            if (rot.utils.AchievementTools.monsterHuntCount > 0)
             {
-                Service.Get<SignalManager>().metricAchievementSignal.Dispatch(new MetricAchievementSendingData(3, AchievementTools.monsterHuntCount));
+                Service.Get<SignalManager>().metricAchievementSignal.Dispatch(new MetricAchievementSendingData(3, rot.utils.AchievementTools.monsterHuntCount));
             }
             //reset
-            AchievementTools.monsterHuntCount = 0;
+            rot.utils.AchievementTools.monsterHuntCount = 0;
             DLog.Log("send hunting monster metric");
 	        //Main Quest
 	        if (rec.star > 0)
 	        {
-                AchievementTools.SendMainQuestMetric(MainQuestMetric.WinAnyScenario, 1);
-                AchievementTools.SendMainQuestMetric(MainQuestMetric.WinASpecificScenario, 1, dungeon.id);
+                rot.utils.AchievementTools.SendMainQuestMetric(MainQuestMetric.WinAnyScenario, 1);
+                rot.utils.AchievementTools.SendMainQuestMetric(MainQuestMetric.WinASpecificScenario, 1, dungeon.id);
                 if (rec.star >= 3)
-				    AchievementTools.SendMainQuestMetric(MainQuestMetric.WinAnyScenario3Star, 1);
+				    rot.utils.AchievementTools.SendMainQuestMetric(MainQuestMetric.WinAnyScenario3Star, 1);
             }
             // 3 star any dungeon for 6 location in normal mode
             if (dungeon.mode == DungeonMode.NORMAL
                 && WorldMapDataTools.AllDungeonThreeStar((DungeonMode) dungeon.mode, dungeon.mapID, dungeon.difficult,
                     12, Service.Get<ConfigManager>().GetDungeonConfig()))
 	        {
-		        AchievementTools.SendMainQuestMetric(MainQuestMetric.WinAnyScenarioWorld3Star, 1);
+		        rot.utils.AchievementTools.SendMainQuestMetric(MainQuestMetric.WinAnyScenarioWorld3Star, 1);
                 //start new metric
 			    var metricId = MetricAchievementID.NormalWindyCaveAllStar;
 			    switch (dungeon.difficult)
@@ -271,7 +271,7 @@ public class OnScenarioBattleEndCommand : ExtensionResponseBaseCommand
                 HeroCollectData heroCollectData = Service.Get<UserCollectData>().GetHeroCollectData(int.Parse(itemSource.Key));
                 int beforeLvUp = heroCollectData.lv;
                 Service.Get<UserCollectData>().SetHeroLv(heroCollectData.collectID, itemSource.Value[0], itemSource.Value[1], true);
-                AchievementTools.SendHeroMaxLevelAchievementSignal(beforeLvUp, heroCollectData.GetHeroData());
+                rot.utils.AchievementTools.SendHeroMaxLevelAchievementSignal(beforeLvUp, heroCollectData.GetHeroData());
             }
         }
 

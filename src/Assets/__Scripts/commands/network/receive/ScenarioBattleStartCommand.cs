@@ -17,7 +17,7 @@ using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
 using UnityEngine;
 using grabAPI.reponse;
-using Logger = rot.logging.Logger;
+using Logger = drataTo.Utils.Diagnostics.Logger;
 
     public class OnScenarioBattleStartCommand : ExtensionResponseBaseCommand
     {

@@ -11,7 +11,7 @@ using System;
 using System.Collections.Generic;
 using velveza;
 using rot.net.analytics;
-using Logger = rot.logging.Logger;
+using Logger = drataTo.Utils.Diagnostics.Logger;
 
     public class OnScenarioEliteEndReceivedCmd : ExtensionResponseBaseCommand
     {

@@ -5,6 +5,7 @@ using UnityEngine;
 using drataTo.Utils.Core;
 using rot.main.datamanager;
 using rot.net;
+using rot.sea.pvp.arena;
 namespace rot.main.view
 {
 	public class CurrentLeaderboardTableView : MonoBehaviour

@@ -20,7 +20,7 @@ namespace rot.main.systems
 		public override void Init()
 		{
 			base.Init() ;
-			SoundManager.Get().playMusic(rot.ScriptableObjectData.soundConfig.
+			SoundManager.Get().playMusic(ScriptableObjectData.soundConfig.
 			                             GetMusicPath(MusicScene.CRUSADE_BATTLE));
 		}
 		

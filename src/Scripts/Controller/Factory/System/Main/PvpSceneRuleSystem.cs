@@ -6,7 +6,6 @@ using rot.utils ;
 using rot.main.datamanager;
 using rot.main.components;
 using rot.main.characterstate ;
-using rot.ScriptableObjectData ;
 using rot.main.graphic;
 using rot.main.ai;
 using rot.main.characterstate.state;
@@ -55,7 +54,7 @@ namespace rot.main.systems
 				HeroData		heroData = Service.Get<GameStaticData>().startPvPParameter.enemyTeamDataManager.GetMemberData(arenaAIComponent.index) ;
 				Service.Get<PvpDamageManager>().Init(heroData.heroID, arenaAIComponent.index, enemies[i].Id, false) ;
 			}
-			SoundManager.Get().playMusic(rot.ScriptableObjectData.soundConfig.
+			SoundManager.Get().playMusic(ScriptableObjectData.soundConfig.
 			                             GetMusicPath(MusicScene.ARENA));
 			Service.Get<SkillCooldownManager>().AddDelayCooldown(EntityGroup.ALLY, 1.0f) ;
 			Service.Get<SkillCooldownManager>().AddDelayCooldown(EntityGroup.ENEMY, 1.0f) ;

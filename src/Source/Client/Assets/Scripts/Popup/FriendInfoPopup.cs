@@ -19,7 +19,7 @@ public class FriendInfoPopup : BasePopup
     public GameObject btn_close;
     public GameObject btn_hideClover;
 
-    private FriendData data;
+    private rot.main.datamanager.FriendData data;
     
     EventDelegate backDelegate;
     private const float DELAY = 1.0f;
@@ -33,7 +33,7 @@ public class FriendInfoPopup : BasePopup
         UIEventListener.Get(btn_clover).onClick += SendClover;
     }
 
-    public void Show(FriendData friendData, EventDelegate back)
+    public void Show(rot.main.datamanager.FriendData friendData, EventDelegate back)
     {
         data = friendData;
         backDelegate = back;

@@ -1,3 +1,4 @@
+using rot.sea.pvp.arena;
 namespace rot.main.view {
 	using UnityEngine;
 	public class LeaderBoardToggleItemView : MonoBehaviour {

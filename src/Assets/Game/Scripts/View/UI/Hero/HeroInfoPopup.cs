@@ -5,7 +5,6 @@ using strange.extensions.signal.impl;
 using drataTo.Utils.Core;
 using rot.net.model;
 using rot.main.lockFunction;
-using HeroCollectData = rot.net.model.HeroCollectData;
 
 public class HeroInfoPopup : BasePopup {
 

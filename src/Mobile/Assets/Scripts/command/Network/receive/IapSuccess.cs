@@ -51,7 +51,7 @@ namespace rot.command.Network.receive
             ISFSArray result = obj.GetSFSArray("result");
             VipData vipData = new VipData(obj.GetSFSObject("vipData"));
             PremiumShopData premiumShopData = JsonMapper.ToObject<PremiumShopData>(ISFSObjectSerializer.ToJson(obj.GetSFSObject("premiumShopData")));
-            EventData eventData = JsonMapper.ToObject<EventData>(ISFSObjectSerializer.ToJson(obj.GetSFSObject("eventData")));
+            rot.net.EventData eventData = JsonMapper.ToObject<rot.net.EventData>(ISFSObjectSerializer.ToJson(obj.GetSFSObject("eventData")));
             string receiptId = obj.GetUtfString("receiptId");
             string receiptDeveloperPayload = obj.GetUtfString("receiptDeveloperPayload");
             SecondVipData _secondVipData = JsonMapper.ToObject<SecondVipData>(ISFSObjectSerializer.ToJson(obj.GetSFSObject("secondVipData")));

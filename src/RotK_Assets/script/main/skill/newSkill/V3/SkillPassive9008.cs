@@ -1,5 +1,6 @@
 using Artemis;
 using UnityEngine;
+using Tools = rot.utils.Tools;
 using System;
 
 using rot.main.skill;

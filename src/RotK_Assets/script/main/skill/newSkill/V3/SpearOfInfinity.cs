@@ -1,5 +1,6 @@
 using Artemis;
 using UnityEngine;
+using Tools = rot.utils.Tools;
 
 using rot.main.skill;
 using rot.main.components;

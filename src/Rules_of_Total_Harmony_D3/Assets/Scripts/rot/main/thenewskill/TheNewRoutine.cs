@@ -49,7 +49,7 @@ namespace rot.main.thenewskill{
         public List<string> behitEffects = new List<string>();
 
         public TheNewActiveSkillRoutine(Artemis.Entity self, EntityAbilities abilities, SkillEffectData3 skillEffectData,PassiveSkillCreator passiveSkill) : 
-            base(self, (skillEffectData.skillPower >= 0f?skillEffectData.skillPower:abilities.activeSkillPw/100f), abilities.skillMulBonus/100f, passiveSkill) {
+            base(self, (skillEffectData.skillPower >= 0f?skillEffectData.skillPower:(float)(abilities.activeSkillPw/100f)), (float)(abilities.skillMulBonus/100f), passiveSkill) {
             this.skillEffectData = skillEffectData;
             Initialization(skillEffectData.actionBlocks, skillEffectData.GetEventCallbackInSecond(), skillEffectData.independentMoment, skillEffectData.skillDurationSetting, skillEffectData.knockbackOnDamage?skillEffectData.knockbackDistance:0);
             knockbackLevel = (int)abilities.skillKnockBacklevel;
@@ -500,7 +500,7 @@ namespace rot.main.thenewskill{
                         new PFAllModule(
                             new PFRotateTowardTarget(self, Tools.maxAngleAcceleration),
                             new PETargetInRange(self,0.25f),
-                            new PFMoveToTarget(selfTransform, data.speed*1.3f))
+                            new PFMoveToTarget(selfTransform, data.speed*1.3f, Vector3.zero))
                         , new PFDestroyProjectileModule(this, projectile)
                         );
                     break;

@@ -13,6 +13,19 @@ namespace rot.net
 		{
 			receivedStuffs.Add(stuff);
 		}
+
+		// What the tutorial's preparation step gave the player of a kind (null when it gave nothing yet).
+		public rot.net.model.TutorialReceivedStuff GetReceivedStuff(rot.net.model.PreparationDataType type, int fromStep)
+		{
+			for (int i = 0; i < receivedStuffs.Count; i++)
+			{
+				if (receivedStuffs[i].preparationDataType == type && receivedStuffs[i].fromStep == fromStep)
+				{
+					return receivedStuffs[i];
+				}
+			}
+			return null;
+		}
 	}
 
 	public class PvpData
@@ -26,6 +39,6 @@ namespace rot.net
 	public class AnalyticsData
 	{
 		public int arenaFightCountOfDay;
-		public int goddess;
+		public GoddessAnalyticsData goddess = new GoddessAnalyticsData();
 	}
 }

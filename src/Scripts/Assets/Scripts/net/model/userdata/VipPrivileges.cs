@@ -10,4 +10,5 @@ public class VipPrivileges
 	public int luckyCoinMaxBuyTimePerDay;
 	public int heroPapers;
 	public int goldMountain;
+	public int vipChestEnable;
 }

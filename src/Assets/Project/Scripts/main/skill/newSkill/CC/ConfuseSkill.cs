@@ -1,5 +1,6 @@
 using Artemis;
 using UnityEngine;
+using Tools = rot.utils.Tools;
 using rot.main.components;
 using rot.main.skill.timingEvent;
 using utils.hudtext;

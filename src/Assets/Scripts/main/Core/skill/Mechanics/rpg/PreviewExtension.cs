@@ -57,7 +57,7 @@ public class PreviewExtension
 
 	protected float GetSpeed(int slot, SkillEffectData3 data)
 	{
-		if (data.actionBlocks[slot].type == (int)SkillEffectType.Projectile)
+		if ((int)data.actionBlocks[slot].type == (int)SkillEffectType.Projectile)
 			data.actionBlocks[slot].speed
 				= 7f / ((data.actionBlocks[slot].endFrame - data.actionBlocks[slot].startFrame) / 30f);
 		return data.actionBlocks[slot].speed;

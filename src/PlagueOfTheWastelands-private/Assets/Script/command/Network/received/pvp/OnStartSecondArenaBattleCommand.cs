@@ -7,7 +7,7 @@ namespace rot.command.Network.receive
 
     public class OnStartSecondArenaBattleCommand : Command
     {
-        private rot.main.datamanager.SecondArenaOpponentData Transfer(rot.net.model.OpponentData data)
+        private rot.main.datamanager.SecondArenaOpponentData Transfer(rot.net.OpponentData data)
         {
             rot.main.datamanager.SecondArenaOpponentData result = new rot.main.datamanager.SecondArenaOpponentData(data.id, data.fullName, data.avatar, data.level, data.rank, data.winCount, data.secondArenaPoint, data.heroes, data.formation);
             return result;
@@ -18,7 +18,7 @@ namespace rot.command.Network.receive
             GameLog.NetworkPacketLog("[raw] start second arena battle", this.obj);
             string sessionId = this.obj.GetUtfString("sessionId");
             rot.net.KeyData keyData = new rot.net.KeyData(this.obj.GetSFSObject("secondArenaKeyData"));
-            rot.net.model.OpponentData opponentData = JsonMapper.ToObject<rot.net.model.OpponentData>(ISFSObjectSerializer.ToJson(this.obj.GetSFSObject("opponentData")));
+            rot.net.OpponentData opponentData = JsonMapper.ToObject<rot.net.OpponentData>(ISFSObjectSerializer.ToJson(this.obj.GetSFSObject("opponentData")));
             GameLog.Log("current key", keyData);
             GameLog.Log("opponent data", opponentData);
             Core.Service.Get<GameStaticData>().sessionId = sessionId;
@@ -39,7 +39,7 @@ namespace rot.command.Network.receive
             opponentTeam.avatar = secondArenaOpponentData.avatar;
             Core.Service.Get<rot.main.datamanager.SignalManager>().startPvpRequestCallback.Dispatch(new rot.main.parameter.StartPvPParameter(userTeam, opponentTeam, "PvPArena"));
             Core.Service.Get<rot.main.datamanager.SignalManager>().metricAchievementSignal.Dispatch(new MetricAchievementSendingData(8, 1));
-            Assets.Scripts.net.model.userdata.AnalyticsData analyticsData = Core.Service.Get<UserData>().analyticsData;
+            rot.net.AnalyticsData analyticsData = Core.Service.Get<UserData>().analyticsData;
             analyticsData.arenaFightCountOfDay++;
             this.aw.trackFormationUse("Arena", userTeam.formationID);
             this.aw.trackArenaStart(analyticsData.arenaFightCountOfDay);

@@ -133,7 +133,7 @@ public class ReciveGiftItemView : MonoBehaviour
                 RandomEquipmentGiftInfo giftRandomEquipment = giftInfo as RandomEquipmentGiftInfo;
 
                 sp_icon.atlas = Utils.GetTeamUIAtlas();
-                sp_icon.spriteName = giftRandomEquipment.equipmentType == rot.net.EquipmentType.Weapon ? "weapon" : (giftRandomEquipment.equipmentType == rot.net.EquipmentType.Armor ? "armor" : "accessory");
+                sp_icon.spriteName = giftRandomEquipment.equipmentType == EquipmentType.WEAPON ? "weapon" : (giftRandomEquipment.equipmentType == EquipmentType.ARMOR ? "armor" : "accessory");
 
                 int[] gradeArray = giftRandomEquipment.gradeArray;
                 name = (gradeArray[0] == gradeArray[1] ? gradeArray[0] + "icon_star" : gradeArray[0]+ "icon_star ~ " + gradeArray[1] + "icon_star");

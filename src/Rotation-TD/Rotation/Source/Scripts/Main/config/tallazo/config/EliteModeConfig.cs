@@ -88,6 +88,10 @@ namespace rot.config
             this.key = (EliteModeQuestKey)key;
             this.value = value;
         }
+
+        public EliteModeQuestInfo(EliteModeQuestKey key, double value) : this((int)key, value)
+        {
+        }
     }
 
     public class EliteModeQuestComparer : System.Collections.IComparer

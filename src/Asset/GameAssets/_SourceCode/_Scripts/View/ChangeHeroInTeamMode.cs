@@ -1,0 +1,8 @@
+public enum ChangeHeroInTeamMode
+{
+	ADD,
+	SWAP,
+	DISMISS,
+	DISMISS_ALL,
+	DISASSEMBLE
+}

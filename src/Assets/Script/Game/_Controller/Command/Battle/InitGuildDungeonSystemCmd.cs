@@ -1,0 +1,24 @@
+using Artemis;
+using Artemis.Manager;
+using rot.main.systems;
+
+namespace rot.command
+{
+	// The guild boss battle's systems: the guild dungeon's rules (a timed fight that counts the damage dealt to the boss),
+	// the dungeon's spawning and the guild dungeon's timed spawns.
+	public class InitGuildDungeonSystemCmd : InitDungeonSystemCmd
+	{
+		public override void Execute()
+		{
+			base.Execute();
+			EntityWorld world = nFury.Utils.Core.Service.Get<EntityWorld>();
+			world.SystemManager.GetSystem<NormalSceneRuleSystem>().SystemCallback = world.SystemManager.GetSystem<ManualInputSystem>();
+			world.SystemManager.SetSystem(new GuildDungeonSpawnSystem(), GameLoopType.UPDATE, 5);
+		}
+
+		protected override NormalSceneRuleSystem CreateSceneRuleSystem()
+		{
+			return new GuildDungeonRuleSystem();
+		}
+	}
+}

@@ -1,0 +1,87 @@
+using System.Collections;
+using Artemis;
+using drataTo.Utils.Core;
+using rot.main.datamanager;
+using UnityEngine;
+
+namespace rot.main.systems
+{
+	// Defense mode's rules: each scene of the dungeon is a wave; clearing a wave brings the next (GotoNextDefenseWaveSignal),
+	// clearing the last wins. The fall of the leader or of the portal (tag "p"), or the end of the time, loses.
+	public class DefenseModeSceneRuleSystem : NormalSceneRuleSystem
+	{
+		public DefenseModeSceneRuleSystem() : base(true)
+		{
+			duration = Service.Get<DungeonData>().CurrentDungeon.time;
+			UpdateWaveData();
+		}
+
+		public void UpdateWaveData()
+		{
+			numberOfEnemy = Service.Get<DungeonData>().GetMaxMobInScene();
+		}
+
+		public int GetClearedWave()
+		{
+			return Service.Get<DungeonData>().CurrentScenes;
+		}
+
+		public override void Process(float deltaTime)
+		{
+			base.Process(deltaTime);
+			if (Service.Get<GameStaticData>().gameCurState == GameSceneState.Processing && duration > 0)
+			{
+				duration -= deltaTime;
+				if (duration <= 0)
+					RotCoroutiner.StartCoroutine(LoseBattle());
+			}
+		}
+
+		protected override void OnEntityDie(Entity e)
+		{
+			if (Service.Get<GameStaticData>().gameCurState == GameSceneState.Processing && e.Tag == "p")
+			{
+				RotCoroutiner.StartCoroutine(LoseBattle());
+				return;
+			}
+			base.OnEntityDie(e);
+		}
+
+		protected override void ActivatePortal()
+		{
+			DungeonData dungeonData = Service.Get<DungeonData>();
+			if (dungeonData.CurrentScenes < dungeonData.scenes.Length - 1)
+			{
+				Service.Get<GameStaticData>().gameCurState = GameSceneState.ChangeWave;
+				Service.Get<SignalManager>().disableAISignal.Dispatch(true);
+				Service.Get<SignalManager>().gotoNextDefenseWaveSignal.Dispatch();
+			}
+			else
+			{
+				RotCoroutiner.StartCoroutine(WinBattle());
+			}
+		}
+
+		protected override IEnumerator WinBattle()
+		{
+			Service.Get<GameStaticData>().gameCurState = GameSceneState.End;
+			Service.Get<SignalManager>().disableAISignal.Dispatch(true);
+			if (Service.Get<GameStaticData>().isShowCam)
+				Service.Get<SignalManager>().showCamVictoryLeaderSignal.Dispatch();
+			Service.Get<SignalManager>().showVictoryCongratsPopupSignal.Dispatch();
+			yield return new WaitForSeconds(3f);
+			Service.Get<SignalManager>().finishDefenseBattleSignal.Dispatch(true);
+		}
+
+		protected override IEnumerator LoseBattle()
+		{
+			Service.Get<GameStaticData>().gameCurState = GameSceneState.End;
+			Service.Get<SignalManager>().pauseBattleSignal.Dispatch(true);
+			Service.Get<SignalManager>().scaleGraySignal.Dispatch(true);
+			yield return new WaitForSeconds(1f);
+			Service.Get<SignalManager>().playVictoryAnimForTeamSignal.Dispatch("e");
+			yield return new WaitForSeconds(3f);
+			Service.Get<SignalManager>().finishDefenseBattleSignal.Dispatch(false);
+		}
+	}
+}

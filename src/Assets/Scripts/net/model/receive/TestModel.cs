@@ -1,0 +1,5 @@
+// The test command's answer: the text the server echoes.
+public class TestModel : BaseRecModel
+{
+	public string content;
+}

@@ -1,0 +1,6 @@
+// The inventory slots a purchase can add (hero or equipment slots).
+public enum ItemType
+{
+	HERO_SLOT,
+	EQUIPMENT_SLOT
+}

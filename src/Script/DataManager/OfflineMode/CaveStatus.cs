@@ -1,0 +1,8 @@
+namespace rot.dataManager.offlineMode
+{
+	public enum CaveStatus
+	{
+		ONGOING,
+		COMPLETE
+	}
+}

@@ -1,0 +1,8 @@
+namespace rot.dataManager.offlineMode
+{
+	public enum CaveType
+	{
+		GOLD,
+		GOLD_PLUNDER
+	}
+}

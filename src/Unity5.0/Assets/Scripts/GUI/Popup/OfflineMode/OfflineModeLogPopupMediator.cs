@@ -1,0 +1,25 @@
+using strange.extensions.mediation.impl;
+
+public class OfflineModeLogPopupMediator : Mediator
+{
+	[Inject]
+	public OfflineModeLogPopup view { get; set; }
+
+	[Inject]
+	public UpdateOfflineModeLogSignal updateOfflineModeLogSignal { get; set; }
+
+	public override void OnRegister()
+	{
+		updateOfflineModeLogSignal.AddListener(view.Refresh);
+	}
+
+	public override void OnRemove()
+	{
+		updateOfflineModeLogSignal.RemoveListener(view.Refresh);
+	}
+
+	private void OnDestroy()
+	{
+		OnRemove();
+	}
+}
