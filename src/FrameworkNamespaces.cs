@@ -245,7 +245,6 @@ namespace rot.main.view.button { internal static class NamespaceMarker { } }
 namespace rot.main.view.component.mining { internal static class NamespaceMarker { } }
 namespace rot.main.view.heroInventory { internal static class NamespaceMarker { } }
 namespace rot.main.view.interfaces { internal static class NamespaceMarker { } }
-namespace rot.main.view.utils { internal static class NamespaceMarker { } }
 namespace rot.main.view.worldMap { internal static class NamespaceMarker { } }
 namespace rot.mediator.interfaces { internal static class NamespaceMarker { } }
 namespace rot.net.api { internal static class NamespaceMarker { } }

@@ -87,7 +87,7 @@ public class DefenseModeChestTooltip : BasePopup {
                     for (int i = 0; i < 3; i++) {
                         RandomEquipmentGiftInfo reGift = new RandomEquipmentGiftInfo();
                         reGift.SetGrade(data.GetArrayGrade());
-                        EquipmentType type = (EquipmentType)(i == 0 ? (int)EquipmentType.WEAPON : i == 1 ? (int)EquipmentType.ARMOR : (int)EquipmentType.JEWELRY);
+                        EquipmentType type = (EquipmentType)(i == 0 ? (int)EquipmentType.WEAPON : i == 1 ? (int)EquipmentType.ARMOR : (int)EquipmentType.ACCESSORY);
                         reGift.SetType(type);
                         result.Add(reGift);
                     }

@@ -32,7 +32,7 @@ public class CustomEquipmentView : MonoBehaviour {
             NGUITools.SetActive(this.star_container, false);
             this.bg_quality.spriteName = Utils.GetEquipmentQualityBg(rot.net.Quality.White);
             this.icon.atlas = this.bg_quality.atlas;
-            this.icon.spriteName = equipmentType == EquipmentType.ARMOR ? "armor" : equipmentType == EquipmentType.MAIN_WEAPON ? "weapon" : "accessory";
+            this.icon.spriteName = equipmentType == EquipmentType.ARMOR ? "armor" : equipmentType == EquipmentType.WEAPON ? "weapon" : "accessory";
         } else {
             EquipmentData equipmentData = equipmentCollectData.GetEquipmentData();
             NGUITools.SetActive(icon.gameObject, true);

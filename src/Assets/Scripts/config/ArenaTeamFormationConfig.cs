@@ -44,6 +44,32 @@ public class ArenaTeamFormationConfig
 		}
 		return null;
 	}
+
+	// The formation's attack and defense percents, summed over its cells, at an enhance level.
+	public FormationEnhanceStats GetEnhanceStats(int formationId, int level)
+	{
+		FormationEnhanceStats stats = new FormationEnhanceStats();
+		FormationInfo formation = GetArenaTeamFormation(formationId);
+		if (formation == null || formation.cells == null)
+		{
+			return stats;
+		}
+		FormationEnhanceRequirements enhance = GetEnhanceRequirements(level);
+		double rate = 1.0 + (enhance != null ? enhance.buffRate / 100.0 : 0.0);
+		foreach (int cell in formation.cells)
+		{
+			ArenaFormationPosition position = GetPosition(cell);
+			stats.atkBonus += position.atkPW * rate;
+			stats.defBonus += position.defPW * rate;
+		}
+		return stats;
+	}
+}
+
+public class FormationEnhanceStats
+{
+	public double atkBonus;
+	public double defBonus;
 }
 
 public class FormationInfo

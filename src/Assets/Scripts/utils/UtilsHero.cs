@@ -76,6 +76,11 @@ public static partial class Utils
 		return GetHeroLv(heroData.lv);
 	}
 
+	public static string GetHeroLv(HeroCollectData heroCollectData)
+	{
+		return GetHeroLv(heroCollectData.lv);
+	}
+
 	public static string GetHeroLv(int level)
 	{
 		return Localization.Get("LV") + "." + level;

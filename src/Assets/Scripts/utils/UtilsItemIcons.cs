@@ -33,6 +33,11 @@ public static partial class Utils
 		return GetEquipmentQualityBg(config != null ? config.quality : Quality.White);
 	}
 
+	public static string GetEquipmentQualityBg(EquipmentConfigId config, UISprite sprite)
+	{
+		return GetEquipmentQualityBg(config);
+	}
+
 	public static string GetEquipmenStarIcon(EquipmentConfigId config)
 	{
 		return GetStarIcon(config != null ? config.grade : 0);

@@ -96,6 +96,11 @@ public static partial class Utils
 		return Localization.Get("RANDOM_COUPON_" + couponId);
 	}
 
+	public static string GetRandomCouponName(CouponInfo coupon)
+	{
+		return coupon != null ? GetRandomCouponName(coupon.id) : string.Empty;
+	}
+
 	public static string GetReleaseNewHeroMaterialName(int materialId)
 	{
 		ReleaseNewHeroMaterialInfo info = Configs.GetReleaseNewHeroConfig().GetMaterialInfo(materialId);

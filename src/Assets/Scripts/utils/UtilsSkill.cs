@@ -39,6 +39,12 @@ public static partial class Utils
 		return "icon_skill_" + stats.skillId;
 	}
 
+	// A crowd-control effect's icon on a boss: the effect's icon name is its sprite.
+	public static string GetBonusEffectSkillIcon(string iconName, UISprite sprite)
+	{
+		return iconName ?? string.Empty;
+	}
+
 	public static string GetSupportSkillName(SupportSkillData data)
 	{
 		return Localization.Get("SUPPORT_" + (data.subClass ?? string.Empty).ToUpper());

@@ -42,10 +42,26 @@ public class UserCollectData : Observable<UserCollectData>
 		}
 	}
 
-	public void AddNewHero(HeroCollectData data)
+	// A hero made by hand (the arena editor): kept under its collect id, or the next free one when it has none.
+	public HeroCollectData AddNewHero(HeroData heroData)
 	{
-		hero[data.collectID.ToString()] = data;
+		int collectId = heroData.collectID;
+		while (collectId <= 0 || hero.ContainsKey(collectId.ToString()))
+		{
+			collectId = collectId <= 0 ? hero.Count + 1 : collectId + 1;
+		}
+		HeroCollectData data = new HeroCollectData();
+		data.NewData(heroData.heroID, 0, collectId, heroData.lv);
+		data.exp = heroData.exp;
+		data.enchantLv = heroData.enchantLv;
+		data.enchantExp = heroData.enchantExp;
+		data.equipmentIDs = new int[] { -1, -1, -1, -1, -1, -1 };
+		data.activeSkillLevel = heroData.ActiveSkillLevel;
+		data.passiveSkillLevel = heroData.PassiveSkillLevel;
+		data.primarySkillLevel = heroData.PrimarySkillLevel;
+		hero[collectId.ToString()] = data;
 		NotifyObservers(UpdateType.COLLECT_HERO.GetHashCode());
+		return data;
 	}
 
 	public void RemoveHero(int collectId, bool throwEvent = true)

@@ -117,7 +117,7 @@ public class UserData : rot.net.UserData, Observable<UserData>
 
 	public void AddClover(int value) { SetClover(clover + value); }
 
-	public long GetGuildCoin() { return guildCoin; }
+	public int GetGuildCoin() { return (int)guildCoin; }
 
 	public void UpdateGuildCoin(long value) { guildCoin = value; NotifyObservers(UpdateType.GC.GetHashCode()); }
 

@@ -14,6 +14,15 @@ namespace drataTo.Utils.Core
 			{
 				return (T)service;
 			}
+			// A service set under its own class also answers for a base class it derives from
+			// (the client UserData is set as UserData and read by some files as rot.net.UserData).
+			foreach (object value in services.Values)
+			{
+				if (value is T)
+				{
+					return (T)value;
+				}
+			}
 			return default(T);
 		}
 

@@ -34,6 +34,21 @@ public abstract class TeamEditView : View
 		{
 			return;
 		}
+		cache.teamEditView = this;
+		UpdateGameObj();
+		cache.InventoryCenterPoint = GetInventoryCenterPoint();
+		cache.CheckServer = CheckServer();
+		cache.Enable = true;
+	}
+
+	// Hands the slots' objects (as they stand now) to ModifyTeamCacheData while this team is the one edited.
+	protected void UpdateGameObj()
+	{
+		ModifyTeamCacheData cache = Service.Get<ModifyTeamCacheData>();
+		if (cache == null || cache.teamEditView != this)
+		{
+			return;
+		}
 		Dictionary<int, GameObject> slots = new Dictionary<int, GameObject>();
 		GameObject[] objects = GameObjectClick();
 		for (int i = 0; objects != null && i < objects.Length; i++)
@@ -42,11 +57,7 @@ public abstract class TeamEditView : View
 			GetCardViewType(objects[i], out slot);
 			slots[slot] = objects[i];
 		}
-		cache.teamEditView = this;
 		cache.ListSlotObject = slots;
-		cache.InventoryCenterPoint = GetInventoryCenterPoint();
-		cache.CheckServer = CheckServer();
-		cache.Enable = true;
 	}
 
 	protected virtual void OnDisable()

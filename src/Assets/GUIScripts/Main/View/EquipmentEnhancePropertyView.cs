@@ -37,7 +37,7 @@ namespace rot.main.view {
 		}
 
 		private float GetValue(EquipmentPropertyInfo pInfo) {
-			return pInfo.value + pInfo.extraValue;
+			return (float)(pInfo.value + pInfo.extraValue);
 		}
 
 		private string GetEnhancedString(float value) {

@@ -142,7 +142,7 @@ namespace rot.main.datamanager
 
         public static int SortByRank(WrapContentData a, WrapContentData b)
         {
-            return (a as LeaderBoardUserData).rank.CompareTo((b as LeaderBoardUserData).rank);
+            return (a as CurrentLeaderBoardUserData).rank.CompareTo((b as CurrentLeaderBoardUserData).rank);
         }
 
         public void ResetCacheRequest()

@@ -1,6 +1,7 @@
 using System.Collections;
 using Artemis;
 using drataTo.Utils.Core;
+using rot.main.components;
 using rot.main.datamanager;
 using UnityEngine;
 
@@ -45,6 +46,17 @@ namespace rot.main.systems
 				return;
 			}
 			base.OnEntityDie(e);
+		}
+
+		// each monster killed goes with the battle's end to the server (its id and level)
+		protected override void OnEnemyDie(Entity e, bool isBoss)
+		{
+			base.OnEnemyDie(e, isBoss);
+			if (e.HasComponent<CharacterMediatorComponent>() && e.GetComponent<CharacterMediatorComponent>().heroData != null)
+			{
+				HeroData monster = e.GetComponent<CharacterMediatorComponent>().heroData;
+				Service.Get<TemporaryCollectedRewardData>().AddDeadMonster(monster.heroID, monster.lv);
+			}
 		}
 
 		protected override void ActivatePortal()

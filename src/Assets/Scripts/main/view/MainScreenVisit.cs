@@ -106,7 +106,7 @@ namespace rot.main.view
             lb_vip.text = "VIP " + vipLevel.ToString();
             Utils.GetAvatar(userDetail.avatar, avatar);
             float expPercent = 0;
-            var level = UserTools.GetLevel(int.Parse(userDetail.exp), out expPercent);
+            var level = UserTools.GetLevel(userDetail.exp, ref expPercent);
             lb_level.text = level.ToString();
             lb_expPercent.text = "EXP " + ((int)(expPercent * 100)) + "%";
             progressBar.value = expPercent;

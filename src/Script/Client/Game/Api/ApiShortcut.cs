@@ -8,6 +8,7 @@ using Sfs2X.Entities.Data;
 using rot.net;
 using rot.net.model;
 using rot.net.model.send;
+using Skill = rot.net.model.send.Skill;
 using Assets.Scripts.net.model.userdata;
 
 public class ApiShortcut : View

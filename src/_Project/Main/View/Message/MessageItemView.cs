@@ -34,9 +34,9 @@ namespace rot.main.view
 			NGUITools.SetActive(gameObject, false);
 		}
 
-		void SetValues(WrapContentData data)
+		void SetValues(WrapContentData item)
 		{
-			messData = data as MessageItemData;
+			messData = item as MessageItemData;
 			TimeSpan remainTime = GetRemainingTime();
 			title.text = string.Format(Localization.Get(messData.title), messData.sender);
 			content.text = messData.content;

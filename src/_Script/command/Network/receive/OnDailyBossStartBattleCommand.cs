@@ -1,5 +1,6 @@
 using drataTo.Utils.Core;
 using rot.main.datamanager;
+using rot.main.dailyboss;
 using rot.net.model.receive;
 using rot.net.model.send;
 

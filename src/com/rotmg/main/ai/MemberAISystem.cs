@@ -405,7 +405,7 @@ namespace rot.main.ai
           if (cellPosNew.X >= 0 && cellPosNew.Z >= 0
               && cellPosNew.X < mapData.lengthX - 1
               && cellPosNew.Z < mapData.lengthZ - 1
-              && mapData.GetTypeByCell(cellPosNew) == utils.GroundType.GROUND)
+              && mapData.GetTypeByCell(cellPosNew) == utils.MapCellType.NONE)
             canSpawn = true;
 
           return canSpawn;

@@ -85,6 +85,12 @@ namespace rot.main.hopscotchX
 			return config.GetListHopscotchXSpaceDatas();
 		}
 
+		// The reward a space of the board gives (null for an empty space).
+		public GiftInfo GetRewardWithSpaceId(int spaceId)
+		{
+			return config.GetRewardWithSpaceId(spaceId);
+		}
+
 		public int GetCurrentSpaceId()
 		{
 			return GetData().currentSpaceId;

@@ -4,6 +4,7 @@ using rot.main.datamanager;
 using rot.net;
 using rot.utils;
 using strange.extensions.command.impl;
+using UnityEngine;
 
 public class OnHeroUpgradeCommand : Command
 {

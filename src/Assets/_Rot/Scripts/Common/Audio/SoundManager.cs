@@ -51,6 +51,12 @@ public class SoundManager
 		stopMusic();
 	}
 
+	// Pauses the music while a scene loads; Continue resumes it.
+	public void Suspend()
+	{
+		musicPaused = true;
+	}
+
 	// Resumes the music after a pause (a video, the app going to the background).
 	public void Continue()
 	{

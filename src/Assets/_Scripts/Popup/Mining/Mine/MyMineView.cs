@@ -4,6 +4,7 @@ using rot.main.datamanager;
 using drataTo.Utils.Core;
 using rot.dataManager.offlineMode;
 using rot.dataManager;
+using strange.extensions.mediation.impl;
 
 namespace rot.main.view
 {

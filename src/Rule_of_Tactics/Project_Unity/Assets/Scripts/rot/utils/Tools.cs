@@ -42,9 +42,9 @@ namespace rot.utils
 			return new Vector3(v.x * c + v.z * s, v.y, -v.x * s + v.z * c);
 		}
 
-		public static Vector3 RotateAroundXZvector(Vector3 v, Vector3 axis, float angle)
+		public static Vector3 RotateAroundXZvector(Vector3 v, float angle, Vector2 axisXZ)
 		{
-			return Quaternion.AngleAxis(angle, new Vector3(axis.x, 0f, axis.z).normalized) * v;
+			return Quaternion.AngleAxis(angle, new Vector3(axisXZ.x, 0f, axisXZ.y).normalized) * v;
 		}
 
 		// the ground-plane normal on the right of dir
@@ -226,7 +226,7 @@ namespace rot.utils
 			return t;
 		}
 
-		public static SkinnedMeshRenderer FindSkinnedMeshInAllChild(Transform t)
+		public static SkinnedMeshRenderer FindSkinnedMeshInAllChild(this Transform t)
 		{
 			return t == null ? null : t.GetComponentInChildren<SkinnedMeshRenderer>();
 		}

@@ -47,17 +47,16 @@ namespace rot.utils
 			sprite.height = Mathf.RoundToInt(sprite.height * scale);
 		}
 
-		// A copy of the prefab under the parent, at its origin, turned by the given angles.
-		public static GameObject SpawnObject(GameObject parent, GameObject prefab, Vector3 eulerAngles)
+		// A pooled copy of the prefab standing on the map cell, turned by the given angles (given back with ObjectPool.Recycle).
+		public static GameObject SpawnObject(CellPos cell, GameObject prefab, Vector3 eulerAngles)
 		{
 			if (prefab == null)
 			{
 				return null;
 			}
-			GameObject go = Object.Instantiate(prefab) as GameObject;
-			go.transform.parent = parent != null ? parent.transform : null;
-			go.transform.localPosition = Vector3.zero;
-			go.transform.localRotation = Quaternion.Euler(eulerAngles);
+			GameObject go = ObjectPool.Spawn(prefab);
+			go.transform.position = cell.CellPosToVector3();
+			go.transform.rotation = Quaternion.Euler(eulerAngles);
 			return go;
 		}
 

@@ -59,6 +59,9 @@ namespace Assets.Scripts.net.model.userdata
 	{
 		public int seasonId;
 		public int point;
+		public int matchCount;
+		public int winCount;
+		public int winStreak;
 
 		public ArenaPoint()
 		{

@@ -36,7 +36,7 @@ namespace rot.main.skill
 
             if (skillIndex < 0) { return; }
             
-            float dis1 = self.GetComponent<CharacterMediatorComponent>().heroData.GeTotalAbilities().activeSkillCooldown;
+            float dis1 = (float)self.GetComponent<CharacterMediatorComponent>().heroData.GeTotalAbilities().activeSkillCooldown;
             float curCD = Service.Get<SkillCooldownManager>().GetCooldown(self.Group, skillIndex);
             float afterCD = Mathf.Max(0.0f, curCD - dis1 * effectParameter);
             Service.Get<SkillCooldownManager>().SetCooldown(self.Group, skillIndex, afterCD);
