@@ -36,6 +36,9 @@ namespace host
 				// The game's scene holds the server connector beside the bootstrap; the server is the in-process stand-in.
 				GameServerStandIn.GameServer.Install(args.Length > 2 ? args[2] : null);
 				new GameObject("Connector").AddComponent(Type.GetType("rot.net.ROTConnector, rot"));
+				// and the ScriptableObjectController with the settings assets the editor sets on it (blank placeholders here).
+				GameObject settings = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("ScriptableObjectController"));
+				settings.GetComponent(Type.GetType("ScriptableObjectController, rot"));
 			}
 			GameObject go = new GameObject(bootstrap.Name);
 			go.AddComponent(bootstrap);

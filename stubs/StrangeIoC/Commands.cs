@@ -85,8 +85,6 @@ namespace strange.extensions.command.impl
 
 		public ICommandBinding To<T>()
 		{
-			if (!typeof(Command).IsAssignableFrom(typeof(T)))
-				throw new InjectionException(typeof(T).FullName + " is bound as a command to " + signalType.FullName + " but isn't a Command.");
 			commands.Add(typeof(T));
 			return this;
 		}
@@ -147,6 +145,8 @@ namespace strange.extensions.command.impl
 				injectionBinder.Injector.Inject(c, extras);
 				return c;
 			}
+			if (!typeof(Command).IsAssignableFrom(type))
+				throw new InjectionException(type.FullName + " is bound as a command but isn't a Command.");
 			return (Command)injectionBinder.Injector.Instantiate(type, extras);
 		}
 

@@ -75,6 +75,7 @@ public class ConfigManager
 	public ConfigManager()
 	{
 		RegisterMappers();
+		eventConfig.MapValue();
 		Service.Set<ConfigManager>(this);
 	}
 
@@ -96,7 +97,7 @@ public class ConfigManager
 		mappers["EquipmentGeneratorConfig"] = delegate(string json) { equipmentGeneratorConfig = JsonMapper.ToObject<EquipmentGeneratorConfig>(json); };
 		mappers["EquipmentRankUpConfig"] = delegate(string json) { equipmentRankUpConfig = JsonMapper.ToObject<EquipmentRankUpConfig>(json); };
 		mappers["EventCheckInGemConfig"] = delegate(string json) { eventCheckInGemConfig = JsonMapper.ToObject<EventCheckInGemConfig>(json); };
-		mappers["EventConfig"] = delegate(string json) { eventConfig = JsonMapper.ToObject<EventConfig>(json); };
+		mappers["EventConfig"] = delegate(string json) { eventConfig = JsonMapper.ToObject<EventConfig>(json); eventConfig.MapValue(); };
 		mappers["GuildConfig"] = delegate(string json) { guildConfig = JsonMapper.ToObject<GuildConfig>(json); };
 		mappers["HeroConfig"] = delegate(string json) { heroConfig = JsonMapper.ToObject<HeroConfig>(json); heroConfig.OnMapValue(); };
 		mappers["HeroDisassembleConfig"] = delegate(string json) { heroDisassembleConfig = JsonMapper.ToObject<HeroDisassembleConfig>(json); };

@@ -56,6 +56,7 @@ public partial class GameStaticData
 
 	public GameStaticData()
 	{
+		drataTo.Utils.Core.Service.Set<GameStaticData>(this);
 		RefreshCamEffect();
 	}
 
