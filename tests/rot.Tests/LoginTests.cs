@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using drataTo.Utils.Core;
+using rot.main;
+using rot.main.datamanager;
+using rot.net;
+using UnityEngine;
+using Xunit;
+
+namespace rot.Tests
+{
+	public class LoginTests
+	{
+		[Fact]
+		public void GuestLogsInToTheServerStandInAndTheRoomListRequestGetsTheRunsResponse()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "rot-server-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "ROOM_LIST.json"),
+				"{\"roomList\":[{\"groupId\":\"group\",\"name\":\"group.1\",\"capacity\":50,\"userCount\":3}]}");
+			try
+			{
+				Engine.Reset();
+				GameServerStandIn.GameServer.Install(folder);
+				ROTConnector connector = new GameObject("Connector").AddComponent<ROTConnector>();
+				((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("ScriptableObjectController"))).GetComponent<ScriptableObjectController>();
+				new GameObject("MainBootstrap").AddComponent<MainBootstrap>();
+				Engine.Run(80);
+
+				// the sign-in screen's guest button, in its table
+				var guest = new GameObject("guest");
+				guest.transform.parent = new GameObject("table").AddComponent<UITable>().transform;
+				guest.AddComponent<rot.main.login.GuestLoginButton>();
+				Engine.Frame();
+				UICamera.Click(guest);
+				Engine.Run(20);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.True(connector.IsConnected());
+				ChatRoom room = Assert.Single(Service.Get<ChatDataManager>().roomList);
+				Assert.Equal("group.1", room.name);
+				Assert.Equal(3, room.userCount);
+			}
+			finally
+			{
+				Engine.Reset();
+				Directory.Delete(folder, true);
+			}
+		}
+	}
+}
