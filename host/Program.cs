@@ -14,7 +14,7 @@ namespace host
 			string start = args.Length > 0 ? args[0] : "main";
 			if (start != "map" && start != "main")
 			{
-				Console.WriteLine("usage: host main [frames] [server-data-folder] | host map [frames]");
+				Console.WriteLine("usage: host main [frames] [server-data-folder] [guest] | host map [frames]");
 				return 2;
 			}
 			int frames = DefaultFrames;
@@ -42,8 +42,21 @@ namespace host
 			}
 			GameObject go = new GameObject(bootstrap.Name);
 			go.AddComponent(bootstrap);
+			int total = frames;
+			if (start == "main" && args.Length > 3 && args[3] == "guest")
+			{
+				// The player presses the sign-in screen's guest button once the screen is up (the empty scene has none of its own).
+				int before = Math.Min(frames, 80);
+				Engine.Run(before);
+				frames -= before;
+				GameObject button = new GameObject("GuestLoginButton");
+				button.transform.parent = new GameObject("LoginButtons").AddComponent<UITable>().transform;
+				button.AddComponent(Type.GetType("rot.main.login.GuestLoginButton, rot"));
+				Engine.Frame();
+				UICamera.Click(button);
+			}
 			Engine.Run(frames);
-			Console.WriteLine("host: " + start + " ran " + frames + " frames, " + Engine.Exceptions.Count + " exceptions");
+			Console.WriteLine("host: " + start + " ran " + total + " frames, " + Engine.Exceptions.Count + " exceptions");
 			return Engine.Exceptions.Count == 0 ? 0 : 1;
 		}
 	}
