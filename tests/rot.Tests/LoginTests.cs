@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using drataTo.Utils.Core;
 using rot.main;
 using rot.main.datamanager;
@@ -44,6 +45,7 @@ namespace rot.Tests
 			finally
 			{
 				Engine.Reset();
+				foreach (FieldInfo f in typeof(ScriptableObjectData).GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, null);
 				Directory.Delete(folder, true);
 			}
 		}

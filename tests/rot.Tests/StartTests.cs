@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using drataTo.Utils.Core;
 using rot.main;
 using rot.main.datamanager;
@@ -39,6 +40,7 @@ namespace rot.Tests
 			Assert.Contains("initOverridEffect", log.ToString());
 			Assert.Contains("Load scene SigninScreen", log.ToString());
 			Engine.Reset();
+			foreach (FieldInfo f in typeof(ScriptableObjectData).GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, null);
 		}
 	}
 }

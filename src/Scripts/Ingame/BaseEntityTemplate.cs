@@ -6,7 +6,7 @@ using UnityEngine;
 
 // The common build of a battle character from BaseHeroTemplateArgs (hero data, abilities, place, model prefab):
 // its place and body, health, attack, movement, RVO agent, state machine, input blocking, model, HUD, status
-// effects and passive skills; then the template's own onBuild and lastSetup. The group ("a" allies, "e" enemies)
+// effects, CC status and passive skills; then the template's own onBuild and lastSetup. The group ("a" allies, "e" enemies)
 // and tag ("l" the leader) come from the template.
 public abstract class BaseEntityTemplate : IEntityTemplate
 {
@@ -49,6 +49,7 @@ public abstract class BaseEntityTemplate : IEntityTemplate
 		entity.AddComponent<HUDMediatorComponent>(new HUDMediatorComponent(a.heroData, model, health.MaxHealth, health.CurHealth,
 			caching.GetPivot(), a.healthBarType, GetGroup() == "a"));
 		entity.AddComponent<StatusEffectComponent>(new StatusEffectComponent(caching.GetHeight()));
+		entity.AddComponent<CharacterStatusComponent>(new CharacterStatusComponent());
 		entity.AddComponent<TheNewPassiveComponent>(new TheNewPassiveComponent(entity, a.heroData, abilities));
 
 		onBuild(entity, a);

@@ -32,7 +32,8 @@ public static class ObjectPool
 	public static GameObject GetPrefab(string key)
 	{
 		GameObject prefab;
-		if (!prefabs.TryGetValue(key, out prefab))
+		// a prefab destroyed since (a scene change) is loaded again
+		if (!prefabs.TryGetValue(key, out prefab) || prefab == null)
 		{
 			prefab = Resources.Load<GameObject>(key);
 			CreatePool(key, prefab, 0);

@@ -10,7 +10,7 @@ using UnityEngine;
 namespace rot
 {
 	// Where every battle input ends up, from the player (ManualInputSystem), the AI systems or the defense portals:
-	// Callback(action, entityId, …) moves the entity (joystick direction, clicked cell) or queues the attack, skill
+	// Callback(action, entityId, …) moves the entity (joystick direction, clicked cell or ground point) or queues the attack, skill
 	// and summon inputs (input id, skill slot) on its AttackComponent.inputQueue. An entity whose
 	// BlockInputComponent is blocking ignores new inputs (movement too while it blocks everything). REVIVE asks the
 	// battle to revive the leader (ReviveLeaderSignal).
@@ -52,9 +52,10 @@ namespace rot
 					block.StartAction(action);
 				break;
 			case ActionType.CELL_CLICKED:
-				if ((block != null && block.IsBlockingAll) || cookie.Length < 2 || !(cookie[1] is CellPos))
+				if ((block != null && block.IsBlockingAll) || cookie.Length < 2 || !(cookie[1] is CellPos || cookie[1] is Vector2))
 					return;
-				MoveTo(entity, (CellPos)cookie[1], Access(cookie, 2));
+				// the AI systems send the goal as a ground point (x, z)
+				MoveTo(entity, cookie[1] as CellPos ?? Tools.Vector3ToCellPos(new Vector3(((Vector2)cookie[1]).x, 0f, ((Vector2)cookie[1]).y)), Access(cookie, 2));
 				break;
 			default:
 				if (block != null && block.IsBlocked)

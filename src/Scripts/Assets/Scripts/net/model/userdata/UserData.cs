@@ -108,6 +108,19 @@ namespace rot.net
 					collect.equipment[equipment.collectID.ToString()] = equipment;
 					collect.SetEquipmentConfigId(equipment.collectID, item.uncompressedConfigId, false);
 				}
+				// an equipment a hero wears is in use by that hero
+				foreach (HeroCollectData hero in collect.hero.Values)
+				{
+					foreach (int equipmentId in hero.equipmentIDs)
+					{
+						EquipmentCollectData worn = collect.GetEquipmentCollectData(equipmentId);
+						if (worn != null)
+						{
+							worn.UserCollectData = collect;
+							worn.SetHeroUse(hero.collectID);
+						}
+					}
+				}
 			}
 			if (inventoryData.shardCollectItems != null)
 			{
