@@ -135,6 +135,29 @@ namespace rot.Tests
 			Assert.Equal(50f, attack.AttackPower, 3);
 		}
 
+		// An attack input queued for the leader (as the attack button sends it) starts its normal attack: the blow lands on
+		// the enemy in front of it once its hit time has passed (its attack power, give or take 2%), once per input; while no
+		// input is queued nothing is struck.
+		[Fact]
+		public void ALeadersAttackInputStrikesTheEnemyInFrontOfIt()
+		{
+			EntityWorld world = NewBattle();
+			var input = new UniversalInputSystem();
+			world.SystemManager.SetSystem(input, GameLoopType.UPDATE, 2);
+			Entity leader = world.CreateEntityFromTemplate("Leader", new BaseHeroTemplateArgs(new HeroData(101),
+				new EntityAbilities { maxHp = 1000, atkPW = 100, atkSPD = 1, atkRange = 1.5 }, Vector3.zero, null));
+			HealthComponent mob = Mob(world, 0f, 1.5f).GetComponent<HealthComponent>();
+
+			for (int i = 0; i < 10; i++)
+				world.Update(0.1f);
+			Assert.Equal(1000f, mob.CurHealth);
+
+			input.Callback(rot.utils.ActionType.INPUT_ATTACK, leader.Id);
+			for (int i = 0; i < 10; i++)
+				world.Update(0.1f);
+			Assert.InRange(mob.CurHealth, 898f, 902f);
+		}
+
 		static EntityWorld NewAIBattle(MapData map)
 		{
 			EntityWorld world = NewBattle();
