@@ -9,6 +9,7 @@ using Sfs2X;
 using Sfs2X.Core;
 using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
+using Sfs2X.Entities.Variables;
 using Sfs2X.Requests;
 using Sfs2X.Util;
 
@@ -23,6 +24,8 @@ namespace GameServerStandIn
 	//   login.<action>.json the LOGIN data for a login whose params carry that action (ROTConnector sends Login or
 	//   login.json          ReadUserData), else login.json, else empty. An object with "errorCode" answers LOGIN_ERROR:
 	//                       errorMessage is the code's text (SFSErrorCodes, which the game fills) with "errorMessage" as {0}.
+	//   uservariables.json  user variables set on the user right after a LOGIN (name -> value, e.g. "UserData": {...}),
+	//                       sent as USER_VARIABLES_UPDATE.
 	//   <url segment>       a WWW download (ConfigServer).
 	// An extension command with no answer gets the game's error status: NOTIFY_API_STATUS with sourceApi CMD, statusCode
 	// UnknownCommandStatus and additionalData CMD, which the game's OnApiStatusNotifiedCommand hands to CMD's status signal.
@@ -139,6 +142,16 @@ namespace GameServerStandIn
 			string name = string.IsNullOrEmpty(req.UserName) ? "Guest#" + id : req.UserName;
 			s.User = new SFSUser(id, name);
 			outbox.Add(s, SFSEvent.LOGIN, new Hashtable { { "user", s.User }, { "zone", req.ZoneName }, { "data", data } });
+			// The user variables the server sets on the logged-in user (the game reads its UserData from one).
+			ISFSObject vars = ReadObject(s, "uservariables.json");
+			if (vars == null || vars.Size() == 0) return;
+			var changed = new ArrayList();
+			foreach (string key in vars.GetKeys())
+			{
+				s.User.SetVariable(new SFSUserVariable(key, vars.GetData(key).Data));
+				changed.Add(key);
+			}
+			outbox.Add(s, SFSEvent.USER_VARIABLES_UPDATE, new Hashtable { { "user", s.User }, { "changedVars", changed } });
 		}
 
 		void Logout(Session s, Outbox outbox)

@@ -13,12 +13,15 @@ namespace rot.Tests
 	public class LoginTests
 	{
 		[Fact]
-		public void GuestLogsInToTheServerStandInAndTheRoomListRequestGetsTheRunsResponse()
+		public void GuestLogsInToTheServerStandInReadsItsUserDataAndTheRoomListRequestGetsTheRunsResponse()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "rot-server-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			File.WriteAllText(Path.Combine(folder, "ROOM_LIST.json"),
 				"{\"roomList\":[{\"groupId\":\"group\",\"name\":\"group.1\",\"capacity\":50,\"userCount\":3}]}");
+			File.WriteAllText(Path.Combine(folder, "uservariables.json"),
+				"{\"UserData\":{\"userId\":\"u1\",\"displayName\":\"Tester\",\"tutorialData\":{\"progress\":[]},\"mainQuestData\":{\"questsStatuses\":[]},"
+				+ "\"teamData\":{\"teams\":[]},\"inventoryData\":{\"heroCollectItems\":[],\"equipmentCollectItems\":[]}}}");
 			try
 			{
 				Engine.Reset();
@@ -41,6 +44,8 @@ namespace rot.Tests
 				ChatRoom room = Assert.Single(Service.Get<ChatDataManager>().roomList);
 				Assert.Equal("group.1", room.name);
 				Assert.Equal(3, room.userCount);
+				Assert.Equal("Tester", Service.Get<UserData>().displayName);
+				Assert.True(Service.Get<GameStaticData>().finishGetUserData);
 			}
 			finally
 			{
