@@ -33,9 +33,7 @@ namespace rot.Tests
 		static void ReceiveServerUserData()
 		{
 			Engine.Reset();
-			new GameObject("Connector").AddComponent<rot.net.ROTConnector>();
-			((GameObject)Object.Instantiate(Resources.Load<GameObject>("ScriptableObjectController"))).GetComponent<ScriptableObjectController>();
-			new GameObject("MainBootstrap").AddComponent<MainBootstrap>();
+			GameScene.Place();
 			Engine.Run(60);
 
 			var user = new SFSUser(1, "u1", true);
@@ -46,7 +44,7 @@ namespace rot.Tests
 
 		public void Dispose()
 		{
-			Engine.Reset();
+			GameScene.Clear();
 		}
 
 		[Fact]

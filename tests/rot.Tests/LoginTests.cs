@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using drataTo.Utils.Core;
 using rot.main;
 using rot.main.datamanager;
@@ -26,9 +25,7 @@ namespace rot.Tests
 			{
 				Engine.Reset();
 				GameServerStandIn.GameServer.Install(folder);
-				ROTConnector connector = new GameObject("Connector").AddComponent<ROTConnector>();
-				((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("ScriptableObjectController"))).GetComponent<ScriptableObjectController>();
-				new GameObject("MainBootstrap").AddComponent<MainBootstrap>();
+				ROTConnector connector = GameScene.Place();
 				Engine.Run(80);
 
 				// the sign-in screen's guest button, in its table
@@ -49,8 +46,7 @@ namespace rot.Tests
 			}
 			finally
 			{
-				Engine.Reset();
-				foreach (FieldInfo f in typeof(ScriptableObjectData).GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, null);
+				GameScene.Clear();
 				Directory.Delete(folder, true);
 			}
 		}

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using Assets.Scripts.net.model.userdata;
 using drataTo.Utils.Core;
 using rot.main;
@@ -21,17 +20,13 @@ namespace rot.Tests
 		public ScreensAndGuildTests()
 		{
 			Engine.Reset();
-			new GameObject("Connector").AddComponent<ROTConnector>();
-			((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("ScriptableObjectController"))).GetComponent<ScriptableObjectController>();
-			new GameObject("MainBootstrap").AddComponent<MainBootstrap>();
+			GameScene.Place();
 			Engine.Run(60);
 		}
 
-		// The settings assets the start hands to ScriptableObjectData go with it.
 		public void Dispose()
 		{
-			Engine.Reset();
-			foreach (FieldInfo f in typeof(ScriptableObjectData).GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, null);
+			GameScene.Clear();
 		}
 
 		static IInjectionBinder Binder { get { return ((SignalContext)Context.firstContext).injectionBinder; } }

@@ -1,10 +1,7 @@
 using System;
 using System.IO;
-using System.Reflection;
 using drataTo.Utils.Core;
-using rot.main;
 using rot.main.datamanager;
-using rot.net;
 using UnityEngine;
 using Xunit;
 
@@ -21,10 +18,7 @@ namespace rot.Tests
 			Console.SetOut(log);
 			try
 			{
-				// the scene's objects, as the host places them
-				new GameObject("Connector").AddComponent<ROTConnector>();
-				((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("ScriptableObjectController"))).GetComponent<ScriptableObjectController>();
-				new GameObject("MainBootstrap").AddComponent<MainBootstrap>();
+				GameScene.Place();
 				Engine.Run(80);
 			}
 			finally
@@ -39,8 +33,7 @@ namespace rot.Tests
 			Assert.Contains("Game state: none -> Main", log.ToString());
 			Assert.Contains("initOverridEffect", log.ToString());
 			Assert.Contains("Load scene SigninScreen", log.ToString());
-			Engine.Reset();
-			foreach (FieldInfo f in typeof(ScriptableObjectData).GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, null);
+			GameScene.Clear();
 		}
 	}
 }
