@@ -5,6 +5,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Security.Cryptography;
+using System.Text;
 using Sfs2X;
 using Sfs2X.Core;
 using Sfs2X.Entities;
@@ -12,11 +15,14 @@ using Sfs2X.Entities.Data;
 using Sfs2X.Entities.Variables;
 using Sfs2X.Requests;
 using Sfs2X.Util;
+using UnityEngine;
 
 namespace GameServerStandIn
 {
 	// The folder (DataFolder; at start the ROT_SERVER_DATA environment variable) holds, read anew at each request:
-	//   <CMD>.json          the answer to extension command CMD: a JSON object, sent as the response's SFSObject under the
+	//   <CMD>.<value>.json  the answer to extension command CMD when a string value of the request's params is <value> (e.g.
+//                       DOWNLOAD_CONFIG.HeroConfig.json for configName HeroConfig); tried before <CMD>.json.
+//   <CMD>.json          the answer to extension command CMD: a JSON object, sent as the response's SFSObject under the
 	//                       same command name (the name the game's NetworkEventListener listens for); each key of the
 	//                       request's params that the object lacks is copied in. A JSON array instead holds several
 	//                       answers sent in order, each {"cmd": "...", "params": {...}} (cmd left out: CMD; the copy goes
@@ -25,8 +31,12 @@ namespace GameServerStandIn
 	//   login.json          ReadUserData), else login.json, else empty. An object with "errorCode" answers LOGIN_ERROR:
 	//                       errorMessage is the code's text (SFSErrorCodes, which the game fills) with "errorMessage" as {0}.
 	//   uservariables.json  user variables set on the user right after a LOGIN (name -> value, e.g. "UserData": {...}),
-	//                       sent as USER_VARIABLES_UPDATE.
+	//                       sent as USER_VARIABLES_UPDATE. None there: a new player's (NewPlayer/uservariables.json).
 	//   <url segment>       a WWW download (ConfigServer).
+	// An answer's "data" that is a JSON object goes out as the game's package, as the game's server sends it: the object's
+	// JSON text as bytes XOR'd with the game's key under "data", and MD5(text + salt) under "checksum".
+	// DOWNLOAD_CONFIG with no answer file is answered, packaged, with the config the game ships (Resources/Config/<name>,
+	// gzip'd and base64'd; "{}" for one it doesn't ship).
 	// An extension command with no answer gets the game's error status: NOTIFY_API_STATUS with sourceApi CMD, statusCode
 	// UnknownCommandStatus and additionalData CMD, which the game's OnApiStatusNotifiedCommand hands to CMD's status signal.
 	public class GameServer : ISFSServer
@@ -34,6 +44,11 @@ namespace GameServerStandIn
 		public const string DataFolderVariable = "ROT_SERVER_DATA";
 		public const string ApiStatusCommand = "NOTIFY_API_STATUS";
 		public const short RoomJoinError = 1;
+		public const string DownloadConfigCommand = "DOWNLOAD_CONFIG";
+		// With none in the run's folder, the new player's shipped beside the stand-in (NewPlayer/uservariables.json).
+		public const string UserVariablesFile = "uservariables.json";
+		// The key and salt the game's package processing uses (XORCryptoProcessing, PrependSaltChecksumProcessing).
+		const string PackageKey = "KEY_PLACEHOLDER", PackageSalt = "SALT_PLACEHOLDER";
 		public static string UnknownCommandStatus = "INVALID_ACTION";
 		public static string DataFolder { get; set; }
 
@@ -143,7 +158,7 @@ namespace GameServerStandIn
 			s.User = new SFSUser(id, name);
 			outbox.Add(s, SFSEvent.LOGIN, new Hashtable { { "user", s.User }, { "zone", req.ZoneName }, { "data", data } });
 			// The user variables the server sets on the logged-in user (the game reads its UserData from one).
-			ISFSObject vars = ReadObject(s, "uservariables.json");
+			ISFSObject vars = ReadObject(s, UserVariablesFile);
 			if (vars == null || vars.Size() == 0) return;
 			var changed = new ArrayList();
 			foreach (string key in vars.GetKeys())
@@ -236,7 +251,12 @@ namespace GameServerStandIn
 			string cmd = req.Command;
 			int sourceRoom = req.Room != null ? req.Room.Id : -1;
 			var answers = new List<KeyValuePair<string, ISFSObject>>();
-			string text = Read(cmd + ".json");
+			string text = null;
+			if (req.Params != null)
+				foreach (string key in req.Params.GetKeys())
+					if (text == null && req.Params.GetData(key).Data is string) text = Read(cmd + "." + req.Params.GetUtfString(key) + ".json");
+			if (text == null) text = Read(cmd + ".json");
+			if (text == null && cmd == DownloadConfigCommand) text = ShippedConfig(req.Params.GetUtfString("configName"));
 			try
 			{
 				if (text != null && text.TrimStart().StartsWith("["))
@@ -269,9 +289,39 @@ namespace GameServerStandIn
 			foreach (var a in answers)
 			{
 				if (a.Key == cmd) Echo(req.Params, a.Value);
+				Package(a.Value);
 				outbox.Add(s, SFSEvent.EXTENSION_RESPONSE, new Hashtable {
 					{ "cmd", a.Key }, { "params", a.Value }, { "sourceRoom", sourceRoom }, { "packetId", -1L } });
 			}
+		}
+
+		// {"data": {"configName": name, "configContent": base64 of the gzip'd shipped text}}
+		static string ShippedConfig(string name)
+		{
+			string config = Resources.Load<TextAsset>("Config/" + name).text;
+			var bytes = new MemoryStream();
+			using (var gzip = new GZipStream(bytes, CompressionLevel.Optimal))
+			{
+				byte[] raw = Encoding.UTF8.GetBytes(string.IsNullOrEmpty(config) ? "{}" : config);
+				gzip.Write(raw, 0, raw.Length);
+			}
+			var data = new SFSObject();
+			data.PutUtfString("configName", name);
+			data.PutUtfString("configContent", Convert.ToBase64String(bytes.ToArray()));
+			var answer = new SFSObject();
+			answer.PutSFSObject("data", data);
+			return answer.ToJson();
+		}
+
+		static void Package(ISFSObject answer)
+		{
+			if (!answer.ContainsKey("data") || !(answer.GetData("data").Data is ISFSObject)) return;
+			string text = answer.GetSFSObject("data").ToJson();
+			byte[] key = Encoding.UTF8.GetBytes(PackageKey), bytes = Encoding.UTF8.GetBytes(text);
+			for (int i = 0; i < bytes.Length; i++) bytes[i] ^= key[i % key.Length];
+			answer.PutByteArray("data", new ByteArray(bytes));
+			using (var md5 = MD5.Create())
+				answer.PutUtfString("checksum", BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(text + PackageSalt))).Replace("-", "").ToLowerInvariant());
 		}
 
 		static void Echo(ISFSObject request, ISFSObject response)
@@ -297,6 +347,8 @@ namespace GameServerStandIn
 		ISFSObject ReadObject(Session s, string name)
 		{
 			string text = Read(name);
+			string newPlayer = Path.Combine(AppContext.BaseDirectory, "NewPlayer", name);
+			if (text == null && name == UserVariablesFile && File.Exists(newPlayer)) text = File.ReadAllText(newPlayer);
 			if (text == null) return null;
 			try { return SFSObject.NewFromJsonData(text); }
 			catch (FormatException e)

@@ -64,7 +64,9 @@ namespace strange.extensions.context.impl
 		internal virtual void AddView(View view) { }
 		internal virtual void RemoveView(View view) { }
 
-		internal static void Bubble(View view, bool add)
+		// A view registers with the context of a ContextView among its parents; with none there, it waits for its Start
+		// (fallBack) and takes the first context then (a popup is parented by its maker after its Awake).
+		internal static void Bubble(View view, bool add, bool fallBack = true)
 		{
 			if (!add)
 			{
@@ -76,6 +78,7 @@ namespace strange.extensions.context.impl
 			for (var t = view.transform; t != null && found == null; t = t.parent)
 				foreach (var cv in t.gameObject.GetComponents<ContextView>())
 					if (cv.context != null) { found = cv.context; break; }
+			if (found == null && !fallBack && firstContext != null) return;
 			if (found == null) found = firstContext;
 			if (found != null)
 			{

@@ -31,7 +31,7 @@ namespace strange.extensions.mediation.impl
 
 		protected virtual void Awake()
 		{
-			if (!registeredWithContext) Context.Bubble(this, true);
+			if (!registeredWithContext) Context.Bubble(this, true, false);
 		}
 
 		protected virtual void Start()

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	// A component asked of a placeholder GameObject gets blank values in its serialized fields, as if a prefab had set them:
 	// GameObject -> a placeholder child, Component -> that component on a placeholder child (filled in turn, to a few levels,
-	// never a type already being filled above it), other engine objects -> a blank instance, arrays and lists -> empty, strings -> "".
+	// never a type already being filled above it; a [HideInInspector] engine object, which a prefab leaves empty, stays null), other engine objects -> a blank instance, arrays and lists -> empty, strings -> "".
 	static class Placeholders
 	{
 		const int MaxDepth = 3;
@@ -24,6 +24,7 @@ namespace UnityEngine
 				foreach (var f in SerializedFields(t))
 				{
 					if (f.GetValue(target) != null) continue;
+					if (typeof(Object).IsAssignableFrom(f.FieldType) && f.IsDefined(typeof(HideInInspector), true)) continue;
 					var v = Blank(f.FieldType, f.Name, owner, depth);
 					if (v != null) f.SetValue(target, v);
 				}

@@ -17,6 +17,25 @@ namespace rot.Tests
 			return connector;
 		}
 
+		// The game from its start as a player signs in: the server stand-in answers from the run's folder (null: none, so
+		// the new player's data and the shipped configs), the scene placed, the sign-in screen's guest button pressed.
+		internal static ROTConnector SignIn(string folder = null, int frames = 60)
+		{
+			Engine.Reset();
+			GameServerStandIn.GameServer.DataFolder = folder;
+			GameServerStandIn.GameServer.Install(null);
+			ROTConnector connector = Place();
+			Engine.Run(80);
+			// the sign-in screen's guest button, in its table
+			var guest = new GameObject("guest");
+			guest.transform.parent = new GameObject("table").AddComponent<UITable>().transform;
+			guest.AddComponent<rot.main.login.GuestLoginButton>();
+			Engine.Frame();
+			UICamera.Click(guest);
+			Engine.Run(frames);
+			return connector;
+		}
+
 		// The scene goes, and the settings assets the start handed to ScriptableObjectData with it.
 		internal static void Clear()
 		{

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using drataTo.Utils.Core;
 using rot.main;
@@ -12,6 +13,24 @@ namespace rot.Tests
 	public class LoginTests
 	{
 		[Fact]
+		public void WithNoRunFolderANewPlayerLogsInAndTheLoginCompletesOnTheShippedConfigs()
+		{
+			try
+			{
+				GameScene.SignIn();
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.True(Service.Get<GameStaticData>().hasLoginCompleted);
+				Assert.Equal("Newcomer", Service.Get<UserData>().displayName);
+				Assert.Equal(new List<int> { 1, 2 }, Service.Get<UserTeam>().data[Purpose.SCENARIO_1].team);
+			}
+			finally
+			{
+				GameScene.Clear();
+			}
+		}
+
+		[Fact]
 		public void GuestLogsInToTheServerStandInReadsItsUserDataAndTheRoomListRequestGetsTheRunsResponse()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "rot-server-" + Guid.NewGuid().ToString("N"));
@@ -23,18 +42,7 @@ namespace rot.Tests
 				+ "\"teamData\":{\"teams\":[]},\"inventoryData\":{\"heroCollectItems\":[],\"equipmentCollectItems\":[]}}}");
 			try
 			{
-				Engine.Reset();
-				GameServerStandIn.GameServer.Install(folder);
-				ROTConnector connector = GameScene.Place();
-				Engine.Run(80);
-
-				// the sign-in screen's guest button, in its table
-				var guest = new GameObject("guest");
-				guest.transform.parent = new GameObject("table").AddComponent<UITable>().transform;
-				guest.AddComponent<rot.main.login.GuestLoginButton>();
-				Engine.Frame();
-				UICamera.Click(guest);
-				Engine.Run(20);
+				ROTConnector connector = GameScene.SignIn(folder, 20);
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.True(connector.IsConnected());

@@ -33,8 +33,23 @@ namespace drataTo.Utils.Core
 		public event Action<string, int, ISFSObject, long> OnExtensionResponseEvent;
 		public event Action<string> OnSendRequestEvent;
 
+		// The scene's connector serves every later scene (MainContext binds it once).
+		protected virtual void Awake()
+		{
+			DontDestroyOnLoad(gameObject);
+		}
+
 		public void Connect()
 		{
+			if (smartFox != null && smartFox.IsConnected)
+			{
+				// already connected (e.g. a second try after a login error): go on as a fresh connection would
+				if (OnConnectionEvent != null)
+				{
+					OnConnectionEvent(true);
+				}
+				return;
+			}
 			if (smartFox == null)
 			{
 				smartFox = new SmartFox();
