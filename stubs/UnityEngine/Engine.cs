@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.dll): the frame loop that Unity's player runs (messages, coroutines, destroys).
+// Stand-in for the Unity engine (UnityEngine.dll): the frame loop that Unity's player runs (messages, coroutines, destroys, trigger messages).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,6 +15,7 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<Pending> pending = new List<Pending>();
+		static readonly List<Collider> touched = new List<Collider>();
 		static readonly Dictionary<Type, MethodInfo[]> messages = new Dictionary<Type, MethodInfo[]>();
 		static readonly string[] names = { "Awake", "OnEnable", "Start", "FixedUpdate", "Update", "LateUpdate", "OnDisable", "OnDestroy" };
 		const int AWAKE = 0, ONENABLE = 1, START = 2, FIXEDUPDATE = 3, UPDATE = 4, LATEUPDATE = 5, ONDISABLE = 6, ONDESTROY = 7;
@@ -34,6 +35,7 @@ namespace UnityEngine
 				if (r != null && !b.destroyed) StartCoroutine(b, r);
 			}
 			Each(FIXEDUPDATE);
+			Triggers();
 			Each(UPDATE);
 			Step(false);
 			Each(LATEUPDATE);
@@ -51,7 +53,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (var go in objects.ToArray()) if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
-			objects.Clear(); behaviours.Clear(); coroutines.Clear(); pending.Clear(); Exceptions.Clear();
+			objects.Clear(); behaviours.Clear(); coroutines.Clear(); pending.Clear(); touched.Clear(); Exceptions.Clear();
 			Time.Reset();
 		}
 
@@ -195,6 +197,35 @@ namespace UnityEngine
 			if (b == null) return;
 			if (enabled) Wake(b);
 			else if (b.enabledSent) { b.enabledSent = false; Send(b, ONDISABLE); }
+		}
+
+		// physics: only OnTriggerEnter, sent to both sides when a collider made or enabled since the last step overlaps
+		// (by bounds) another enabled collider of an active object in the scene
+		internal static void Touched(Collider c) { touched.Add(c); }
+		static void Triggers()
+		{
+			if (touched.Count == 0) return;
+			var fresh = touched.ToArray();
+			touched.Clear();
+			var all = new Dictionary<Collider, Bounds>();
+			foreach (var go in Live())
+				if (go.inScene && go.activeInHierarchy)
+					foreach (var c in go.components) { var col = c as Collider; if (col != null && col.enabled && !col.destroyed) all[col] = col.bounds; }
+			var done = new HashSet<Collider>();
+			foreach (var a in fresh)
+			{
+				if (!all.ContainsKey(a) || !done.Add(a)) continue;
+				foreach (var b in all)
+					if (!done.Contains(b.Key) && Overlap(all[a], b.Value))
+					{
+						a.gameObject.SendMessage("OnTriggerEnter", b.Key);
+						b.Key.gameObject.SendMessage("OnTriggerEnter", a);
+					}
+			}
+		}
+		static bool Overlap(Bounds a, Bounds b)
+		{
+			return a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y && a.min.z < b.max.z && b.min.z < a.max.z;
 		}
 
 		// destroying

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.dll): rendering, animation, particles, audio and colliders; they draw and simulate nothing, properties keep their values.
+// Stand-in for the Unity engine (UnityEngine.dll): rendering, animation, particles, audio and colliders; they draw and simulate nothing (colliders keep their bounds for the frame loop's trigger messages), properties keep their values.
 using System;
 using System.Collections.Generic;
 
@@ -195,14 +195,30 @@ namespace UnityEngine
 	public class AudioClip : Object { }
 	public class AudioSource : Behaviour { }
 
+	// A collider made or switched on is handed to the frame loop, which sends the trigger messages of its overlaps.
 	public class Collider : Component
 	{
-		public bool enabled { get; set; } = true;
+		bool on = true;
+		public Collider() { Engine.Touched(this); }
+		public bool enabled { get { return on; } set { if (value && !on) Engine.Touched(this); on = value; } }
+		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 	}
 	public class BoxCollider : Collider
 	{
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
+		// the world box that holds the turned and scaled box
+		public override Bounds bounds
+		{
+			get
+			{
+				Quaternion r = transform.rotation;
+				Vector3 s = Vector3.Scale(transform.lossyScale, size) * 0.5f;
+				Vector3 x = r * new Vector3(s.x, 0f, 0f), y = r * new Vector3(0f, s.y, 0f), z = r * new Vector3(0f, 0f, s.z);
+				var e = new Vector3(Math.Abs(x.x) + Math.Abs(y.x) + Math.Abs(z.x), Math.Abs(x.y) + Math.Abs(y.y) + Math.Abs(z.y), Math.Abs(x.z) + Math.Abs(y.z) + Math.Abs(z.z));
+				return new Bounds(transform.TransformPoint(center), e * 2f);
+			}
+		}
 	}
 
 	public struct Ray

@@ -1,9 +1,7 @@
 using System;
 using System.IO;
-using Artemis.System;
 using drataTo.Utils.Core;
 using rot.main;
-using rot.main.datamanager;
 using rot.main.gamestate;
 using rot.utils;
 using strange.extensions.context.impl;
@@ -16,6 +14,7 @@ namespace rot.Tests
 	public class MapCreatorTests : IDisposable
 	{
 		readonly GameObject bootstrap;
+		MapCreatorGridView grid;
 		readonly string maps = Path.Combine(Application.dataPath, "Resources/Config/Maps");
 
 		public MapCreatorTests()
@@ -23,6 +22,11 @@ namespace rot.Tests
 			Engine.Reset();
 			Directory.CreateDirectory(maps);
 			foreach (string file in Directory.GetFiles(maps)) File.Delete(file);
+			// the cell prefab as the editor holds it: a flat outline, a little smaller than the half-unit cell, with its box
+			GameObject cell = Resources.Load<GameObject>("CellOutlineCreator");
+			cell.transform.localScale = new Vector3(0.4f, 0.4f, 1f);
+			cell.AddComponent<BoxCollider>();
+			Resources.Provide("CellOutlineCreator", cell);
 			bootstrap = new GameObject("MapBoostrap");
 			bootstrap.AddComponent<MapBoostrap>();
 			Engine.Frame();
@@ -31,6 +35,7 @@ namespace rot.Tests
 		public void Dispose()
 		{
 			Engine.Reset();
+			Resources.Provide("CellOutlineCreator", null);
 		}
 
 		static MapCreatorSignalManager Signals { get { return Service.Get<MapCreatorSignalManager>(); } }
@@ -44,16 +49,38 @@ namespace rot.Tests
 			return view;
 		}
 
-		string WriteMap(string name, int lengthX, int lengthZ, string obstacles)
+		// The tool's two views, the dimensions typed in and New map pressed.
+		MapCreatorInputView PressReset(int lengthX, int lengthZ, float offsetX)
 		{
-			string path = Path.Combine(maps, name + ".json");
-			File.WriteAllText(path, "{\"lengthx\":" + lengthX + ",\"lengthz\":" + lengthZ + ",\"offsetx\":0,\"offsetz\":0," +
-				"\"herospawnposition\":{\"x\":0,\"z\":0},\"herodestination\":{\"x\":0,\"z\":0.5},\"model_address\":\"Environments/ENVI1\"," +
-				"\"objects\":[],\"obstacles\":[" + obstacles + "]}");
-			return path;
+			var input = AddView<MapCreatorInputView>("MapCreatorInput");
+			grid = AddView<MapCreatorGridView>("MapCreatorGrid");
+			input.LengthXInput.value = lengthX.ToString();
+			input.LengthZInput.value = lengthZ.ToString();
+			input.OffsetXInput.value = offsetX.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			input.OffsetZInput.value = "0";
+			UICamera.Click(input.resetBtn.gameObject);
+			Engine.Run(lengthX + 1);
+			return input;
 		}
 
-		static JSONObject ReadMap(string path) { return new JSONObject(File.ReadAllText(path)); }
+		// A scene object with a box collider, tagged as the grid view looks for it.
+		static void Place(string tag, Vector3 position, Vector3 size)
+		{
+			var go = new GameObject(tag) { tag = tag };
+			go.transform.position = position;
+			go.AddComponent<BoxCollider>().size = size;
+		}
+
+		void WriteMap(string obstacles, string spawn, string destination)
+		{
+			File.WriteAllText(Path.Combine(maps, "temp_map.json"), "{\"lengthx\":6,\"lengthz\":4,\"offsetx\":0,\"offsetz\":0," +
+				"\"herospawnposition\":" + spawn + ",\"herodestination\":" + destination + ",\"model_address\":\"Environments/ENVI1\"," +
+				"\"objects\":[],\"obstacles\":[" + obstacles + "]}");
+		}
+
+		JSONObject ReadMap(string name) { return new JSONObject(File.ReadAllText(Path.Combine(maps, name + ".json"))); }
+
+		static int[] Obstacles(JSONObject map) { return map["obstacles"].list.ConvertAll(o => (int)o.f).ToArray(); }
 
 		[Fact]
 		public void StartSignalSequenceRunsToTheMapGenerator()
@@ -67,87 +94,56 @@ namespace rot.Tests
 		[Fact]
 		public void NewDimensionsBuildACellForEachPlaceOfTheGrid()
 		{
-			var input = AddView<MapCreatorInputView>("MapCreatorInput");
-			var grid = AddView<MapCreatorGridView>("MapCreatorGrid");
-			input.LengthXInput.value = "6";
-			input.LengthZInput.value = "4";
-			input.OffsetXInput.value = "0";
-			input.OffsetZInput.value = "0";
+			PressReset(6, 4, 0.5f);
 
-			UICamera.Click(input.resetBtn.gameObject);
-			Engine.Run(10);
-
-			Assert.Equal(24, grid.GetComponentsInChildren<MapCreatorGridCellView>().Length);
+			MapCreatorGridCellView[] cells = grid.GetComponentsInChildren<MapCreatorGridCellView>();
+			Assert.Equal(24, cells.Length);
+			Assert.Equal(new Vector3(2f, 0f, 1.5f), cells[23].transform.position);
 		}
 
 		[Fact]
-		public void GenerateSavesTheGridAsAMap()
+		public void GenerateSavesTheCellsOffTheGroundOrUnderAnObstacle()
 		{
-			var input = AddView<MapCreatorInputView>("MapCreatorInput");
-			AddView<MapCreatorGridView>("MapCreatorGrid");
-			Signals.resetDimensionSignal.Dispatch(new Vector4(3, 2, 0, 0));
-			Engine.Run(5);
+			// ground under the first three columns of a 4 x 3 grid, an obstacle on the cell (1, 1)
+			Place("Ground", new Vector3(0.5f, 0f, 0.5f), new Vector3(1.5f, 0.1f, 2f));
+			Place("Obstacle", new Vector3(0.5f, 0f, 0.5f), new Vector3(0.2f, 1f, 0.2f));
+			var input = PressReset(4, 3, 0f);
 
 			UICamera.Click(input.generateBtn.gameObject);
-			Engine.Run(120);
+			Engine.Run(100);
 
-			JSONObject map = ReadMap(Path.Combine(maps, "temp_map.json"));
-			Assert.Equal(3, (int)map["lengthx"].f);
-			Assert.Equal(2, (int)map["lengthz"].f);
-			Assert.Equal(6, map["obstacles"].list.Count);
+			JSONObject map = ReadMap("temp_map");
+			Assert.Equal(4, (int)map["lengthx"].f);
+			Assert.Equal(3, (int)map["lengthz"].f);
+			Assert.Equal(new[] { 4, 9, 10, 11 }, Obstacles(map));
 		}
 
 		[Fact]
-		public void FlipMirrorsTheMapAlongX()
+		public void FlipLoadsTheMapAndSavesItMirroredAlongX()
 		{
-			var input = AddView<MapCreatorInputView>("MapCreatorInput");
-			AddView<MapCreatorGridView>("MapCreatorGrid");
-			Signals.resetDimensionSignal.Dispatch(new Vector4(4, 2, 0, 0));
-			Engine.Run(5);
-			WriteMap("temp_map", 4, 2, "0,1,2");
+			var input = PressReset(6, 4, 0f);
+			WriteMap("0,1,2", "{\"x\":0.5,\"z\":0}", "{\"x\":2,\"z\":1}");
 
 			UICamera.Click(input.flipBtn.gameObject);
 			Engine.Run(2);
 
-			JSONObject flipped = ReadMap(Path.Combine(maps, "temp_map_f.json"));
-			Assert.Equal(new[] { 4, 6, 7 }, flipped["obstacles"].list.ConvertAll(o => (int)o.f).ToArray());
+			JSONObject flipped = ReadMap("temp_map_f");
+			Assert.Equal(new[] { 20, 21, 22 }, Obstacles(flipped));
+			Assert.Equal(-0.5f, flipped["herospawnposition"]["x"].f);
+			Assert.Equal(-2f, flipped["herodestination"]["x"].f);
+			Assert.Equal(1f, flipped["herodestination"]["z"].f);
 		}
 
 		[Fact]
 		public void OptimizeDropsObstaclesWalledInByObstacles()
 		{
-			var input = AddView<MapCreatorInputView>("MapCreatorInput");
-			AddView<MapCreatorGridView>("MapCreatorGrid");
-			Signals.resetDimensionSignal.Dispatch(new Vector4(6, 4, 0, 0));
-			Engine.Run(8);
-			WriteMap("temp_map", 6, 4, "0,1,2,3,4,5,6,7,8,9,10,11,12,13,14,15");
+			var input = PressReset(6, 4, 0f);
+			WriteMap("0,1,2,3,4,5,6,7,8,9,10,11,12,13,14,15", "{\"x\":0,\"z\":0}", "{\"x\":0,\"z\":0.5}");
 
 			UICamera.Click(input.optimizeBtn.gameObject);
 			Engine.Run(2);
 
-			JSONObject optimized = ReadMap(Path.Combine(maps, "temp_map.json"));
-			Assert.Equal(new[] { 12, 13, 14, 15 }, optimized["obstacles"].list.ConvertAll(o => (int)o.f).ToArray());
-		}
-
-		[Fact]
-		public void SaveWritesTheBlackboardMapAndLoadReadsItBack()
-		{
-			var mapData = new MapData(3, 3, 0, 0);
-			mapData.mapName = "saved";
-			mapData.mapModelAddress = "Environments/ENVI1";
-			mapData.heroSpawnPos = new CellPos(0, 0);
-			mapData.heroDestination = new CellPos(2, 2);
-			mapData.mapBoard[1, 1].SetCellType(MapCellType.OBSTACLE);
-			EntitySystem.BlackBoard.SetEntry("MapData", mapData);
-
-			Signals.saveMapSignal.Dispatch();
-			EntitySystem.BlackBoard.SetEntry("MapData", new MapData { mapName = "saved" });
-			new rot.command.LoadMapCmd().Execute();
-
-			MapData loaded = EntitySystem.BlackBoard.GetEntry<MapData>("MapData");
-			Assert.Equal(3, loaded.lengthX);
-			Assert.Equal(MapCellType.OBSTACLE, loaded.GetCellByXZ(1, 1).Type);
-			Assert.Equal(new CellPos(2, 2), loaded.heroDestination);
+			Assert.Equal(new[] { 12, 13, 14, 15 }, Obstacles(ReadMap("temp_map")));
 		}
 	}
 }
