@@ -36,6 +36,14 @@ namespace rot.Tests
 			return connector;
 		}
 
+		// The main scene's root view as the scene holds it (its widgets blank), after a few frames.
+		internal static rot.main.view.MainScreenView MainScreen()
+		{
+			var view = ((GameObject)Object.Instantiate(Resources.Load<GameObject>("MainScreen"))).GetComponent<rot.main.view.MainScreenView>();
+			Engine.Run(3);
+			return view;
+		}
+
 		// The scene goes, and the settings assets the start handed to ScriptableObjectData with it.
 		internal static void Clear()
 		{

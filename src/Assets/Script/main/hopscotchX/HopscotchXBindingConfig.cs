@@ -10,6 +10,7 @@ namespace rot.main.hopscotchX
 		public HopscotchXBindingConfig(IInjectionBinder injectionBinder, ICommandBinder commandBinder, IMediationBinder mediationBinder)
 		{
 			injectionBinder.Bind<HopscotchXSignalManager>().ToSingleton().CrossContext();
+			injectionBinder.Bind<ShowHopscotchXPopupSignal>().ToSingleton();
 			injectionBinder.Bind<ShowHopscotchXRollDicePopupSignal>().ToSingleton();
 			injectionBinder.Bind<HopscotchXRejectMoveSignal>().ToSingleton();
 			injectionBinder.Bind<MoveAvatarSignal>().ToSingleton();

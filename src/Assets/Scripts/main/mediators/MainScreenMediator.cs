@@ -22,6 +22,9 @@ namespace rot.main.mediator
 		[Inject]
 		public rot.main.signals.ShowChestShopPopupSignal showChestShopPopupSignal { get; set; }
 
+		[Inject]
+		public rot.main.signals.FinishLoadSceneMainSinal finishLoadSceneMainSinal { get; set; }
+
 		public override void OnRegister()
 		{
 			SignalManager s = Service.Get<SignalManager>();
@@ -48,6 +51,7 @@ namespace rot.main.mediator
 			view.btn_webEvent.clickSignal.AddListener(s.showWebEventPopupSignal.Dispatch);
 			view.btn_TOAK.clickSignal.AddListener(s.showTOAKPopupSignal.Dispatch);
 			view.InitAtlasAndSound();
+			finishLoadSceneMainSinal.Dispatch();
 		}
 
 		private void ShowAchievement()
