@@ -36,7 +36,12 @@ public class KeyShopCardView : MonoBehaviour
 			return;
 		}
 		int id = product.id;
-		EventDelegate send = new EventDelegate(() => Service.Get<SignalManager>().sendBuyItemSignal.Dispatch(new SendBuyItem(id)));
+		EventDelegate send = new EventDelegate(() =>
+		{
+			WaitResponseShopData.Instance.signal = Service.Get<SignalManager>().sendMerchantShopBuyRespondSignal;
+			WaitResponseShopData.Instance.cookie = id;
+			Service.Get<SignalManager>().sendBuyItemSignal.Dispatch(new SendBuyItem(id));
+		});
 		if (product.gem > 0)
 		{
 			Utils.BuyItemByGem(product.gem, send);

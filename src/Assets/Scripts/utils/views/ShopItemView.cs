@@ -57,6 +57,8 @@ public class ShopItemView : MonoBehaviour
 		{
 			responseSignal.AddOnce(o => RefreshItem());
 		}
+		WaitResponseShopData.Instance.signal = responseSignal;
+		WaitResponseShopData.Instance.cookie = product.id;
 		Service.Get<SignalManager>().sendBuyItemSignal.Dispatch(new SendBuyItem(product.id));
 	}
 }
