@@ -1,6 +1,6 @@
 // Billing stand-in (Google Play in-app billing): no store is reached. It answers as a store with no products
 // that takes no payment: the product list comes back empty once the game's config is ready, and every
-// BuyItem ends unpaid, so nothing is delivered.
+// BuyItem ends unpaid through the game's own not-paid path (OnIAPValidationFailSignal), so nothing is delivered.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -10,6 +10,9 @@ public class GooglePlayPaymentService : IPaymentService
 	readonly List<EventDelegate> productListListeners = new List<EventDelegate>();
 	bool initialized;
 	bool productsReady;
+
+	[Inject]
+	public rot.main.shopsignals.OnIAPValidationFailSignal validationFailSignal { get; set; }
 
 	public void OnInit()
 	{
@@ -51,6 +54,7 @@ public class GooglePlayPaymentService : IPaymentService
 	public void BuyItem(string itemId, string payload)
 	{
 		Debug.Log("GooglePlayPaymentService: " + itemId + " not paid (billing stand-in)");
+		validationFailSignal.Dispatch(new core.drataTo.Network.RecPurchaseValidationResult(payload, StatusCode.INVALID_ACTION));
 	}
 
 	public bool IsInterruptedTransaction(string transactionId)

@@ -5,7 +5,7 @@ namespace rot.command
 {
 	// Starts a store purchase of the product. The developer payload names the purchase's source ("<source>_<user>_<time>")
 	// so that IAP_SUCCESS can say what it was for. The store answers through the payment service; the billing stand-in
-	// takes no payment, so nothing follows.
+	// takes no payment and ends it unpaid (OnIAPValidationFailSignal).
 	public class BuyIAPCmd : Command
 	{
 		[Inject]
