@@ -168,10 +168,12 @@ namespace UnityEngine
 		public void Stop() { }
 	}
 
+	[Serializable]
 	public class AnimationCurve
 	{
 		readonly float t0, v0, t1, v1;
 		readonly bool ease;
+		public AnimationCurve() { } // an empty curve (as a serialized field starts): Evaluate gives 0
 		AnimationCurve(float t0, float v0, float t1, float v1, bool ease) { this.t0 = t0; this.v0 = v0; this.t1 = t1; this.v1 = v1; this.ease = ease; }
 		public static AnimationCurve Linear(float t0, float v0, float t1, float v1) { return new AnimationCurve(t0, v0, t1, v1, false); }
 		public static AnimationCurve EaseInOut(float t0, float v0, float t1, float v1) { return new AnimationCurve(t0, v0, t1, v1, true); }
