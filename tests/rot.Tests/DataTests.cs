@@ -1,7 +1,10 @@
 using System.Collections;
+using System.Collections.Generic;
+using Artemis.System;
 using drataTo.Utils.Core;
 using rot.main;
 using rot.main.datamanager;
+using rot.utils;
 using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
 using Sfs2X.Entities.Variables;
@@ -144,6 +147,64 @@ namespace rot.Tests
 			{
 				Resources.Provide("Config/HeroConfig", null);
 			}
+		}
+
+		// The configs the game ships, as its start loads them: each world map region lists as many dungeons as it asks
+		// for (a missing one leaves a gap that the dungeon list's sort fails on), and each scene of each dungeon reads
+		// its map, whose spawn cells of the wave hold the monsters the scene spawns, each with its stats.
+		[Fact]
+		public void ShippedDungeonsLoadTheirMapsAndSpawnMonstersThatExist()
+		{
+			Engine.Reset();
+			GameScene.Place();
+			Engine.Run(120);
+			ConfigManager configs = Service.Get<ConfigManager>();
+			DungeonConfig dungeons = configs.GetDungeonConfig();
+			foreach (MapInfo region in dungeons.GetAllDungeonMaps(MapType.DUNGEON))
+			{
+				Assert.DoesNotContain(null, dungeons.GetDungeons(DungeonMode.NORMAL, region.id, DifficultInfo.NORMAL, region.maxDungeon));
+				Assert.DoesNotContain(null, dungeons.GetDungeons(DungeonMode.ELITE, region.id, DifficultInfo.NORMAL, 4));
+			}
+			foreach (DungeonInfo dungeon in dungeons.dungeon.Values)
+			{
+				foreach (SceneInfo scene in dungeons.GetScenes(dungeon.id, dungeon.maxScene))
+				{
+					EntitySystem.BlackBoard.SetEntry("MapData", new MapData { mapName = scene.terrainID });
+					new rot.command.LoadMapCmd().Execute();
+					MapData map = EntitySystem.BlackBoard.GetEntry<MapData>("MapData");
+					List<MobSpawnInfo> mobs = configs.GetMobSpawnConfig().FindMobSpawnsInScene(scene.id);
+					Assert.NotEmpty(mobs);
+					foreach (MobSpawnInfo mob in mobs)
+					{
+						Assert.True(configs.GetMonsterConfig().basic.ContainsKey(mob.id + "_" + mob.level), "monster " + mob.id + "_" + mob.level);
+						Assert.NotNull(configs.GetHeroConfig().FindHeroAdvanceStats(mob.id));
+						foreach (int cell in mob.posList)
+						{
+							Assert.Contains(map.enemySpawnPositions[mob.wave], c => map.GetCell(c).CellIndex == cell);
+						}
+					}
+				}
+			}
+		}
+
+		// A level's needExp is the exp from the level before (the progress reads it so): the exp halfway between two
+		// levels reads as half the way, and the shipped levels reach the one a guild asks.
+		[Fact]
+		public void ShippedPlayerLevelsReadTheProgressToTheNextLevel()
+		{
+			Engine.Reset();
+			GameScene.Place();
+			Engine.Run(120);
+			ConfigManager configs = Service.Get<ConfigManager>();
+			int guildLevel = configs.GetConstantConfig().guildCreateLevelRequirement;
+			List<UserExp> levels = configs.GetUserDataConfig().GetUserExpWithList();
+			UserExp at = levels.Find(e => e.level == guildLevel);
+			UserExp next = levels.Find(e => e.level == guildLevel + 1);
+
+			float progress = 0f;
+			Assert.Equal(guildLevel, UserTools.GetLevel((at.totalExp + next.totalExp) / 2, ref progress));
+			Assert.Equal(0.5f, progress, 2);
+			Assert.Equal(guildLevel + 1, UserTools.GetLevel(next.totalExp));
 		}
 	}
 }

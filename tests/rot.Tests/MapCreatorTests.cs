@@ -22,7 +22,8 @@ namespace rot.Tests
 		{
 			Engine.Reset();
 			Directory.CreateDirectory(maps);
-			foreach (string file in Directory.GetFiles(maps)) File.Delete(file);
+			// only the map creator's own work goes; the maps the game ships beside it stay
+			foreach (string file in Directory.GetFiles(maps, "temp_map*")) File.Delete(file);
 			bootstrap = new GameObject("MapBoostrap");
 			bootstrap.AddComponent<MapBoostrap>();
 			Engine.Frame();
