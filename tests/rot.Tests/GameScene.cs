@@ -21,19 +21,31 @@ namespace rot.Tests
 		// the new player's data and the shipped configs), the scene placed, the sign-in screen's guest button pressed.
 		internal static ROTConnector SignIn(string folder = null, int frames = 60)
 		{
+			ROTConnector connector = Start(folder);
+			Guest(frames);
+			return connector;
+		}
+
+		// The game from its start to the sign-in screen, the server stand-in answering from the run's folder.
+		internal static ROTConnector Start(string folder = null)
+		{
 			Engine.Reset();
 			GameServerStandIn.GameServer.DataFolder = folder;
 			GameServerStandIn.GameServer.Install(null);
 			ROTConnector connector = Place();
 			Engine.Run(80);
-			// the sign-in screen's guest button, in its table
+			return connector;
+		}
+
+		// The sign-in screen's guest button, in its table, pressed.
+		internal static void Guest(int frames = 60)
+		{
 			var guest = new GameObject("guest");
 			guest.transform.parent = new GameObject("table").AddComponent<UITable>().transform;
 			guest.AddComponent<rot.main.login.GuestLoginButton>();
 			Engine.Frame();
 			UICamera.Click(guest);
 			Engine.Run(frames);
-			return connector;
 		}
 
 		// The main scene's root view as the scene holds it (its widgets blank), after a few frames.

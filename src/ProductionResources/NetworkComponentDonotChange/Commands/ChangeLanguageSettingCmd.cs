@@ -4,7 +4,7 @@ using strange.extensions.command.impl;
 namespace rot.command
 {
 	// Switches the text language (the column Localization reads; Localization keeps the choice) and has
-	// the screens that show language-dependent text refresh.
+	// the cached texts (LocalizationText) and the screens that show language-dependent text refresh.
 	public class ChangeLanguageSettingCmd : Command
 	{
 		[Inject]
@@ -20,6 +20,7 @@ namespace rot.command
 				return;
 			}
 			Localization.language = language;
+			LocalizationText.Update();
 			onChangeLaguageSettingSignal.Dispatch();
 		}
 	}

@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using drataTo.Utils.Core;
+using LitJson2;
 using rot.main.datamanager;
 using rot.main.login;
 using rot.net;
@@ -61,6 +63,50 @@ public class LoginDataManager : SocialToken, SendConnection
 			defaultServers = new List<SocketData> { local };
 		}
 		return defaultServers;
+	}
+
+	// The sign-in screen's server list from the bootstrap address, kept for GetServerList. A client version the
+	// bootstrap no longer supports goes to the store (OpenUrlDownloadAppCmd); another error goes to onError.
+	public void FetchServerList(Action onSuccess, Action<string> onError)
+	{
+		RotCoroutiner.StartCoroutine(LoadServerList(onSuccess, onError));
+	}
+
+	private IEnumerator LoadServerList(Action onSuccess, Action<string> onError)
+	{
+		WWW www = new WWW(GameServerManager.FetchServerListUrl());
+		while (!www.isDone)
+		{
+			yield return null;
+		}
+		if (!string.IsNullOrEmpty(www.error))
+		{
+			onError(LocalizationText.CANT_CONNECT_SERVER);
+			yield break;
+		}
+		string error;
+		try
+		{
+			FetchServerResponse response = JsonMapper.ToObject<FetchServerResponse>(www.text);
+			Service.Set(response);
+			error = response.GetError();
+		}
+		catch (Exception e)
+		{
+			error = e.Message;
+		}
+		if (string.IsNullOrEmpty(error))
+		{
+			onSuccess();
+		}
+		else if (error == FetchServerResponse.VERSION_NOT_FOUND)
+		{
+			Service.Get<SignalManager>().openUrlDownloadAppSignal.Dispatch();
+		}
+		else
+		{
+			onError(Localization.Get(error));
+		}
 	}
 
 	// the server the bootstrap names, else the first of the list

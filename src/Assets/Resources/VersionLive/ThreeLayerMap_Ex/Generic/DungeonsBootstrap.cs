@@ -71,6 +71,26 @@ namespace rot.main
             }
             AsyncOperation readyAsync = Application.LoadLevelAdditiveAsync(sceneName);
             yield return readyAsync;
+            if (sceneName == "SigninScreen")
+            {
+                StartSignIn();
+            }
+        }
+
+        /// <summary>
+        /// The sign-in screen's start: the app config, then the server list, then the terms of service; an error retries
+        /// </summary>
+        void StartSignIn()
+        {
+            SignalManager signals = Service.Get<SignalManager>();
+            System.Action<string> onError = (message) =>
+            {
+                signals.showErrorPopupSignal.Dispatch(new ErrorPopupParameter(message, LocalizationText.OK, new EventDelegate(StartSignIn)));
+            };
+            signals.initGameConstantConfigSignal.Dispatch(() =>
+            {
+                Service.Get<LoginDataManager>().FetchServerList(signals.showTermOfServiceContainerSignal.Dispatch, onError);
+            }, onError);
         }
     }
 }

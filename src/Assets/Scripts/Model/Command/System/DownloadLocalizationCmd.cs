@@ -36,6 +36,7 @@ public class DownloadLocalizationCmd : Command
 		if (string.IsNullOrEmpty(www.error) && !string.IsNullOrEmpty(www.text))
 		{
 			Localization.LoadCSV(www.text, true);
+			LocalizationText.Update();
 		}
 		else
 		{

@@ -19,7 +19,7 @@ namespace rot.main
 			injectionBinder.Bind<ClientSwitchThemeSignal>().ToSingleton();
 			injectionBinder.Bind<HideChoosePlatformPopupSignal>().ToSingleton();
 			injectionBinder.Bind<HideReceiveGiftPopupSignal>().ToSingleton();
-			injectionBinder.Bind<LoginCompletedSignal>().ToSingleton();
+			commandBinder.Bind<LoginCompletedSignal>().To<LoginCompletedCmd>();
 			injectionBinder.Bind<OnBindingSuccessSignal>().ToSingleton();
 			injectionBinder.Bind<OnSelectSkillInfoSignal>().ToSingleton();
 			injectionBinder.Bind<OnSellScrollSuccessSignal>().ToSingleton();

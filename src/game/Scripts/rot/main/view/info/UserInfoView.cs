@@ -1,9 +1,12 @@
 using drataTo.Utils.Core;
+using rot.main.datamanager;
 using strange.extensions.mediation.impl;
+using UnityEngine;
 
 namespace rot.main.view
 {
 	// The player's name, level and VIP level in the corner of the main screen; kept up to date as the user data changes.
+	// A tap opens the player's card.
 	public class UserInfoView : View, Observer<UserData>
 	{
 		public UILabel lbName;
@@ -15,7 +18,13 @@ namespace rot.main.view
 			UserData user = Service.Get<UserData>();
 			user.AddObserver(this, UpdateType.EXP.GetHashCode());
 			user.AddObserver(this, UpdateType.VIP_LEVEL.GetHashCode());
+			UIEventListener.Get(gameObject).onClick += ShowUserInfoPopup;
 			Refresh();
+		}
+
+		private void ShowUserInfoPopup(GameObject o)
+		{
+			Service.Get<SignalManager>().showUserInfoPopupSignal.Dispatch();
 		}
 
 		public void UpdateObserver(UserData subcriber, int type)
