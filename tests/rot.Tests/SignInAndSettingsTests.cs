@@ -158,7 +158,6 @@ namespace rot.Tests
 		[Fact]
 		public void TheCardOpensTheSettingsWhereSoundOffAndALanguageSwitchAreAppliedAndKeptForTheNextStart()
 		{
-			Resources.Provide("Config/Localization", new TextAsset("KEY,English,Vietnam\nOK,OK,Đồng ý\nCANCEL,Cancel,Hủy\n"));
 			try
 			{
 				GameScene.SignIn();
@@ -203,7 +202,6 @@ namespace rot.Tests
 			finally
 			{
 				Resources.Provide("GUIPrefabs/Popup/SettingPopup", null);
-				Resources.Provide("Config/Localization", null);
 				PlayerPrefsX.SetBool("muteSound", false);
 				PlayerPrefsX.SetBool("muteMusic", false);
 				SoundManager.Get().MuteSound(false);
