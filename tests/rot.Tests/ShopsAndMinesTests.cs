@@ -27,14 +27,6 @@ namespace rot.Tests
 
 		void Config(string name, string json) { Give("Config/" + name, new TextAsset(J(json))); }
 
-		// The VIP levels 0..15 (as VipTools and the mines read them): each opens a mine more every five levels.
-		void VipConfig()
-		{
-			string levels = "";
-			for (int v = 0; v <= 15; v++) levels += (v > 0 ? "," : "") + "'" + v + "':{'maxOfflineSlot':" + (2 + v / 5) + ",'maxDungeonKeyPurchase':5,'goldMountain':5}";
-			Config("VipConfig", "{'privileges':{" + levels + "}}");
-		}
-
 		// The run's folder: the new player's data with the given fields set, and the given answers.
 		void SignIn(string userFields, params string[] answers)
 		{
@@ -70,13 +62,10 @@ namespace rot.Tests
 		[Fact]
 		public void TheChestShopListsItsChestsAndABuyAddsTheHeroAndSpendsTheGold()
 		{
-			VipConfig();
-			Config("ChestShopConfig", "{'chestProducts':{'10000001':{'id':10000001,'type':'GoldChest','quantity':1,'gold':1000},'10000002':{'id':10000002,'type':'GoldChest','quantity':10,'gold':9000},"
-				+ "'10000003':{'id':10000003,'type':'PremiumChest','quantity':1,'gem':50},'10000005':{'id':10000005,'type':'VipChest','quantity':1,'gem':200}}}");
 			try
 			{
-				SignIn("'shopData':{'trialItemDatas':[{'itemId':10000001,'remainingTrials':0,'maxTrials':1,'keyData':{'fullyRecoveredTime':'0'}}]}",
-					"BUY_ITEM", "{'currentGold':4000,'currentGem':100,'result':[{'type':'Hero','configId':'102','quantity':1,'collectedId':9,'source':'OPEN_GOLD_CHEST'}],'shopData':{}}");
+				SignIn("'gold':20000,'shopData':{'trialItemDatas':[{'itemId':10000001,'remainingTrials':0,'maxTrials':1,'keyData':{'fullyRecoveredTime':'0'}}]}",
+					"BUY_ITEM", "{'currentGold':10000,'currentGem':100,'result':[{'type':'Hero','configId':'102','quantity':1,'collectedId':9,'source':'OPEN_GOLD_CHEST'}],'shopData':{}}");
 				// the popup's layout: a reveal, buttons and labels for each of the three chests
 				GameObject prefab = Resources.Load<GameObject>("GUIPrefabs/Popup/ChestShopPopup");
 				ChestShopPopup layout = prefab.GetComponent<ChestShopPopup>();
@@ -90,14 +79,15 @@ namespace rot.Tests
 				UICamera.Click(GameScene.MainScreen().btn_chestShop.gameObject);
 				Engine.Run(2);
 				ChestShopPopup popup = Object.FindObjectOfType<ChestShopPopup>();
-				Assert.Equal(new[] { "1,000", "50", "200" }, Array.ConvertAll(popup.revealContent, r => r.priceOneView.lb_price.text));
-				Assert.Equal("9,000", popup.revealContent[0].priceTenView.lb_price.text);
+				Assert.Equal(new[] { "10,000", "100", "300" }, Array.ConvertAll(popup.revealContent, r => r.priceOneView.lb_price.text));
+				Assert.Equal("90,000", popup.revealContent[0].priceTenView.lb_price.text);
+				Assert.EndsWith("0/1", popup.numOfFreeChanceNoti[0].text);
 
 				UICamera.Click(popup.buyOneButtons[0].gameObject);
 				Engine.Run(3);
 
 				Assert.Empty(Engine.Exceptions);
-				Assert.Equal(4000, User.gold);
+				Assert.Equal(10000, User.gold);
 				Assert.Equal(102, Service.Get<UserCollectData>().GetHeroCollectData(9).ID);
 				Assert.Equal("102", Object.FindObjectOfType<DrawShopBoughtPopup>().GetItems()[0].configId);
 			}
@@ -111,22 +101,16 @@ namespace rot.Tests
 		public void MerchantSecretAndArenaShopBuysAddWhatWasBoughtAndCountItButABuyBeyondTheGemsIsNotSent()
 		{
 			string now = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
-			VipConfig();
-			Config("ShopMerchantConfig", "{'merchantProducts':{'10010003':{'id':10010003,'type':'ScenarioKey','itemType':'ScenarioKey','availability':'Enabled','name':'KEYS','quantity':10,'gem':20,'maxPurchase':5},"
-				+ "'10010006':{'id':10010006,'type':'TowerKey','itemType':'TowerKey','availability':'Enabled','name':'TOWER_KEYS','quantity':5,'gem':500,'maxPurchase':5}}}");
-			Config("SecretShopConfig", "{'secretProducts':{'40000001':{'id':40000001,'type':'RaidTicket','name':'TICKETS','quantity':3,'gem':10,'maxPurchase':1,'availability':'Enabled'}}}");
-			Config("ArenaShopConfig", "{'arenaProducts':{'20000001':{'id':20000001,'type':'Hero','configId':103,'name':'MAGE','quantity':1,'gp':100,'maxPurchase':1,'availability':'Enabled'}}}");
-			Config("ShopConfig", "{'types':{'1':{'name':'Hero','group':'hero'}},'resetProducts':{'1':{'id':50000001,'type':'SecretReset','gem':20}}}");
 			try
 			{
-				SignIn("'gp':300,'shopData':{'secretShopData':{'lastTimeAppearInSeconds':'" + now + "','productsToSold':[{'itemId':40000001}]}}");
+				SignIn("'gem':30,'gp':600,'shopData':{'secretShopData':{'lastTimeAppearInSeconds':'" + now + "','productsToSold':[{'itemId':50000001}]}}");
 				Give("GUIPrefabs/Shop/KeyShopCardView", Resources.Load<KeyShopCardView>("GUIPrefabs/Shop/KeyShopCardView").gameObject);
 				Give("GUIPrefabs/Shop/ShopItem", Resources.Load<ShopItemView>("GUIPrefabs/Shop/ShopItem").gameObject);
 				MainScreenView main = GameScene.MainScreen();
 				int sent = 0;
 				Service.Get<SignalManager>().sendBuyItemSignal.AddListener(b => sent++);
 
-				// the merchant, from the resources shop's key button: the tower keys cost more gems than the player has
+				// the merchant, from the resources shop's key button: the dungeon keys (50 gems) cost more than the player has
 				UICamera.Click(main.btn_shopResources.gameObject);
 				Engine.Run(2);
 				UICamera.Click(Object.FindObjectOfType<UserResourcesView>().btn_buyKey);
@@ -135,39 +119,39 @@ namespace rot.Tests
 				UICamera.Click(cards[1].gameObject);
 				Engine.Run(3);
 				Assert.Equal(0, sent);
-				Assert.Equal(100, User.gem);
+				Assert.Equal(30, User.gem);
 
-				Answer("BUY_ITEM", "{'currentGold':5000,'currentGem':80,'currentGp':300,'result':[{'type':'ScenarioKey','quantity':10}],'shopData':{'boughtProductDatas':[{'itemId':10010003,'purchasedCount':1}]}}");
-				int keys = User.GetDungeonKey();
-				UICamera.Click(cards[0].gameObject);
+				// the raid tickets (20 gems), twice a day at VIP 0
+				Answer("BUY_ITEM", "{'currentGold':5000,'currentGem':10,'currentGp':600,'result':[{'type':'RaidTicket','quantity':10}],'shopData':{'boughtProductDatas':[{'itemId':10010004,'purchasedCount':1}]}}");
+				UICamera.Click(cards[2].gameObject);
 				Engine.Run(3);
-				Assert.Equal(80, User.gem);
-				Assert.Equal(keys + 10, User.GetDungeonKey());
-				Assert.Equal(4, Service.Get<ConfigManager>().GetShopMerchantConfig().merchantProducts["10010003"].numOfPurchaseLeft);
+				Assert.Equal(10, User.gem);
+				Assert.Equal(15, User.numOfRaidTickets);
+				Assert.Equal(1, Service.Get<ConfigManager>().GetShopMerchantConfig().merchantProducts["10010004"].numOfPurchaseLeft);
 
 				// the secret shop, open for a while
 				UICamera.Click(main.btn_shopSecret.gameObject);
 				Engine.Run(2);
-				Answer("BUY_ITEM", "{'currentGold':5000,'currentGem':70,'currentGp':300,'result':[{'type':'RaidTicket','quantity':3}],'shopData':{'boughtProductDatas':[{'itemId':40000001,'purchasedCount':1}],"
-					+ "'secretShopData':{'lastTimeAppearInSeconds':'" + now + "','productsToSold':[{'itemId':40000001}]}}}");
+				Answer("BUY_ITEM", "{'currentGold':0,'currentGem':10,'currentGp':600,'result':[{'type':'Scroll','configId':'2','quantity':1,'collectedId':7}],'shopData':{'boughtProductDatas':[{'itemId':50000001,'purchasedCount':1}],"
+					+ "'secretShopData':{'lastTimeAppearInSeconds':'" + now + "','productsToSold':[{'itemId':50000001}]}}}");
 				UICamera.Click(Object.FindObjectOfType<SecretShopPopup>().table.GetComponentInChildren<ShopItemView>().btn_buy);
 				Engine.Run(3);
-				Assert.Equal(70, User.gem);
-				Assert.Equal(8, User.numOfRaidTickets);
-				Assert.Equal(1, Service.Get<ConfigManager>().GetSecretShopConfig().secretProducts["40000001"].purchasedCount);
+				Assert.Equal(0, User.gold);
+				Assert.Equal(1, Service.Get<UserCollectData>().GetCombineScrollCollectData(7).quantity);
+				Assert.Equal(1, Service.Get<ConfigManager>().GetSecretShopConfig().secretProducts["50000001"].purchasedCount);
 
-				// the arena shop, as the arena's shop button opens it
+				// the arena shop, as the arena's shop button opens it: its hero first
 				Service.Get<SignalManager>().showArenaShopPopupSignal.Dispatch();
 				Engine.Run(2);
-				Answer("BUY_ITEM", "{'currentGold':5000,'currentGem':70,'currentGp':200,'result':[{'type':'Hero','configId':'103','quantity':1,'collectedId':9}],'shopData':{'boughtProductDatas':[{'itemId':20000001,'purchasedCount':1}]}}");
+				Answer("BUY_ITEM", "{'currentGold':0,'currentGem':10,'currentGp':100,'result':[{'type':'Hero','configId':'102','quantity':1,'collectedId':9}],'shopData':{'boughtProductDatas':[{'itemId':40000002,'purchasedCount':1}]}}");
 				UICamera.Click(Object.FindObjectOfType<ArenaShopPopup>().table.GetComponentInChildren<ShopItemView>().btn_buy);
 				Engine.Run(3);
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(3, sent);
-				Assert.Equal(200, User.gp);
-				Assert.Equal(103, Service.Get<UserCollectData>().GetHeroCollectData(9).ID);
-				Assert.Equal(1, Service.Get<ConfigManager>().GetArenaShopConfig().arenaProducts["20000001"].purchasedCount);
+				Assert.Equal(100, User.gp);
+				Assert.Equal(102, Service.Get<UserCollectData>().GetHeroCollectData(9).ID);
+				Assert.Equal(1, Service.Get<ConfigManager>().GetArenaShopConfig().arenaProducts["40000002"].purchasedCount);
 			}
 			finally
 			{
@@ -254,12 +238,11 @@ namespace rot.Tests
 		[Fact]
 		public void TheOfflineScreenListsTheCavesAndAMineIsStartedClaimedItsLogReadAnotherSearchedAndAttacked()
 		{
-			VipConfig();
 			Config("MiningConfig", "{'productivity':{'0':{'id':0,'duration':4},'1':{'id':1,'duration':8}},'searchingFees':{'0':{'id':0,'count':0,'gold':1000},'1':{'id':1,'count':1,'gold':2000}}}");
 			try
 			{
 				SignIn("'teamData':{'teams':[{'purpose':'SCENARIO_1','collectedHeroIds':[1,2]},{'purpose':'MINING_1','collectedHeroIds':[2]},{'purpose':'MINING_2','collectedHeroIds':[1]}]},"
-					+ "'miningData':{'mines':[{'id':1,'sessionId':'m1','teamId':'MINING_2','startMiningTime':'1000','miningGold':700,'miningGem':3,'progress':2,'state':1}],'defenseRecords':[{'id':5,'isClaimed':false}]}",
+					+ "'vipExp':5,'miningData':{'mines':[{'id':1,'sessionId':'m1','teamId':'MINING_2','startMiningTime':'1000','miningGold':700,'miningGem':3,'progress':2,'state':1}],'defenseRecords':[{'id':5,'isClaimed':false}]}",
 					"MINING_START", "{'sessionId':'m2'}",
 					"MINING_CLAIM_REWARD", "{'miningGold':700,'miningGem':3,'currentGold':5700,'currentGem':103}",
 					"MINING_READ_DEFENSE_RECORD", "{'receivedKeyCount':1,'currentMineAttackKey':7}",
