@@ -69,6 +69,8 @@ namespace UnityEngine
 			if (!(o is Component)) Fields(o, n, null, 0);
 			var b = o as Behaviour;
 			if (b != null) ((Behaviour)n).isEnabled = b.isEnabled;
+			var r = o as Renderer;
+			if (r != null) ((Renderer)n).materials = (Material[])r.materials.Clone();
 			return n;
 		}
 

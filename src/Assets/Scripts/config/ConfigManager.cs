@@ -98,7 +98,7 @@ public class ConfigManager
 		mappers["EquipmentRankUpConfig"] = delegate(string json) { equipmentRankUpConfig = JsonMapper.ToObject<EquipmentRankUpConfig>(json); };
 		mappers["EventCheckInGemConfig"] = delegate(string json) { eventCheckInGemConfig = JsonMapper.ToObject<EventCheckInGemConfig>(json); };
 		mappers["EventConfig"] = delegate(string json) { eventConfig = JsonMapper.ToObject<EventConfig>(json); eventConfig.MapValue(); };
-		mappers["GuildConfig"] = delegate(string json) { guildConfig = JsonMapper.ToObject<GuildConfig>(json); };
+		mappers["GuildConfig"] = delegate(string json) { guildConfig = JsonMapper.ToObject<GuildConfig>(json); guildConfig.MapValue(); };
 		mappers["HeroConfig"] = delegate(string json) { heroConfig = JsonMapper.ToObject<HeroConfig>(json); heroConfig.OnMapValue(); };
 		mappers["HeroDisassembleConfig"] = delegate(string json) { heroDisassembleConfig = JsonMapper.ToObject<HeroDisassembleConfig>(json); };
 		mappers["HeroEnchantManager"] = delegate(string json) { heroEnchantManager = JsonMapper.ToObject<HeroEnchantManager>(json); };

@@ -42,7 +42,7 @@ namespace rot.main.guild
 			injectionBinder.Bind<ChangeGuildMemberListViewStatusSignal>().ToSingleton();
 			injectionBinder.Bind<ChangeGuildPrivacySignal>().ToSingleton();
 			injectionBinder.Bind<ClientUpdateGuildMemberDataSignal>().ToSingleton();
-			injectionBinder.Bind<FinishLoadGuildHomeTownSignal>().ToSingleton();
+			commandBinder.Bind<FinishLoadGuildHomeTownSignal>().To<rot.command.UpdateLoadingProgressCompletedCmd>();
 			injectionBinder.Bind<GmOnEditGuildInfoSignal>().ToSingleton();
 			injectionBinder.Bind<GmOnGuildLevelUpSignal>().ToSingleton();
 			injectionBinder.Bind<GmOnNotifyCanceledGuildJoiningRequestSignal>().ToSingleton();
@@ -73,7 +73,7 @@ namespace rot.main.guild
 			injectionBinder.Bind<UpdateGuildMemberSignal>().ToSingleton();
 			injectionBinder.Bind<UpdateGuildSuggestionSignal>().ToSingleton();
 			injectionBinder.Bind<UpdateGuildTotalCoinSignal>().ToSingleton();
-			injectionBinder.Bind<UpdateUserGuildJoinedSignal>().ToSingleton();
+			commandBinder.Bind<UpdateUserGuildJoinedSignal>().To<UpdateUserGuildJoinedCmd>();
 			commandBinder.Bind<GoToGuildHomeTownSignal>().To<GoToGuildHomeTownCmd>();
 			commandBinder.Bind<ShowGuildBossBriefingPopupSignal>().To<ShowGuildBossBriefingPopupCmd>();
 			commandBinder.Bind<HideGuildBossBriefingPopupSignal>().To<HideGuildBossBriefingPopupCmd>();

@@ -12,6 +12,12 @@ public static class ChatUtils
 		return ChatGroupType.NORMAL;
 	}
 
+	// A guild's own room, named as the normal channels are ("group.1"): the prefix, a dot, the guild's id.
+	public static string GetGuildRoom(int guildId)
+	{
+		return GUILD_ROOM_PREFIX + "." + guildId;
+	}
+
 	public static string PublicMessageToText(PublicMessageObject message)
 	{
 		if (string.IsNullOrEmpty(message.senderDisplayName))

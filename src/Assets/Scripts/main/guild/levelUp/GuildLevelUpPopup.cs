@@ -134,7 +134,7 @@ public class GuildLevelUpPopup : BasePopup {
             return Case.IS_MEMBER;
         }
 
-        if(userData.userGuildData.joinedGuild.gc < GuildUtils.GetLevelUpCoinRequire(guild.level)) {
+        if(userData.userGuildData.joinedGuild.gc < GuildUtils.GetLevelUpCoinRequire(guild.level + 1)) {
             return Case.NOT_ENOUGH_COIN;
         }
         return Case.CAN_LEVELUP;
