@@ -46,6 +46,7 @@ namespace rot.command.Network.receive
 			newFriend.displayName = fr.fromDisplayName;
 			newFriend.avatar = fr.fromAvatar;
 			newFriend.userId = userId;
+			newFriend.exp = obj.GetUtfString("exp");
 			newFriend.lastLoginTimeInSeconds = lastLoginTimeInSeconds;
 			newFriend.currentRank = currentRank;
 			newFriend.towerData = towerData;

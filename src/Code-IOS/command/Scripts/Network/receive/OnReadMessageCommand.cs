@@ -49,14 +49,14 @@ namespace rot.command.Network.receive
 
             // change the message data on cache
 			Service.Get<UserData>().messages.RemoveMessage(cacheServerRequest.GetReadMessageRequest());
+			// the gift first: the server's totals below already hold it
+			ReceiveGift(giftResult[0]);
 			Service.Get<SignalManager>().userSyncGoldSignal.Dispatch(new UserSyncGoldParameter(0, (int)gold, Reasons.GIFT));
 			Service.Get<SignalManager>().userSyncGemSignal.Dispatch(new UserSyncGemParameter(0, gem, Reasons.GIFT));
 			Service.Get<UserData>().SetDungeonKey (scenarioKey);
 			Service.Get<UserData>().SetGP(gp);
 			Service.Get<UserData>().SetClover(clover);
 			Service.Get<UserData>().SetRaidTicket(raidTicket);
-
-			ReceiveGift(giftResult[0]);
         }
 
 		void ReceiveGift(ItemInfo gift)
