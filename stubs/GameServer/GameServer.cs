@@ -37,6 +37,12 @@ namespace GameServerStandIn
 	// JSON text as bytes XOR'd with the game's key under "data", and MD5(text + salt) under "checksum".
 	// DOWNLOAD_CONFIG with no answer file is answered, packaged, with the config the game ships (Resources/Config/<name>,
 	// gzip'd and base64'd; "{}" for one it doesn't ship).
+	// The game's chat goes through extension commands, served by the server's rooms when the folder has no answer for them:
+	// JOIN_ROOM (roomToJoin, roomToLeave) leaves the one and joins the other (made on first join), answered with
+	// joinedRoomName and leavedRoomName; LEAVE_ROOM (roomToLeave) answers leavedRoom; PUBLIC_MESSAGE (roomName, message,
+	// bundle) goes, as PUBLIC_MESSAGE, to every member of that room with the sender's userId and displayName as
+	// senderUserId and senderDisplayName (from its "UserData" user variable, else its user name). The user variables
+	// of a login with a user name come from uservariables.<name>.json when there is one (another player).
 	// An extension command with no answer gets the game's error status: NOTIFY_API_STATUS with sourceApi CMD, statusCode
 	// UnknownCommandStatus and additionalData CMD, which the game's OnApiStatusNotifiedCommand hands to CMD's status signal.
 	public class GameServer : ISFSServer
@@ -45,6 +51,7 @@ namespace GameServerStandIn
 		public const string ApiStatusCommand = "NOTIFY_API_STATUS";
 		public const short RoomJoinError = 1;
 		public const string DownloadConfigCommand = "DOWNLOAD_CONFIG";
+		public const string JoinRoomCommand = "JOIN_ROOM", LeaveRoomCommand = "LEAVE_ROOM", PublicMessageCommand = "PUBLIC_MESSAGE";
 		// With none in the run's folder, the new player's shipped beside the stand-in (NewPlayer/uservariables.json).
 		public const string UserVariablesFile = "uservariables.json";
 		// The key and salt the game's package processing uses (XORCryptoProcessing, PrependSaltChecksumProcessing).
@@ -158,7 +165,7 @@ namespace GameServerStandIn
 			s.User = new SFSUser(id, name);
 			outbox.Add(s, SFSEvent.LOGIN, new Hashtable { { "user", s.User }, { "zone", req.ZoneName }, { "data", data } });
 			// The user variables the server sets on the logged-in user (the game reads its UserData from one).
-			ISFSObject vars = ReadObject(s, UserVariablesFile);
+			ISFSObject vars = ReadObject(s, "uservariables." + req.UserName + ".json") ?? ReadObject(s, UserVariablesFile);
 			if (vars == null || vars.Size() == 0) return;
 			var changed = new ArrayList();
 			foreach (string key in vars.GetKeys())
@@ -257,6 +264,7 @@ namespace GameServerStandIn
 					if (text == null && req.Params.GetData(key).Data is string) text = Read(cmd + "." + req.Params.GetUtfString(key) + ".json");
 			if (text == null) text = Read(cmd + ".json");
 			if (text == null && cmd == DownloadConfigCommand) text = ShippedConfig(req.Params.GetUtfString("configName"));
+			if (text == null && RoomCommand(s, cmd, req.Params ?? new SFSObject(), outbox)) return;
 			try
 			{
 				if (text != null && text.TrimStart().StartsWith("["))
@@ -293,6 +301,42 @@ namespace GameServerStandIn
 				outbox.Add(s, SFSEvent.EXTENSION_RESPONSE, new Hashtable {
 					{ "cmd", a.Key }, { "params", a.Value }, { "sourceRoom", sourceRoom }, { "packetId", -1L } });
 			}
+		}
+
+		// The chat's room commands (see above); false for another command or a message to a room the sender is not in.
+		bool RoomCommand(Session s, string cmd, ISFSObject p, Outbox outbox)
+		{
+			if (s.User == null) return false;
+			var answer = new SFSObject();
+			if (cmd == JoinRoomCommand || cmd == LeaveRoomCommand)
+			{
+				string leave = p.GetUtfString("roomToLeave"), join = p.GetUtfString("roomToJoin");
+				var old = s.Rooms.Find(r => r.Name == leave);
+				if (old != null) Leave(s, old, outbox, true);
+				if (cmd == LeaveRoomCommand) answer.PutUtfString("leavedRoom", leave);
+				else
+				{
+					if (string.IsNullOrEmpty(join)) return false;
+					if (!s.Rooms.Exists(r => r.Name == join)) Join(s, new JoinRoomRequest(join), outbox);
+					answer.PutUtfString("joinedRoomName", join);
+					if (old != null) answer.PutUtfString("leavedRoomName", leave);
+				}
+				outbox.Add(s, SFSEvent.EXTENSION_RESPONSE, new Hashtable { { "cmd", cmd }, { "params", answer }, { "sourceRoom", -1 }, { "packetId", -1L } });
+				return true;
+			}
+			if (cmd != PublicMessageCommand) return false;
+			var room = s.Rooms.Find(r => r.Name == p.GetUtfString("roomName"));
+			if (room == null) return false;
+			var var = s.User.GetVariable("UserData");
+			ISFSObject player = var == null ? null : var.GetSFSObjectValue();
+			answer.PutUtfString("roomName", room.Name);
+			answer.PutUtfString("message", p.GetUtfString("message"));
+			answer.PutSFSObject("bundle", p.GetSFSObject("bundle") ?? new SFSObject());
+			answer.PutUtfString("senderUserId", player != null ? player.GetUtfString("userId") : s.User.Name);
+			answer.PutUtfString("senderDisplayName", player != null ? player.GetUtfString("displayName") : s.User.Name);
+			foreach (var m in room.Members)
+				outbox.Add(m, SFSEvent.EXTENSION_RESPONSE, new Hashtable { { "cmd", cmd }, { "params", answer }, { "sourceRoom", room.Id }, { "packetId", -1L } });
+			return true;
 		}
 
 		// {"data": {"configName": name, "configContent": base64 of the gzip'd shipped text}}

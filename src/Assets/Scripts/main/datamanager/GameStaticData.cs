@@ -42,7 +42,7 @@ public partial class GameStaticData
 	public bool isShowCam;
 
 	public Purpose heroInfoTeamID = Purpose.SCENARIO_1;
-	public ChatGroupType curChatGroupType;
+	public ChatGroupType curChatGroupType = ChatGroupType.NORMAL;
 	public Reasons currentFeatureTracking = Reasons.INVALIDATE;
 	public int freeKeyClaim = -1;
 	public bool HasShowEventPackagePopup;
