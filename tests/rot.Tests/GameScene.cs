@@ -48,6 +48,13 @@ namespace rot.Tests
 			Engine.Run(frames);
 		}
 
+		// The loading scene's view, as that scene holds it, after a scene change: it loads the next scene.
+		internal static void Loading()
+		{
+			((GameObject)Object.Instantiate(Resources.Load<GameObject>("LoadingScreen"))).GetComponent<rot.main.view.LoadingScreenView>();
+			Engine.Run(3);
+		}
+
 		// The main scene's root view as the scene holds it (its widgets blank), after a few frames.
 		internal static rot.main.view.MainScreenView MainScreen()
 		{

@@ -23,13 +23,11 @@ namespace rot.Tests
 	// JSON here is written with ' for ".
 	public class SocialTests : IDisposable
 	{
-		// a level table read as UserTools reads it (needExp: from the level before), and the guild's levels and buildings
-		const string UserDataConfig = "{'userExp':{'1':{'level':1,'totalExp':0,'needExp':0},'2':{'level':2,'totalExp':100,'needExp':100},"
-			+ "'10':{'level':10,'totalExp':4000,'needExp':3900},'11':{'level':11,'totalExp':9000,'needExp':5000}}}";
+		// the guild's levels and buildings (the build ships no guild config yet)
 		const string GuildConfig = "{'levels':{'1':{'level':1,'guildCoinRequirement':0},'2':{'level':2,'guildCoinRequirement':500}},'buildings':{"
 			+ "'1':{'id':1,'buildingLevel':1,'buildingGroup':1000,'guildLevelUnLock':1},'2':{'id':2,'buildingLevel':2,'buildingGroup':1000,'guildLevelUnLock':2}},"
 			+ "'checkInRewards':{},'hirePrices':{'1':{'grade':1,'guildCoinRequire':10,'guildCoinAcquire':5,'limitTimes':3}}}";
-		const string Me = "{'userId':'me','displayName':'Me','avatar':'1','exp':'5000','lastLoginTimeInSeconds':'0','isOnline':true}";
+		const string Me = "{'userId':'me','displayName':'Me','avatar':'1','exp':'15000','lastLoginTimeInSeconds':'0','isOnline':true}";
 		const string Bo = "{'userId':'b','displayName':'Bo','avatar':'1','exp':'100','lastLoginTimeInSeconds':'0','isOnline':true}";
 
 		readonly List<string> provided = new List<string>();
@@ -58,7 +56,7 @@ namespace rot.Tests
 				+ "],'guildJoiningRequests':[]}";
 		}
 
-		// The run's folder (the player's data, then file name and answer pairs), the configs the build doesn't ship yet,
+		// The run's folder (the player's data, then file name and answer pairs), the guild config,
 		// the guest's sign-in, the cameras and the main screen.
 		MainScreenView SignIn(string player, params string[] answers)
 		{
@@ -68,10 +66,9 @@ namespace rot.Tests
 			((JObject)data["UserData"]).Merge(JObject.Parse(player.Replace('\'', '"')));
 			File.WriteAllText(Path.Combine(folder, "uservariables.json"), data.ToString());
 			for (int i = 0; i < answers.Length; i += 2) File.WriteAllText(Path.Combine(folder, answers[i]), answers[i + 1].Replace('\'', '"'));
-			Provide("Config/UserDataConfig", new TextAsset(UserDataConfig.Replace('\'', '"')));
 			Provide("Config/GuildConfig", new TextAsset(GuildConfig.Replace('\'', '"')));
-			Provide("Config/VipConfig", new TextAsset("{\"privileges\":{\"0\":{\"heroPapers\":2}}}"));
 			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
+			GameScene.Loading();
 			PlaceCameras();
 			return GameScene.MainScreen();
 		}
@@ -82,9 +79,10 @@ namespace rot.Tests
 			provided.Add(path);
 		}
 
-		// A prefab's layout, given where the view reads what the prefab holds.
+		// A prefab's layout, given where the view reads what the prefab holds (on a blank one, not one another test left).
 		GameObject Prefab(string path)
 		{
+			Resources.Provide(path, null);
 			GameObject prefab = Resources.Load<GameObject>(path);
 			Provide(path, prefab);
 			return prefab;
@@ -123,8 +121,7 @@ namespace rot.Tests
 				.GetComponent<SkinnedMeshRenderer>().materials = new[] { new Material(), new Material() };
 			UICamera.Click(main.btn_guild.gameObject);
 			Engine.Frame();
-			Place<LoadingScreenView>("Loading");
-			Engine.Run(10);
+			GameScene.Loading();
 			PlaceCameras();
 			GuildHomeTownView town = Place<GuildHomeTownView>("GuildHomeTown");
 			Engine.Run(5);
@@ -134,7 +131,7 @@ namespace rot.Tests
 		[Fact]
 		public void AGuildIsCreatedOnceItsNameIsLongEnoughAndShowsInThePlayersDataWithItsMembers()
 		{
-			MainScreenView main = SignIn("{'userId':'me','displayName':'Me','exp':5000,'gold':200000}",
+			MainScreenView main = SignIn("{'userId':'me','displayName':'Me','exp':15000,'gold':200000}",
 				"GUILD_NAME_CHECK.Wolves.json", "{'existed':false}", "GUILD_CREATE.Wolves.json", "{'currentGold':100000,'guild':" + Guild("me", "0", Me) + "}");
 			Press(main.btn_guild.gameObject);
 			GuildCreateUIView create = Popup<GuildPreparationPopup>("GuildPreparationPopup").guildCreateUiView;
@@ -163,7 +160,7 @@ namespace rot.Tests
 		public void AGuildIsJoinedFromTheSuggestionsGivenCoinUpToTheDailyCapAndLeft()
 		{
 			string wolves = Guild("gm", "600", Me.Replace("'me'", "'gm'"), Me);
-			MainScreenView main = SignIn("{'userId':'me','displayName':'Me','exp':5000,'guildCoin':500}",
+			MainScreenView main = SignIn("{'userId':'me','displayName':'Me','exp':15000,'guildCoin':500}",
 				"GUILD_SUGGEST.json", "{'guilds':[" + wolves + "]}", "JOIN_GUILD.json", "{'joinedGuild':" + wolves + "}",
 				"DONATE_GUILD_COIN.json", "{'amount':100,'currentGuildCoin':700}", "LEAVE_GUILD.json", "{}");
 			// the guild screen's join tab, a row of suggested guilds in its grid
@@ -198,7 +195,7 @@ namespace rot.Tests
 		[Fact]
 		public void TheMasterKicksAMemberChecksInAndLevelsTheGuildUpOnlyOnceItHasTheCoin()
 		{
-			MainScreenView main = SignIn("{'userId':'me','displayName':'Me','exp':5000,'userGuildData':{'guildId':7,'joinedGuild':" + Guild("me", "100", Me, Bo) + "}}",
+			MainScreenView main = SignIn("{'userId':'me','displayName':'Me','exp':15000,'userGuildData':{'guildId':7,'joinedGuild':" + Guild("me", "100", Me, Bo) + "}}",
 				"GET_GUILD_MEMBERS_DATA.json", "{'membersData':[" + Me + "," + Bo + "]}",
 				"KICK_GUILD_MEMBER.b.json", "{'guildId':7,'kickedMemberId':'b','kickedMemberDisplayName':'Bo'}",
 				"CHECK_IN_GUILD.json", "{'guildId':7,'userCheckIn':'me','rewardsAddedToUser':[],'checkInCoinAddedToGuild':10,'currentUserGuildCoin':10,"
@@ -240,7 +237,7 @@ namespace rot.Tests
 		[Fact]
 		public void TheMasterEditsTheSloganAndLetsAHeroForHireAtTheInn()
 		{
-			MainScreenView main = SignIn("{'userId':'me','displayName':'Me','exp':5000,'userGuildData':{'guildId':7,'joinedGuild':" + Guild("me", "0", Me) + "}}",
+			MainScreenView main = SignIn("{'userId':'me','displayName':'Me','exp':15000,'vipExp':3,'userGuildData':{'guildId':7,'joinedGuild':" + Guild("me", "0", Me) + "}}",
 				"EDIT_GUILD_INFO.We howl.json", "{'levelRequirement':1,'icon':1,'privacy':0,'slogan':'We howl','iconColor':0}",
 				"REGISTER_HERO_FOR_HIRE.json", "{'paper':{'id':'p1','ownerId':'me','registrationTimeInSeconds':'0','hiringCount':0,'hero':{'configId':101,'upgradeLevel':0,'level':1}}}");
 			Prefab("GUIPrefabs/Guild/GuildInnPopup").GetComponent<GuildInnPopup>().rentContainer.container.transform.Find("Slot").GetComponent<GuildRentItemView>();
@@ -269,7 +266,7 @@ namespace rot.Tests
 			MainScreenView main = SignIn("{'userId':'me','displayName':'Me','clover':100,'friendData':{'cloverSentUserIds':[],"
 				+ "'requests':[{'fromUserId':'f2','fromDisplayName':'Bea','fromAvatar':'1','requestTimeInSeconds':'0'}],"
 				+ "'friendDetails':[{'userId':'f1','displayName':'Al','avatar':'1','exp':'400','lastLoginTimeInSeconds':'0'}]}}",
-				"RESPONSE_FRIEND_REQUEST.json", "{'userId':'f2','exp':'4500','lastLoginTimeInSeconds':'0','currentRank':3,'towerData':{}}",
+				"RESPONSE_FRIEND_REQUEST.json", "{'userId':'f2','exp':'15000','lastLoginTimeInSeconds':'0','currentRank':3,'towerData':{}}",
 				"SEND_CLOVER.json", "{'currentClover':100}",
 				"SUGGEST_FRIEND.json", "{'suggestion':[{'userId':'me','displayName':'Me'},{'userId':'f1','displayName':'Al'},{'userId':'s1','displayName':'Sam'}]}",
 				"SEARCH_USER.Sue.json", "{'result':[{'userId':'s2','displayName':'Sue'}]}");
@@ -286,7 +283,7 @@ namespace rot.Tests
 			Press(popup.grid_request.GetComponentInChildren<FriendRequestView>().btn_accept);
 			Press(popup.btn_tabFriend);
 			GameFriendView[] friends = popup.tab_friend.GetComponentsInChildren<GameFriendView>();
-			Assert.Equal(new[] { "Al LV 2", "Bea LV 10" }, Array.ConvertAll(friends, f => f.lb_name.text + " " + f.lb_level.text));
+			Assert.Equal(new[] { "Al " + LocalizationText.LV + " 3", "Bea " + LocalizationText.LV + " 10" }, Array.ConvertAll(friends, f => f.lb_name.text + " " + f.lb_level.text));
 
 			// the clover box is full: the warning first
 			Press(friends[1].send_friendPoint);
