@@ -19,6 +19,7 @@ namespace rot.Tests
 	public class ShopsAndMinesTests
 	{
 		readonly List<string> provided = new List<string>();
+		readonly List<string> sent = new List<string>();
 		string folder;
 
 		static string J(string s) { return s.Replace('\'', '"'); }
@@ -27,7 +28,8 @@ namespace rot.Tests
 
 		void Config(string name, string json) { Give("Config/" + name, new TextAsset(J(json))); }
 
-		// The run's folder: the new player's data with the given fields set, and the given answers.
+		// The run's folder (the new player's data with the given fields set, and the given answers), the guest's sign-in
+		// and the loading scene; the requests the game sends are kept.
 		void SignIn(string userFields, params string[] answers)
 		{
 			folder = Path.Combine(Path.GetTempPath(), "rot-server-" + Guid.NewGuid().ToString("N"));
@@ -36,7 +38,8 @@ namespace rot.Tests
 			int end = player.LastIndexOf('}', player.LastIndexOf('}') - 1);
 			File.WriteAllText(Path.Combine(folder, "uservariables.json"), player.Insert(end, "," + J(userFields)));
 			for (int i = 0; i < answers.Length; i += 2) Answer(answers[i], answers[i + 1]);
-			GameScene.SignIn(folder);
+			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
+			GameScene.Loading();
 		}
 
 		void Answer(string cmd, string json) { File.WriteAllText(Path.Combine(folder, cmd + ".json"), J(json)); }
@@ -107,8 +110,6 @@ namespace rot.Tests
 				Give("GUIPrefabs/Shop/KeyShopCardView", Resources.Load<KeyShopCardView>("GUIPrefabs/Shop/KeyShopCardView").gameObject);
 				Give("GUIPrefabs/Shop/ShopItem", Resources.Load<ShopItemView>("GUIPrefabs/Shop/ShopItem").gameObject);
 				MainScreenView main = GameScene.MainScreen();
-				int sent = 0;
-				Service.Get<SignalManager>().sendBuyItemSignal.AddListener(b => sent++);
 
 				// the merchant, from the resources shop's key button: the dungeon keys (50 gems) cost more than the player has
 				UICamera.Click(main.btn_shopResources.gameObject);
@@ -118,7 +119,7 @@ namespace rot.Tests
 				KeyShopCardView[] cards = Object.FindObjectOfType<MerchantShopPopup>().keyShop.GetComponentsInChildren<KeyShopCardView>(true);
 				UICamera.Click(cards[1].gameObject);
 				Engine.Run(3);
-				Assert.Equal(0, sent);
+				Assert.DoesNotContain("BUY_ITEM", sent);
 				Assert.Equal(30, User.gem);
 
 				// the raid tickets (20 gems), twice a day at VIP 0
@@ -148,7 +149,7 @@ namespace rot.Tests
 				Engine.Run(3);
 
 				Assert.Empty(Engine.Exceptions);
-				Assert.Equal(3, sent);
+				Assert.Equal(3, sent.FindAll(c => c == "BUY_ITEM").Count);
 				Assert.Equal(100, User.gp);
 				Assert.Equal(102, Service.Get<UserCollectData>().GetHeroCollectData(9).ID);
 				Assert.Equal(1, Service.Get<ConfigManager>().GetArenaShopConfig().arenaProducts["40000002"].purchasedCount);
@@ -182,6 +183,7 @@ namespace rot.Tests
 				var result = Assert.Single(refused);
 				Assert.False(result.success);
 				Assert.StartsWith((int)rot.net.model.send.IapActionSource.Old_BuyGem + "_new-player_", result.developerPayload);
+				Assert.DoesNotContain("IAP_SUCCESS", sent);
 				Assert.Equal(100, User.gem);
 				Assert.Equal(0, User.vipExp);
 			}
@@ -329,7 +331,7 @@ namespace rot.Tests
 				UICamera.Click(team.btnRight);
 				Engine.Run(2);
 				Assert.Equal(1, errors);
-				Assert.False(caves.GetGoldCavePlunder().isStartAttack);
+				Assert.DoesNotContain("MINING_START_ATTACK", sent);
 				// the hero the team editor adds (the formation's slots are not in this popup, see the report)
 				Service.Get<SignalManager>().quickHeroAddToTeamSignal.Dispatch(new SendHeroAddObject(1, 0, Purpose.CLONE));
 				UICamera.Click(team.btnRight);
