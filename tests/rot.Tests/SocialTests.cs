@@ -23,10 +23,6 @@ namespace rot.Tests
 	// JSON here is written with ' for ".
 	public class SocialTests : IDisposable
 	{
-		// the guild's levels and buildings (the build ships no guild config yet)
-		const string GuildConfig = "{'levels':{'1':{'level':1,'guildCoinRequirement':0},'2':{'level':2,'guildCoinRequirement':500}},'buildings':{"
-			+ "'1':{'id':1,'buildingLevel':1,'buildingGroup':1000,'guildLevelUnLock':1},'2':{'id':2,'buildingLevel':2,'buildingGroup':1000,'guildLevelUnLock':2}},"
-			+ "'checkInRewards':{},'hirePrices':{'1':{'grade':1,'guildCoinRequire':10,'guildCoinAcquire':5,'limitTimes':3}}}";
 		const string Me = "{'userId':'me','displayName':'Me','avatar':'1','exp':'15000','lastLoginTimeInSeconds':'0','isOnline':true}";
 		const string Bo = "{'userId':'b','displayName':'Bo','avatar':'1','exp':'100','lastLoginTimeInSeconds':'0','isOnline':true}";
 
@@ -56,7 +52,7 @@ namespace rot.Tests
 				+ "],'guildJoiningRequests':[]}";
 		}
 
-		// The run's folder (the player's data, then file name and answer pairs), the guild config,
+		// The run's folder (the player's data, then file name and answer pairs),
 		// the guest's sign-in, the cameras and the main screen.
 		MainScreenView SignIn(string player, params string[] answers)
 		{
@@ -66,7 +62,6 @@ namespace rot.Tests
 			((JObject)data["UserData"]).Merge(JObject.Parse(player.Replace('\'', '"')));
 			File.WriteAllText(Path.Combine(folder, "uservariables.json"), data.ToString());
 			for (int i = 0; i < answers.Length; i += 2) File.WriteAllText(Path.Combine(folder, answers[i]), answers[i + 1].Replace('\'', '"'));
-			Provide("Config/GuildConfig", new TextAsset(GuildConfig.Replace('\'', '"')));
 			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
 			GameScene.Loading();
 			PlaceCameras();
