@@ -197,9 +197,6 @@ namespace rot.Tests
 		public void TheSlotMachineSpinsWhileItsEventRuns()
 		{
 			Config("EventConfig", "{'events':{'1':{'id':1,'type':'WheelOfFortune','from':'2000-01-01 00:00:00','to':'2099-12-31 23:59:59'}}}");
-			string rewards = "";
-			for (int r = 1; r <= 16; r++) rewards += (r > 1 ? "," : "") + "'" + r + "':{'id':" + r + ",'period':1,'type':'Gold','quantity':" + (100 * r) + "}";
-			Config("SlotMachineConfig", "{'rewards':{" + rewards + "},'spinFees':[1,2,3]}");
 			string session = "'sessionsCountOfDay':0,'freeSpinRemainingOfDay':0,'sessionData':{'sessions':[{'period':1,'spinCount':";
 			try
 			{
@@ -240,7 +237,6 @@ namespace rot.Tests
 		[Fact]
 		public void TheOfflineScreenListsTheCavesAndAMineIsStartedClaimedItsLogReadAnotherSearchedAndAttacked()
 		{
-			Config("MiningConfig", "{'productivity':{'0':{'id':0,'duration':4},'1':{'id':1,'duration':8}},'searchingFees':{'0':{'id':0,'count':0,'gold':1000},'1':{'id':1,'count':1,'gold':2000}}}");
 			try
 			{
 				SignIn("'teamData':{'teams':[{'purpose':'SCENARIO_1','collectedHeroIds':[1,2]},{'purpose':'MINING_1','collectedHeroIds':[2]},{'purpose':'MINING_2','collectedHeroIds':[1]}]},"
