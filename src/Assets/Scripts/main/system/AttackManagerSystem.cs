@@ -36,6 +36,7 @@ namespace rot
 
 		public AttackManagerSystem(bool subscribeSimTime) : base(subscribeSimTime)
 		{
+			Service.Set<AttackManagerSystem>(this);
 			markedTargets[EntityGroup.ALLY] = new Bag<Entity>();
 			markedTargets[EntityGroup.ENEMY] = new Bag<Entity>();
 		}
