@@ -257,7 +257,8 @@ namespace rot.main
 				.To<SetupCamStartBattleCmd>()
 				.To<ChangeBattleSceneFinishCmd>()
 				.To<SpawnDungeonMysticChestCmd>()
-				.To<UpdateLoadingProgressCompletedCmd>();
+				.To<UpdateLoadingProgressCompletedCmd>()
+				.To<BattleReadyCmd>();
 				
 			commandBinder.Bind<StartDailyDungeonSignal>()
 				.InSequence()
@@ -286,7 +287,8 @@ namespace rot.main
 				.To<InitTemporaryCollectedRewardCmd>()
 				.To<SetupCamStartBattleCmd>()
 				.To<ChangeBattleSceneFinishCmd>()
-				.To<UpdateLoadingProgressCompletedCmd>();
+				.To<UpdateLoadingProgressCompletedCmd>()
+				.To<BattleReadyCmd>();
 			
 			commandBinder.Bind<StartTutorialDungeonSignal>()
 				.InSequence()
@@ -315,7 +317,8 @@ namespace rot.main
 				.To<InitTemporaryCollectedRewardCmd>()
 				.To<SetupCamStartBattleCmd>()
 				.To<ChangeBattleSceneFinishCmd>()
-				.To<UpdateLoadingProgressCompletedCmd>();
+				.To<UpdateLoadingProgressCompletedCmd>()
+				.To<BattleReadyCmd>();
 			
 			commandBinder.Bind<EnterPvPArenaSignal>()
 				.InSequence()
@@ -391,7 +394,8 @@ namespace rot.main
 				.To<InitCrusadeInterfaceCmd>()
 				.To<InitDratatoRandomCmd>()
 				.To<FinishInitPvpSceneCmd>()
-				.To<UpdateLoadingProgressCompletedCmd>();
+				.To<UpdateLoadingProgressCompletedCmd>()
+				.To<BattleReadyCmd>();
 			
 			commandBinder.Bind<EnterTowerArenaSignal>()
 				.InSequence()
@@ -419,7 +423,8 @@ namespace rot.main
 				.To<SetupTowerCamCmd>()
 				.To<InitTemporaryCollectedRewardCmd>()
 				.To<ChangeBattleSceneFinishCmd>()
-				.To<UpdateLoadingProgressCompletedCmd>();
+				.To<UpdateLoadingProgressCompletedCmd>()
+				.To<BattleReadyCmd>();
 			
 			commandBinder.Bind<EnterTowerTutorialSignal>()
 				.InSequence()
@@ -453,7 +458,8 @@ namespace rot.main
 				.To<SetupDefenseCamCmd>()
 				.To<InitTemporaryCollectedRewardCmd>()
 				.To<ChangeBattleSceneFinishCmd>()
-				.To<UpdateLoadingProgressCompletedCmd>();
+				.To<UpdateLoadingProgressCompletedCmd>()
+				.To<BattleReadyCmd>();
 			
 			commandBinder.Bind<StartGuildDungeonSignal>()
 				.InSequence()
@@ -483,7 +489,8 @@ namespace rot.main
 				.To<SetupGuildDungeonCamCmd>()
 				.To<InitTemporaryCollectedRewardCmd>()
 				.To<ChangeBattleSceneFinishCmd>()
-				.To<UpdateLoadingProgressCompletedCmd>();
+				.To<UpdateLoadingProgressCompletedCmd>()
+				.To<BattleReadyCmd>();
 			
 			commandBinder.Bind<ChangeBattleSceneSignal>()
 				.InSequence()
