@@ -66,9 +66,18 @@ public class ButtonControllerView : View
 		NGUITools.SetActive(autoOnObj, Service.Get<GameStaticData>().IsAutoController);
 	}
 
+	// The battle's input system flips the leader's AI with the flags (CLICK_AUTO, AUTO_SKILL); a scene without one keeps
+	// only the flags.
 	private void SetAuto(bool auto)
 	{
 		GameStaticData data = Service.Get<GameStaticData>();
+		Artemis.EntityWorld world = Service.Get<Artemis.EntityWorld>();
+		rot.main.systems.ManualInputSystem input = world == null ? null : world.SystemManager.GetSystem<rot.main.systems.ManualInputSystem>();
+		if (input != null)
+		{
+			if (data.IsAutoController != auto) input.Callback(rot.utils.ActionType.CLICK_AUTO);
+			if (data.IsAutoSkill != auto) input.Callback(rot.utils.ActionType.AUTO_SKILL);
+		}
 		data.IsAutoController = auto;
 		data.IsAutoSkill = auto;
 		RefreshAuto();

@@ -4,7 +4,8 @@ using rot.main.systems;
 
 namespace rot.command
 {
-	// A dungeon's own systems: the scene's rules (waves, win and loss) and the spawning of its mobs.
+	// A dungeon's own systems: the scene's rules (waves, win and loss; the boss's fall ends the player's input), the map's
+	// trigger cells that queue each wave as the leader comes near, and the spawning of its mobs.
 	public class InitDungeonSystemCmd : strange.extensions.command.impl.Command
 	{
 		public const float SPAWN_DELAY = 0.5f;
@@ -12,7 +13,10 @@ namespace rot.command
 		public override void Execute()
 		{
 			EntityWorld world = nFury.Utils.Core.Service.Get<EntityWorld>();
-			world.SystemManager.SetSystem(CreateSceneRuleSystem(), GameLoopType.UPDATE, 3);
+			NormalSceneRuleSystem rules = CreateSceneRuleSystem();
+			world.SystemManager.SetSystem(rules, GameLoopType.UPDATE, 3);
+			rules.SystemCallback = world.SystemManager.GetSystem<ManualInputSystem>();
+			world.SystemManager.SetSystem(new MapCellTriggerSystem(), GameLoopType.UPDATE, 4);
 			world.SystemManager.SetSystem(new SpawnMonsterSystem(SPAWN_DELAY), GameLoopType.UPDATE, 4);
 		}
 
