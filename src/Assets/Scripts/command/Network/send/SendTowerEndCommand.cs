@@ -14,8 +14,12 @@ public class SendTowerEndCommand : strange.extensions.command.impl.Command
     [Inject]
     public ROTConnector connector { set; get; }
 
+    [Inject]
+    public CacheServerRequestData cacheServer { get; set; }
+
     public override void Execute()
     {
+        cacheServer.SetTowerEndRequest(new SendTowerEnd(result, battleId, elapsedFrames));
         connector.SendTowerEndRequest(result, battleId, elapsedFrames);
     }
 }

@@ -8,8 +8,12 @@ public class SendTowerStartCommand : strange.extensions.command.impl.Command
     [Inject]
     public ROTConnector connector { set; get; }
 
+    [Inject]
+    public CacheServerRequestData cacheServer { get; set; }
+
     public override void Execute()
     {
+        cacheServer.SetTowerStartRequest(send);
         connector.SendTowerStart(send);
     }
 }
