@@ -20,7 +20,7 @@ namespace rot.effectEditor
 		public Color MobilityUpColor;
 		public Color MobilityDownColor;
 		public string SwitchEffect2;
-        public float NoEnemyBoostSpeed;
+        public float NoEnemyBoostSpeed = 1.6f;
         public float delayBetweenPlayingBehitSound;
         public float playingBehitChance;
         public float normalAtkPlayVfxChance;

@@ -39,10 +39,19 @@ namespace rot.main.ai
 			return entity != null && !entity.DeletingState;
 		}
 
+		// a target that left the world or fell is dropped before the systems measure to it
 		public virtual void OnProcess(float deltaTime)
 		{
 			findTargetCountdown -= deltaTime;
 			updateActionCountdown -= deltaTime;
+			if (Target != -1)
+			{
+				EntityWorld world = drataTo.Utils.Core.Service.Get<EntityWorld>();
+				Entity target = world == null ? null : world.GetEntity(Target);
+				HealthComponent health = target == null ? null : target.GetComponent<HealthComponent>();
+				if (target == null || target.DeletingState || (health != null && !health.IsAlive()))
+					Target = -1;
+			}
 		}
 
 		public virtual bool IsAlive()
