@@ -92,7 +92,7 @@ namespace rot.main.components
 
         public void UpdatePosition(Vector3 pos, Vector3 forward)
         {
-			absolutePos = Tools.CellPosToVector3 (this.pos);
+			absolutePos = Tools.CellPosToVector3 (Tools.Vector3ToCellPos (pos));
             this.forward = forward;
             SetOffset();
         }

@@ -22,7 +22,7 @@ namespace rot.command
 
 		protected virtual NormalSceneRuleSystem CreateSceneRuleSystem()
 		{
-			return new NormalSceneRuleSystem(true);
+			return new DungeonSceneRuleSystem();
 		}
 	}
 }
