@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using Artemis;
+using drataTo.Utils.Core;
+using rot.main;
+using rot.main.components;
+using rot.main.datamanager;
+using UnityEngine;
+using Xunit;
+
+namespace rot.Tests
+{
+	// Scenario battles (job 8) from the game's start: the dungeon's briefing, the BattleArena scene as it holds its start
+	// object, Camera.main and the UI root, the fight run over frames by the game's own systems.
+	public class BattleTests
+	{
+		const string StartAnswer = "{\"data\":{\"battleId\":\"b1\",\"seed\":7,\"buffGoldEventTimeLeft\":\"0\",\"scenarioMysticChestRewards\":[],\"toBeDroppedItems\":[]}}";
+		const string EndAnswer = "{\"data\":{\"victoryRewards\":[],\"battleDuration\":30,\"star\":3,\"goldAmount\":\"5200\",\"userExpAmount\":\"10\",\"heroExp\":{}," +
+			"\"receivedScenarioStarChests\":[],\"eventDrops\":[],\"dungeonCompletionGiftRewards\":[],\"mysticChestRewards\":[],\"secondVipPromotionRewards\":[]}}";
+
+		// The new player with room for heroes, the first dungeon open, and the scenario keys full at the given time.
+		static string Folder(long recovered, params string[] files)
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "rot-battle-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "uservariables.json"), File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "NewPlayer", "uservariables.json"))
+				.Replace("\"inventoryData\": {", "\"inventoryData\": {\"maxHeroSlot\": 50, ")
+				.Replace("\"eventData\": {", "\"eventData\": {\"twoOfAKindData\": {}, ")
+				.Replace("\"scenarioKey\": {\"bonusKey\": 0, \"fullyRecoveredTime\": \"0\"", "\"scenarioKey\": {\"bonusKey\": 0, \"fullyRecoveredTime\": \"" + recovered + "\"")
+				.Replace("\"UserData\": {", "\"UserData\": {\"mapData\": {\"scenarioProgresses\": [{\"scenarioId\": 1, \"progress\": -1}]}, "));
+			for (int i = 0; i < files.Length; i += 2) File.WriteAllText(Path.Combine(folder, files[i]), files[i + 1]);
+			return folder;
+		}
+
+		// Signed in, the prefabs' layouts given (the team panel's tabs, cards and leader skills; the battle's buttons),
+		// the first dungeon's briefing opened as its world map node does, and its start button pressed.
+		static void StartDungeon(string folder)
+		{
+			GameScene.SignIn(folder);
+			GameObject team = Resources.Load<GameObject>("GUIPrefabs/Popup/Team");
+			team.GetComponent<TeamView>();
+			team.transform.Find("Tabs/SCENARIO_1").GetComponent<TeamTabView>().pupose = Purpose.SCENARIO_1;
+			for (int i = 0; i < 5; i++) team.transform.Find("Cards/" + i).GetComponent<CardView>();
+			TeamLeaderInfo info = team.transform.Find("LeaderInfo").GetComponent<TeamLeaderInfo>();
+			info.skillViews = new SelectHeroSkillView[3];
+			for (int i = 0; i < 3; i++) info.skillViews[i] = info.transform.Find("Skill" + i).GetComponent<SelectHeroSkillView>();
+			Resources.Provide("GUIPrefabs/Popup/Team", team);
+			GameObject buttons = Resources.Load<GameObject>("GUIPrefabs/Ingame/ButtonController");
+			buttons.GetComponent<ButtonControllerView>();
+			Resources.Provide("GUIPrefabs/Ingame/ButtonController", buttons);
+
+			Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
+			Service.Get<SignalManager>().popupDungeonInfoSignal.Dispatch();
+			Service.Get<SignalManager>().showDungeonBriefingPopupSignal.Dispatch();
+			Engine.Run(3);
+			UICamera.Click(UnityEngine.Object.FindObjectOfType<DungeonBriefingPopup>().btn_start);
+			Engine.Run(10);
+		}
+
+		static void Clear(string folder)
+		{
+			Resources.Provide("GUIPrefabs/Popup/Team", null);
+			Resources.Provide("GUIPrefabs/Ingame/ButtonController", null);
+			GameScene.Clear();
+			Directory.Delete(folder, true);
+		}
+
+		[Fact]
+		public void ADungeonStartedFromItsBriefingIsFoughtSceneBySceneToAWinAndItsRewardsApplied()
+		{
+			string folder = Folder(0, "SCENARIO_START_BATTLE.json", StartAnswer, "SCENARIO_END_BATTLE.json", EndAnswer);
+			try
+			{
+				StartDungeon(folder);
+				Assert.Equal(54, Service.Get<UserData>().dungeonKeys);
+				// the loading scene's view loads BattleArena, which holds its start object, the UI root and the main camera
+				((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("LoadingScreen"))).GetComponent<rot.main.view.LoadingScreenView>();
+				for (int i = 0; i < 100 && Application.loadedLevelName != "BattleArena"; i++) Engine.Frame();
+				new GameObject("UI Root");
+				new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+				new GameObject("BattleArenaStart").AddComponent<BattleArenaStart>();
+				Engine.Run(60);
+				UICamera.Click(UnityEngine.Object.FindObjectOfType<ButtonControllerView>().autoBtn.gameObject);
+
+				int spawned = 0, hurt = 0;
+				for (int f = 0; f < 1500 && Service.Get<UserData>().gold != 5200; f++)
+				{
+					Engine.Frame();
+					foreach (Entity e in Service.Get<EntityWorld>().EntityManager.ActiveEntities)
+						if (e.Group == "e" && e.GetComponent<HealthComponent>().CurHealth < e.GetComponent<HealthComponent>().MaxHealth) hurt |= 1 << e.Id % 30;
+						else if (e.Group == "e") spawned |= 1 << e.Id % 30;
+				}
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(1, Service.Get<DungeonData>().CurrentScenes);
+				Assert.True(hurt != 0 && spawned != 0);
+				Assert.Equal(10, Service.Get<UserData>().exp);
+				Assert.Equal(3, Service.Get<WorldMapData>().Rating(1, Service.Get<ConfigManager>().GetDungeonConfig()));
+				Assert.True(Service.Get<WorldMapData>().IsScenarioUnlocked(2));
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+
+		[Fact]
+		public void StartingWithTooFewKeysIsRefused()
+		{
+			string folder = Folder(DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 57 * 300, "SCENARIO_START_BATTLE.json", StartAnswer);
+			try
+			{
+				StartDungeon(folder);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(3, Service.Get<UserData>().dungeonKeys);
+				Assert.NotEqual("Loading", Application.loadedLevelName);
+				Assert.Equal(LocalizationText.DUNGEON_NOT_ENOUGH_KEY, UnityEngine.Object.FindObjectOfType<ErrorPopup>().content.text);
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+	}
+}
