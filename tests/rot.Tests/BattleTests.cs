@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.IO.Compression;
+using System.Text;
+using System.Text.RegularExpressions;
 using Artemis;
 using drataTo.Utils.Core;
 using rot.main;
@@ -57,6 +60,27 @@ namespace rot.Tests
 			Engine.Run(10);
 		}
 
+		// The loading scene's view loads BattleArena, which holds its start object, the UI root and the main camera; the
+		// player turns the auto fight on.
+		static void EnterBattle()
+		{
+			((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("LoadingScreen"))).GetComponent<rot.main.view.LoadingScreenView>();
+			for (int i = 0; i < 100 && Application.loadedLevelName != "BattleArena"; i++) Engine.Frame();
+			new GameObject("UI Root");
+			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+			new GameObject("BattleArenaStart").AddComponent<BattleArenaStart>();
+			Engine.Run(60);
+			UICamera.Click(UnityEngine.Object.FindObjectOfType<ButtonControllerView>().autoBtn.gameObject);
+		}
+
+		// A config the run's server sends in place of the shipped one, packaged as DOWNLOAD_CONFIG answers are.
+		static string Config(string name, string text)
+		{
+			var gzip = new MemoryStream();
+			using (var z = new GZipStream(gzip, CompressionMode.Compress)) z.Write(Encoding.UTF8.GetBytes(text));
+			return "{\"data\":{\"configName\":\"" + name + "\",\"configContent\":\"" + Convert.ToBase64String(gzip.ToArray()) + "\"}}";
+		}
+
 		static void Clear(string folder)
 		{
 			Resources.Provide("GUIPrefabs/Popup/Team", null);
@@ -73,14 +97,7 @@ namespace rot.Tests
 			{
 				StartDungeon(folder);
 				Assert.Equal(54, Service.Get<UserData>().dungeonKeys);
-				// the loading scene's view loads BattleArena, which holds its start object, the UI root and the main camera
-				((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("LoadingScreen"))).GetComponent<rot.main.view.LoadingScreenView>();
-				for (int i = 0; i < 100 && Application.loadedLevelName != "BattleArena"; i++) Engine.Frame();
-				new GameObject("UI Root");
-				new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-				new GameObject("BattleArenaStart").AddComponent<BattleArenaStart>();
-				Engine.Run(60);
-				UICamera.Click(UnityEngine.Object.FindObjectOfType<ButtonControllerView>().autoBtn.gameObject);
+				EnterBattle();
 
 				int spawned = 0, hurt = 0;
 				for (int f = 0; f < 1500 && Service.Get<UserData>().gold != 5200; f++)
@@ -102,6 +119,44 @@ namespace rot.Tests
 			{
 				Clear(folder);
 			}
+		}
+
+		// Mobs that hit hard: the leader falls, is revived once for gems (the VIP level's one retry), falls again, and the
+		// revive panel, with no retry left, ends the battle lost.
+		[Fact]
+		public void ALostDungeonIsRevivedOnceThenEndsInDefeat()
+		{
+			string monsters = Regex.Replace(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "Config", "MonsterConfig.json")), "\"atkPw\": [0-9.]+", "\"atkPw\": 5000.0");
+			string folder = Folder(0, "SCENARIO_START_BATTLE.json", StartAnswer, "DOWNLOAD_CONFIG.MonsterConfig.json", Config("MonsterConfig", monsters),
+				"SCENARIO_REVIVE.json", "{\"data\":{\"result\":true,\"currentGem\":90}}",
+				"SCENARIO_END_BATTLE.json", EndAnswer.Replace("\"star\":3", "\"star\":0").Replace("5200", "5050"));
+			try
+			{
+				StartDungeon(folder);
+				EnterBattle();
+				ReviveSelectionView revive = null;
+				for (int f = 0; f < 1500 && revive == null; f++, Engine.Frame()) revive = UnityEngine.Object.FindObjectOfType<ReviveSelectionView>();
+				UICamera.Click(revive.continueBtn.gameObject);
+				Engine.Run(30);
+				Assert.Equal(90, Service.Get<UserData>().gem);
+				Assert.True(EntitySystemLeader().GetComponent<HealthComponent>().IsAlive());
+				for (int f = 0; f < 1500 && Service.Get<UserData>().gold != 5050; f++) Engine.Frame();
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(1, Service.Get<DungeonData>().reviveTimes);
+				Assert.Equal(5050, Service.Get<UserData>().gold);
+				Assert.Equal(0, Service.Get<WorldMapData>().Rating(1, Service.Get<ConfigManager>().GetDungeonConfig()));
+				Assert.False(Service.Get<WorldMapData>().IsScenarioUnlocked(2));
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+
+		static Entity EntitySystemLeader()
+		{
+			return Artemis.System.EntitySystem.BlackBoard.GetEntry<Entity>("MainCharacter");
 		}
 
 		[Fact]
