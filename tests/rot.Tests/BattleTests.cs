@@ -169,7 +169,7 @@ namespace rot.Tests
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(3, Service.Get<UserData>().dungeonKeys);
-				Assert.NotEqual("Loading", Application.loadedLevelName);
+				Assert.True(string.IsNullOrEmpty(Service.Get<GameStaticData>().battleID));
 				Assert.Equal(LocalizationText.DUNGEON_NOT_ENOUGH_KEY, UnityEngine.Object.FindObjectOfType<ErrorPopup>().content.text);
 			}
 			finally
