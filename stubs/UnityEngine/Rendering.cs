@@ -168,6 +168,8 @@ namespace UnityEngine
 		public void Stop() { }
 	}
 
+	// Serializable as in Unity: an instantiated prefab's curve field is not left null.
+	[System.Serializable]
 	public class AnimationCurve
 	{
 		readonly float t0, v0, t1, v1;

@@ -21,8 +21,14 @@ namespace rot.Tests
 		const string EndAnswer = "{\"data\":{\"victoryRewards\":[],\"battleDuration\":30,\"star\":3,\"goldAmount\":\"5200\",\"userExpAmount\":\"10\",\"heroExp\":{}," +
 			"\"receivedScenarioStarChests\":[],\"eventDrops\":[],\"dungeonCompletionGiftRewards\":[],\"mysticChestRewards\":[],\"secondVipPromotionRewards\":[]}}";
 
-		// The new player with room for heroes, the first dungeon open, and the scenario keys full at the given time.
+		// The new player with room for heroes, the first dungeon open (or won in that time), and the scenario keys full at
+		// the given time.
 		static string Folder(long recovered, params string[] files)
+		{
+			return Folder(recovered, -1, files);
+		}
+
+		static string Folder(long recovered, int progress, params string[] files)
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "rot-battle-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
@@ -30,14 +36,51 @@ namespace rot.Tests
 				.Replace("\"inventoryData\": {", "\"inventoryData\": {\"maxHeroSlot\": 50, ")
 				.Replace("\"eventData\": {", "\"eventData\": {\"twoOfAKindData\": {}, ")
 				.Replace("\"scenarioKey\": {\"bonusKey\": 0, \"fullyRecoveredTime\": \"0\"", "\"scenarioKey\": {\"bonusKey\": 0, \"fullyRecoveredTime\": \"" + recovered + "\"")
-				.Replace("\"UserData\": {", "\"UserData\": {\"mapData\": {\"scenarioProgresses\": [{\"scenarioId\": 1, \"progress\": -1}]}, "));
+				.Replace("\"UserData\": {", "\"UserData\": {\"mapData\": {\"scenarioProgresses\": [{\"scenarioId\": 1, \"progress\": " + progress + "}]}, "));
 			for (int i = 0; i < files.Length; i += 2) File.WriteAllText(Path.Combine(folder, files[i]), files[i + 1]);
 			return folder;
 		}
 
+		// A dungeon won in three stars is raided with the tickets the multiple raid counts: each pays its keys and a
+		// ticket, and counts as a clear.
+		[Fact]
+		public void AThreeStarDungeonIsRaidedWithItsTickets()
+		{
+			string round = "{\"rewardExp\":10,\"rewardGold\":60,\"pickupReward\":{\"type\":\"GOLD\",\"quantity\":60},\"heroExpDataList\":[],\"secondVipPromotionRewards\":[]}";
+			string folder = Folder(0, 50, "USE_MULTIPLE_RAID_TICKET.json", "{\"data\":{\"rewards\":[" + string.Join(",", new[] { round, round, round, round, round }) +
+				"],\"currentGold\":\"5300\",\"currentExp\":\"50\",\"eventDrops\":[]}}");
+			try
+			{
+				StartDungeon(folder, false);
+				// the raid result's layout: its grid of a reward row (with its gold curve) for each raid and the exp row with the player's
+				GameObject raided = Resources.Load<GameObject>("GUIPrefabs/Popup/RaidSuccessfulPopup");
+				RaidSucessfulPopup popup = raided.GetComponent<RaidSucessfulPopup>();
+				popup.grid = raided.transform.Find("Grid").GetComponent<UIGrid>();
+				for (int i = 0; i < 10; i++) popup.grid.transform.Find("Reward" + i).GetComponent<RaidRewardView>().animationCurve = AnimationCurve.Linear(0, 0, 1, 1);
+				popup.grid.transform.Find("Exp/User").GetComponent<RaidUserExpView>();
+				popup.grid.transform.Find("Exp").GetComponent<RaidExpView>();
+				Resources.Provide("GUIPrefabs/Popup/RaidSuccessfulPopup", raided);
+				UICamera.Click(UnityEngine.Object.FindObjectOfType<DungeonBriefingPopup>().btn_raid);
+				Engine.Run(3);
+				UICamera.Click(UnityEngine.Object.FindObjectOfType<rot.main.view.RaidPreparationPopup>().raidMultipleBtn.gameObject);
+				Engine.Run(10);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(0, Service.Get<UserData>().numOfRaidTickets);
+				Assert.Equal(60 - 5 * 6, Service.Get<UserData>().dungeonKeys);
+				Assert.Equal(5300 + 5 * 60, Service.Get<UserData>().gold);
+				Assert.Equal(5, Service.Get<WorldMapData>().GetEnterCount(1));
+			}
+			finally
+			{
+				Resources.Provide("GUIPrefabs/Popup/RaidSuccessfulPopup", null);
+				Clear(folder);
+			}
+		}
+
 		// Signed in, the prefabs' layouts given (the team panel's tabs, cards and leader skills; the battle's buttons),
 		// the first dungeon's briefing opened as its world map node does, and its start button pressed.
-		static void StartDungeon(string folder)
+		static void StartDungeon(string folder, bool start = true)
 		{
 			GameScene.SignIn(folder);
 			GameObject team = Resources.Load<GameObject>("GUIPrefabs/Popup/Team");
@@ -56,6 +99,7 @@ namespace rot.Tests
 			Service.Get<SignalManager>().popupDungeonInfoSignal.Dispatch();
 			Service.Get<SignalManager>().showDungeonBriefingPopupSignal.Dispatch();
 			Engine.Run(3);
+			if (!start) return;
 			UICamera.Click(UnityEngine.Object.FindObjectOfType<DungeonBriefingPopup>().btn_start);
 			Engine.Run(10);
 		}
