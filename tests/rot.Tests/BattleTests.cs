@@ -104,15 +104,16 @@ namespace rot.Tests
 			Engine.Run(10);
 		}
 
-		// The loading scene's view loads BattleArena, which holds its start object, the UI root and the main camera; the
-		// player turns the auto fight on.
-		static void EnterBattle()
+		// The loading scene's view loads the battle scene, which holds its start object, the UI root and the main camera;
+		// the player turns the auto fight on.
+		static void EnterBattle(string scene = "BattleArena", Func<MonoBehaviour> start = null)
 		{
 			((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("LoadingScreen"))).GetComponent<rot.main.view.LoadingScreenView>();
-			for (int i = 0; i < 100 && Application.loadedLevelName != "BattleArena"; i++) Engine.Frame();
+			for (int i = 0; i < 100 && Application.loadedLevelName != scene; i++) Engine.Frame();
 			new GameObject("UI Root");
 			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-			new GameObject("BattleArenaStart").AddComponent<BattleArenaStart>();
+			if (start != null) start();
+			else new GameObject("BattleArenaStart").AddComponent<BattleArenaStart>();
 			Engine.Run(60);
 			UICamera.Click(UnityEngine.Object.FindObjectOfType<ButtonControllerView>().autoBtn.gameObject);
 		}
@@ -201,6 +202,58 @@ namespace rot.Tests
 		static Entity EntitySystemLeader()
 		{
 			return Artemis.System.EntitySystem.BlackBoard.GetEntry<Entity>("MainCharacter");
+		}
+
+		// Tower of devils (job 11): the tower screen's enter button opens the floor's briefing, whose start is answered
+		// packaged; TowerArena holds its start object; the final floor's boss (listed first, as the start camera waits on
+		// it) is fought until it falls, and the floor's end is applied.
+		[Fact]
+		public void ATowerFloorIsStartedFoughtAndEndedWithItsResultApplied()
+		{
+			string config = Path.Combine(AppContext.BaseDirectory, "Resources", "Config");
+			string spawns = File.ReadAllText(Path.Combine(config, "MobSpawnConfig.json"))
+				.Replace("\"131\": ", "\"x\": ").Replace("\"132\": ", "\"131\": ").Replace("\"x\": ", "\"132\": ");
+			string monsters = File.ReadAllText(Path.Combine(config, "MonsterConfig.json")).Replace("\"atkPw\": 160.0, \"hp\": 1600.0", "\"atkPw\": 10.0, \"hp\": 400.0");
+			string key = "{\"bonusKey\":0,\"fullyRecoveredTime\":\"" + (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 600) + "\",\"interval\":600,\"maxKey\":5}";
+			string folder = Folder(0, "TOWER_START_BATTLE.json", "{\"data\":{\"battleId\":\"t1\",\"seed\":3,\"currentKey\":" + key + "}}",
+				"TOWER_END_BATTLE.json", "{\"data\":{\"currentGold\":\"6000\",\"currentGem\":120,\"currentClover\":\"0\",\"result\":true,\"firstTimeRewards\":[],\"rewards\":[],\"eventDrops\":[],\"secondVipPromotionRewards\":[]}}",
+				"DOWNLOAD_CONFIG.MobSpawnConfig.json", Config("MobSpawnConfig", spawns), "DOWNLOAD_CONFIG.MonsterConfig.json", Config("MonsterConfig", monsters));
+			// the player has the tower's last floor open
+			File.WriteAllText(Path.Combine(folder, "uservariables.json"), File.ReadAllText(Path.Combine(folder, "uservariables.json"))
+				.Replace("{\"scenarioId\": 1, ", "{\"scenarioId\": 1002, \"progress\": -1}, {\"scenarioId\": 1, ")
+				.Replace("\"inventoryData\": {", "\"inventoryData\": {\"shardCollectItems\": [], "));
+			try
+			{
+				StartDungeon(folder, false);
+				Service.Get<SignalManager>().showTowerOfDevilUISignal.Dispatch();
+				Engine.Run(3);
+				Service.Get<SignalManager>().changeToDFloorSignal.Dispatch(2);
+				UICamera.Click(UnityEngine.Object.FindObjectOfType<rot.main.view.ToDTower.TowerOfDevilUI>().btn_enter);
+				Engine.Run(3);
+				UICamera.Click(UnityEngine.Object.FindObjectOfType<TowerBriefingPopup>().btn_start);
+				Engine.Run(10);
+				Assert.Equal(4, Service.Get<UserData>().GetTowerKey());
+				EnterBattle("TowerArena", () => new GameObject("TowerArenaStart").AddComponent<TowerArenaStart>());
+				float bossHp = float.MaxValue;
+				for (int f = 0; f < 1500 && Service.Get<UserData>().gold != 6000; f++)
+				{
+					Engine.Frame();
+					Entity boss = Service.Get<EntityWorld>() == null ? null : Service.Get<EntityWorld>().TagManager.GetEntity("b");
+					if (boss != null) bossHp = Math.Min(bossHp, boss.GetComponent<HealthComponent>().CurHealth);
+				}
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.True(bossHp < 400);
+				Assert.Equal(6000, Service.Get<UserData>().gold);
+				Assert.Equal(120, Service.Get<UserData>().gem);
+				// won (the tower's rules win only when the boss falls), and the floor counts as cleared
+				Assert.True(Service.Get<CacheServerRequestData>().GetTowerEndRequest().result);
+				Assert.True(Service.Get<WorldMapData>().GetScenarioProgress(1002).IsCleared());
+			}
+			finally
+			{
+				Clear(folder);
+			}
 		}
 
 		[Fact]

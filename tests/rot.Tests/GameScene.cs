@@ -56,9 +56,18 @@ namespace rot.Tests
 			return view;
 		}
 
-		// The scene goes, and the settings assets the start handed to ScriptableObjectData with it.
+		// The scene goes, and the settings assets the start handed to ScriptableObjectData with it; a battle left running
+		// is cleared as leaving it does (ClearEnityWorldCmd: its systems' static listeners and the blackboard's leader go).
 		internal static void Clear()
 		{
+			Artemis.EntityWorld world = drataTo.Utils.Core.Service.Get<Artemis.EntityWorld>();
+			if (world != null)
+			{
+				world.Clear();
+				world.UnloadContent();
+				drataTo.Utils.Core.Service.Unset<Artemis.EntityWorld>();
+			}
+			Artemis.System.EntitySystem.BlackBoard.RemoveEntry("MainCharacter");
 			Engine.Reset();
 			foreach (FieldInfo f in typeof(ScriptableObjectData).GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, null);
 		}

@@ -15,7 +15,9 @@ namespace rot.command
 		{
 			WorldMapData worldMap = Service.Get<WorldMapData>();
 			int dungeonId = parameter.towerId * TowerOfDevilsManager.MAP_ID_STEP + parameter.floorId;
-			worldMap.OnScenarioCompleted(dungeonId, 0, Service.Get<ConfigManager>().GetDungeonConfig());
+			// cleared without the world map's scenario unlocks (a floor has no next scenario or elite dungeons): the floor
+			// above opens here
+			worldMap.OnScenarioCompleted(dungeonId, 0, null);
 			int nextFloor = parameter.floorId;
 			if (!Service.Get<TowerOfDevilsManager>().IsFinalFloor(parameter.towerId, parameter.floorId))
 			{
