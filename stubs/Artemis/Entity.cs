@@ -27,9 +27,10 @@ namespace Artemis
 
 		public bool DeletingState { get; internal set; }
 
+		// An entity with no tag reads an empty one, as Artemis's TagManager answers.
 		public string Tag
 		{
-			get { return tag; }
+			get { return tag ?? string.Empty; }
 			set
 			{
 				if (removed || tag == value)

@@ -1,5 +1,6 @@
 // Before a guild boss battle: the guild boss team (changed in its team view) and the start button, which asks
-// the server to start the battle (OnStartScenarioGuildBattleCommand then goes to the battle).
+// the server to start the battle against the boss of the dungeon loaded (OnStartScenarioGuildBattleCommand then goes to
+// the battle).
 using drataTo.Utils.Core;
 using rot.main.datamanager;
 using rot.net.model.send;
@@ -50,7 +51,8 @@ public class GuildBossBriefingPopup : BasePopup
 	{
 		Service.Get<SignalManager>().validateInventorySlotSignal.Dispatch(1, new EventDelegate(() =>
 		{
-			Service.Get<SignalManager>().sendStartScenarioGuildBattleSignal.Dispatch(new SendStartScenarioGuildBattle());
+			rot.config.ScenarioGuildBossInfo boss = Service.Get<ConfigManager>().GetScenarioGuildConfig().GetGuildBossInfoByDungeonId(Service.Get<DungeonData>().CurrentDungeon.id);
+			Service.Get<SignalManager>().sendStartScenarioGuildBattleSignal.Dispatch(new SendStartScenarioGuildBattle(boss.worldId, boss.id));
 		}));
 	}
 }

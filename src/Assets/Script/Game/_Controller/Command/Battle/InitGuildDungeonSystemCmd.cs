@@ -5,7 +5,8 @@ using rot.main.systems;
 namespace rot.command
 {
 	// The guild boss battle's systems: the guild dungeon's rules (a timed fight that counts the damage dealt to the boss),
-	// the dungeon's spawning and the guild dungeon's timed spawns.
+	// the dungeon's spawning and the guild dungeon's timed spawns; the boss comes by its timed spawn alone (SetupGuildBossCmd
+	// forces it before the fight), so the map's trigger cells spawn no second one.
 	public class InitGuildDungeonSystemCmd : InitDungeonSystemCmd
 	{
 		public override void Execute()
@@ -13,6 +14,7 @@ namespace rot.command
 			base.Execute();
 			EntityWorld world = nFury.Utils.Core.Service.Get<EntityWorld>();
 			world.SystemManager.GetSystem<NormalSceneRuleSystem>().SystemCallback = world.SystemManager.GetSystem<ManualInputSystem>();
+			world.SystemManager.GetSystem<MapCellTriggerSystem>().IsEnabled = false;
 			world.SystemManager.SetSystem(new GuildDungeonSpawnSystem(), GameLoopType.UPDATE, 5);
 		}
 
