@@ -108,7 +108,7 @@ namespace rot.Tests
 		// the player turns the auto fight on.
 		static void EnterBattle(string scene = "BattleArena", Func<MonoBehaviour> start = null)
 		{
-			((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("LoadingScreen"))).GetComponent<rot.main.view.LoadingScreenView>();
+			GameScene.Loading();
 			for (int i = 0; i < 100 && Application.loadedLevelName != scene; i++) Engine.Frame();
 			new GameObject("UI Root");
 			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
