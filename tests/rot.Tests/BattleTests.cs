@@ -17,6 +17,9 @@ namespace rot.Tests
 	// object, Camera.main and the UI root, the fight run over frames by the game's own systems.
 	public class BattleTests
 	{
+		// the commands the game sends
+		static readonly System.Collections.Generic.List<string> sent = new System.Collections.Generic.List<string>();
+
 		const string StartAnswer = "{\"data\":{\"battleId\":\"b1\",\"seed\":7,\"buffGoldEventTimeLeft\":\"0\",\"scenarioMysticChestRewards\":[],\"toBeDroppedItems\":[]}}";
 		const string EndAnswer = "{\"data\":{\"victoryRewards\":[],\"battleDuration\":30,\"star\":3,\"goldAmount\":\"5200\",\"userExpAmount\":\"10\",\"heroExp\":{}," +
 			"\"receivedScenarioStarChests\":[],\"eventDrops\":[],\"dungeonCompletionGiftRewards\":[],\"mysticChestRewards\":[],\"secondVipPromotionRewards\":[]}}";
@@ -79,10 +82,12 @@ namespace rot.Tests
 		}
 
 		// Signed in, the prefabs' layouts given (the team panel's tabs, cards and leader skills; the battle's buttons),
-		// the first dungeon's briefing opened as its world map node does, and its start button pressed.
+		// the world map reached from the main screen, its first dungeon's node tapped, its briefing entered, and its start
+		// button pressed.
 		static void StartDungeon(string folder, bool start = true)
 		{
-			GameScene.SignIn(folder);
+			sent.Clear();
+			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
 			GameObject team = Resources.Load<GameObject>("GUIPrefabs/Popup/Team");
 			team.GetComponent<TeamView>();
 			team.transform.Find("Tabs/SCENARIO_1").GetComponent<TeamTabView>().pupose = Purpose.SCENARIO_1;
@@ -95,9 +100,24 @@ namespace rot.Tests
 			buttons.GetComponent<ButtonControllerView>();
 			Resources.Provide("GUIPrefabs/Ingame/ButtonController", buttons);
 
-			Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
-			Service.Get<SignalManager>().popupDungeonInfoSignal.Dispatch();
-			Service.Get<SignalManager>().showDungeonBriefingPopupSignal.Dispatch();
+			// the main screen's scenario button goes to the world map, whose scene holds its regions of dungeon nodes
+			// and the dungeon info panel
+			GameScene.Loading();
+			UICamera.Click(GameScene.MainScreen().scenarioBtn.gameObject);
+			Engine.Run(3);
+			GameScene.Loading();
+			GameObject map = Resources.Load<GameObject>("WorldMap");
+			map.GetComponent<rot.main.view.WorldMapView>();
+			for (int r = 1; r <= 2; r++)
+				for (int n = 0; n < 12; n++) map.transform.Find("Regions/Region" + r + "/Node" + n).GetComponent<rot.main.view.DungeonNodeView>();
+			foreach (Transform region in map.transform.Find("Regions")) region.GetComponent<rot.main.view.RegionView>();
+			map.transform.Find("Regions").GetComponent<rot.main.view.WorldRegionView>();
+			map.transform.Find("Info").GetComponent<rot.main.view.DungeonInfoView>();
+			map = (GameObject)UnityEngine.Object.Instantiate(map);
+			Engine.Run(3);
+			UICamera.Click(map.transform.Find("Regions/Region1/Node0").gameObject);
+			Engine.Run(3);
+			UICamera.Click(map.GetComponentInChildren<rot.main.view.DungeonInfoView>().enterBtn.gameObject);
 			Engine.Run(3);
 			if (!start) return;
 			UICamera.Click(UnityEngine.Object.FindObjectOfType<DungeonBriefingPopup>().btn_start);
@@ -155,6 +175,7 @@ namespace rot.Tests
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(1, Service.Get<DungeonData>().CurrentScenes);
+				Assert.Contains("SCENARIO_END_BATTLE", sent);
 				Assert.True(hurt != 0 && spawned != 0);
 				Assert.Equal(10, Service.Get<UserData>().exp);
 				Assert.Equal(3, Service.Get<WorldMapData>().Rating(1, Service.Get<ConfigManager>().GetDungeonConfig()));
@@ -189,6 +210,8 @@ namespace rot.Tests
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(1, Service.Get<DungeonData>().reviveTimes);
+				Assert.Equal(1, sent.FindAll(c => c == "SCENARIO_REVIVE").Count);
+				Assert.Contains("SCENARIO_END_BATTLE", sent);
 				Assert.Equal(5050, Service.Get<UserData>().gold);
 				Assert.Equal(0, Service.Get<WorldMapData>().Rating(1, Service.Get<ConfigManager>().GetDungeonConfig()));
 				Assert.False(Service.Get<WorldMapData>().IsScenarioUnlocked(2));
@@ -266,7 +289,7 @@ namespace rot.Tests
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(3, Service.Get<UserData>().dungeonKeys);
-				Assert.True(string.IsNullOrEmpty(Service.Get<GameStaticData>().battleID));
+				Assert.DoesNotContain("SCENARIO_START_BATTLE", sent);
 				Assert.Equal(LocalizationText.DUNGEON_NOT_ENOUGH_KEY, UnityEngine.Object.FindObjectOfType<ErrorPopup>().content.text);
 			}
 			finally
