@@ -234,13 +234,11 @@ namespace rot.Tests
 		public void ATowerFloorIsStartedFoughtAndEndedWithItsResultApplied()
 		{
 			string config = Path.Combine(AppContext.BaseDirectory, "Resources", "Config");
-			string spawns = File.ReadAllText(Path.Combine(config, "MobSpawnConfig.json"))
-				.Replace("\"131\": ", "\"x\": ").Replace("\"132\": ", "\"131\": ").Replace("\"x\": ", "\"132\": ");
 			string monsters = File.ReadAllText(Path.Combine(config, "MonsterConfig.json")).Replace("\"atkPw\": 160.0, \"hp\": 1600.0", "\"atkPw\": 10.0, \"hp\": 400.0");
 			string key = "{\"bonusKey\":0,\"fullyRecoveredTime\":\"" + (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 600) + "\",\"interval\":600,\"maxKey\":5}";
 			string folder = Folder(0, "TOWER_START_BATTLE.json", "{\"data\":{\"battleId\":\"t1\",\"seed\":3,\"currentKey\":" + key + "}}",
 				"TOWER_END_BATTLE.json", "{\"data\":{\"currentGold\":\"6000\",\"currentGem\":120,\"currentClover\":\"0\",\"result\":true,\"firstTimeRewards\":[],\"rewards\":[],\"eventDrops\":[],\"secondVipPromotionRewards\":[]}}",
-				"DOWNLOAD_CONFIG.MobSpawnConfig.json", Config("MobSpawnConfig", spawns), "DOWNLOAD_CONFIG.MonsterConfig.json", Config("MonsterConfig", monsters));
+				"DOWNLOAD_CONFIG.MonsterConfig.json", Config("MonsterConfig", monsters));
 			// the player has the tower's last floor open
 			File.WriteAllText(Path.Combine(folder, "uservariables.json"), File.ReadAllText(Path.Combine(folder, "uservariables.json"))
 				.Replace("{\"scenarioId\": 1, ", "{\"scenarioId\": 1002, \"progress\": -1}, {\"scenarioId\": 1, ")
