@@ -81,10 +81,22 @@ namespace rot.Tests
 			}
 		}
 
+		// The world map (below), its first dungeon's node tapped, its briefing entered, and its start button pressed.
+		static void StartDungeon(string folder, bool start = true, Action<rot.main.view.MainScreenView> toMap = null)
+		{
+			GameObject map = WorldMap(folder, toMap);
+			UICamera.Click(map.transform.Find("Regions/Region1/Node0").gameObject);
+			Engine.Run(3);
+			UICamera.Click(map.GetComponentInChildren<rot.main.view.DungeonInfoView>().enterBtn.gameObject);
+			Engine.Run(3);
+			if (!start) return;
+			UICamera.Click(UnityEngine.Object.FindObjectOfType<DungeonBriefingPopup>().btn_start);
+			Engine.Run(10);
+		}
+
 		// Signed in, the prefabs' layouts given (the team panel's tabs, cards and leader skills; the battle's buttons),
-		// the world map reached from the main screen, its first dungeon's node tapped, its briefing entered, and its start
-		// button pressed.
-		static void StartDungeon(string folder, bool start = true)
+		// the world map reached from the main screen (its scenario button, or toMap).
+		static GameObject WorldMap(string folder, Action<rot.main.view.MainScreenView> toMap = null)
 		{
 			sent.Clear();
 			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
@@ -103,7 +115,8 @@ namespace rot.Tests
 			// the main screen's scenario button goes to the world map, whose scene holds its regions of dungeon nodes
 			// and the dungeon info panel
 			GameScene.Loading();
-			UICamera.Click(GameScene.MainScreen().scenarioBtn.gameObject);
+			if (toMap != null) toMap(GameScene.MainScreen());
+			else UICamera.Click(GameScene.MainScreen().scenarioBtn.gameObject);
 			Engine.Run(3);
 			GameScene.Loading();
 			GameObject map = Resources.Load<GameObject>("WorldMap");
@@ -113,15 +126,12 @@ namespace rot.Tests
 			foreach (Transform region in map.transform.Find("Regions")) region.GetComponent<rot.main.view.RegionView>();
 			map.transform.Find("Regions").GetComponent<rot.main.view.WorldRegionView>();
 			map.transform.Find("Info").GetComponent<rot.main.view.DungeonInfoView>();
+			// the map's star progress bar and its chests
+			map.transform.Find("StarProgress").GetComponent<rot.main.starchest.MapStarProgressView>();
+			for (int i = 0; i < 2; i++) map.transform.Find("StarProgress/Chest" + i).GetComponent<rot.main.starchest.StarChestView>().index = i + 1;
 			map = (GameObject)UnityEngine.Object.Instantiate(map);
 			Engine.Run(3);
-			UICamera.Click(map.transform.Find("Regions/Region1/Node0").gameObject);
-			Engine.Run(3);
-			UICamera.Click(map.GetComponentInChildren<rot.main.view.DungeonInfoView>().enterBtn.gameObject);
-			Engine.Run(3);
-			if (!start) return;
-			UICamera.Click(UnityEngine.Object.FindObjectOfType<DungeonBriefingPopup>().btn_start);
-			Engine.Run(10);
+			return map;
 		}
 
 		// The loading scene's view loads the battle scene, which holds its start object, the UI root and the main camera;
@@ -218,6 +228,130 @@ namespace rot.Tests
 			}
 			finally
 			{
+				Clear(folder);
+			}
+		}
+
+		// Elite mode (job 8): the battle menu's campaign button, the campaign menu's elite button, the world map in its elite
+		// mode, its first elite dungeon (open to the player, as given) fought to a win; the elite end's answer is applied.
+		[Fact]
+		public void AnEliteDungeonStartedFromTheWorldMapsEliteModeIsFoughtToAWinAndItsEndApplied()
+		{
+			string folder = EliteFolder("-1", "SCENARIO_ELITE_START_BATTLE.json", StartAnswer, "SCENARIO_ELITE_END_BATTLE.json", EndAnswer.Replace("\"star\":3", "\"star\":2"));
+			try
+			{
+				StartDungeon(folder, true, ToEliteMap);
+				Assert.Equal(101, Service.Get<DungeonData>().CurrentDungeon.id);
+				Assert.Equal(60 - 12, Service.Get<UserData>().dungeonKeys);
+				EnterBattle();
+				float firstHp = 0;
+				for (int f = 0; f < 1500 && Service.Get<UserData>().gold != 5200; f++)
+				{
+					Engine.Frame();
+					foreach (Entity e in Service.Get<EntityWorld>().EntityManager.ActiveEntities)
+						if (e.Group == "e" && firstHp == 0) firstHp = e.GetComponent<HealthComponent>().MaxHealth;
+				}
+
+				Assert.Empty(Engine.Exceptions);
+				// the first wave's mob (the shipped 501 of level 2, 400 HP) has the elite mode's stats (1.2 times)
+				Assert.Equal(480, firstHp);
+				Assert.Equal(new[] { "SCENARIO_ELITE_START_BATTLE", "SCENARIO_ELITE_END_BATTLE" }, sent.FindAll(c => c.StartsWith("SCENARIO_")));
+				Assert.Equal(10, Service.Get<UserData>().exp);
+				Assert.Equal(2, Service.Get<WorldMapData>().Rating(101, Service.Get<ConfigManager>().GetDungeonConfig()));
+				Assert.Equal(1, Service.Get<WorldMapData>().GetEnterCount(101));
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+
+		// An elite dungeon may be cleared three times a day: a fourth start is refused, unsent and no key paid.
+		[Fact]
+		public void AnEliteDungeonClearedThreeTimesTodayIsRefused()
+		{
+			string folder = EliteFolder("2, \"enterCount\": 3", "SCENARIO_ELITE_START_BATTLE.json", StartAnswer);
+			try
+			{
+				StartDungeon(folder, true, ToEliteMap);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(60, Service.Get<UserData>().dungeonKeys);
+				Assert.DoesNotContain("SCENARIO_ELITE_START_BATTLE", sent);
+				Assert.Equal(LocalizationText.DUNGEON_REACHED_MAX, UnityEngine.Object.FindObjectOfType<ErrorPopup>().content.text);
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+
+		// The player's data with the first elite dungeon at the given progress.
+		static string EliteFolder(string progress, params string[] files)
+		{
+			string folder = Folder(0, files);
+			File.WriteAllText(Path.Combine(folder, "uservariables.json"), File.ReadAllText(Path.Combine(folder, "uservariables.json"))
+				.Replace("{\"scenarioId\": 1, ", "{\"scenarioId\": 101, \"progress\": " + progress + "}, {\"scenarioId\": 1, "));
+			return folder;
+		}
+
+		// The main screen's battle menu, its campaign button, the campaign menu's elite button.
+		static void ToEliteMap(rot.main.view.MainScreenView main)
+		{
+			UICamera.Click(main.battleBtn.gameObject);
+			Engine.Run(2);
+			UICamera.Click(UnityEngine.Object.FindObjectOfType<BattleMenuPopup>().campaignBtn.gameObject);
+			Engine.Run(2);
+			UICamera.Click(UnityEngine.Object.FindObjectOfType<CampaignMenuPopup>().btn_elite);
+			Engine.Run(3);
+		}
+
+		// Star chests (job 8): the first map's four dungeons won in three stars open its 12-star chest, claimed from its
+		// reward popup with its reward applied; the 36-star chest's collect is refused with the code's tooltip.
+		[Fact]
+		public void AMapsStarsOpenItsChestWhichIsClaimedWithItsRewardApplied()
+		{
+			string folder = Folder(0, 50, "CLAIM_SCENARIO_STAR_CHEST.json", "{\"currentGold\":6000,\"currentGem\":110,\"result\":[{\"type\":\"GOLD\",\"quantity\":1000}," +
+				"{\"type\":\"GEM\",\"quantity\":10}],\"receivedScenarioStarChests\":[{\"id\":1,\"claimed\":true}]}");
+			File.WriteAllText(Path.Combine(folder, "uservariables.json"), File.ReadAllText(Path.Combine(folder, "uservariables.json"))
+				.Replace("{\"scenarioId\": 1, ", "{\"scenarioId\": 2, \"progress\": 50}, {\"scenarioId\": 3, \"progress\": 50}, {\"scenarioId\": 4, \"progress\": 50}, {\"scenarioId\": 1, "));
+			try
+			{
+				rot.main.starchest.MapStarProgressView stars = WorldMap(folder).GetComponentInChildren<rot.main.starchest.MapStarProgressView>();
+				// the reward popup's layout: its title in a table, its reward rows
+				GameObject prefab = Resources.Load<GameObject>("GUIPrefabs/Popup/StarChestRewardPopup");
+				StarChestRewardPopup layout = prefab.GetComponent<StarChestRewardPopup>();
+				layout.lb_name = prefab.transform.Find("Title/Name").GetComponent<UILabel>();
+				layout.lb_name.transform.parent.gameObject.AddComponent<UITable>();
+				for (int i = 0; i < 2; i++) layout.table_item.transform.Find("Reward" + i).GetComponent<ReciveGiftItemView>();
+				Resources.Provide("GUIPrefabs/Popup/StarChestRewardPopup", prefab);
+				new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+				rot.main.starchest.StarChestView[] chests = stars.GetComponentsInChildren<rot.main.starchest.StarChestView>();
+				Assert.Equal("12", stars.lb_star.text);
+				UICamera.Click(chests[1].sp_icon.gameObject);
+				Engine.Run(2);
+				StarChestRewardPopup popup = UnityEngine.Object.FindObjectOfType<StarChestRewardPopup>();
+				Assert.Equal("12/36", popup.lb_star.text);
+				UICamera.Click(popup.btn_collect);
+				Engine.Run(2);
+				Assert.Equal(LocalizationText.DONT_HAVE_ENOUGH_STAR, UnityEngine.Object.FindObjectOfType<TooltipAtPosition>().lb_text.text);
+				Assert.DoesNotContain("CLAIM_SCENARIO_STAR_CHEST", sent);
+
+				UICamera.Click(chests[0].sp_icon.gameObject);
+				Engine.Run(2);
+				UICamera.Click(popup.btn_collect);
+				Engine.Run(3);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Contains("CLAIM_SCENARIO_STAR_CHEST", sent);
+				Assert.Equal(6000, Service.Get<UserData>().gold);
+				Assert.Equal(110, Service.Get<UserData>().gem);
+				Assert.Equal("chest_1_open", chests[0].sp_icon.spriteName);
+				Assert.False(popup.gameObject.activeSelf);
+			}
+			finally
+			{
+				Resources.Provide("GUIPrefabs/Popup/StarChestRewardPopup", null);
 				Clear(folder);
 			}
 		}

@@ -10,7 +10,7 @@ namespace rot.main.starchest
 		public StarChestBindingConfig(IInjectionBinder injectionBinder, ICommandBinder commandBinder, IMediationBinder mediationBinder)
 		{
 			injectionBinder.Bind<StarChestSignal>().ToSingleton();
-			injectionBinder.Bind<ShowStarChestRewardPopupSignal>().ToSingleton();
+			commandBinder.Bind<ShowStarChestRewardPopupSignal>().To<ShowStarChestRewardPopupCmd>();
 			injectionBinder.Bind<UpdateMapStarProgressSignal>().ToSingleton();
 			injectionBinder.Bind<UpdateStarChestStatusSignal>().ToSingleton();
 			mediationBinder.Bind<StarChestRewardPopup>().To<StarChestRewardPopupMediator>();

@@ -15,7 +15,7 @@ namespace rot.main.mediator
 
 		public override void OnRegister()
 		{
-			view.campaignBtn.clickSignal.AddListener(GoToWorldMap);
+			view.campaignBtn.clickSignal.AddListener(ShowCampaignMenu);
 			view.arenaBtn.clickSignal.AddListener(GoToArena);
 			view.towerBtn.clickSignal.AddListener(GoToTower);
 			view.dailyBossBtn.clickSignal.AddListener(GoToDailyBoss);
@@ -28,7 +28,7 @@ namespace rot.main.mediator
 
 		public override void OnRemove()
 		{
-			view.campaignBtn.clickSignal.RemoveListener(GoToWorldMap);
+			view.campaignBtn.clickSignal.RemoveListener(ShowCampaignMenu);
 			view.arenaBtn.clickSignal.RemoveListener(GoToArena);
 			view.towerBtn.clickSignal.RemoveListener(GoToTower);
 			view.dailyBossBtn.clickSignal.RemoveListener(GoToDailyBoss);
@@ -44,7 +44,12 @@ namespace rot.main.mediator
 			OnRemove();
 		}
 
-		private void GoToWorldMap() { GoTo(GoToTakenPlaceManager.WORLDMAP); }
+		// the campaign menu: the scenario, the elite dungeons or the tower
+		private void ShowCampaignMenu()
+		{
+			view.Hide();
+			Service.Get<SignalManager>().showCampaignMenuPopupSignal.Dispatch();
+		}
 
 		private void GoToArena() { GoTo(GoToTakenPlaceManager.ARENA); }
 
