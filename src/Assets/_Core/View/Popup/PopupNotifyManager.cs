@@ -26,6 +26,11 @@ public class PopupNotifyManager
 	{
 		Service.Set<PopupNotifyManager>(this);
 
+		// the daily check-in: a day's gift received and not yet claimed (the popup lights that day)
+		Add(new[] { SceneType.MAIN },
+			() => rot.tools.gameEvent.GameEventTool.GetEventInfo(rot.tools.gameEvent.GameEventType.CheckIn) != null && CheckIn != null
+				&& CheckIn.claimedGifts.Length < CheckIn.receivedGifts.Length,
+			p => Signals.showCheckInPopupSignal.Dispatch(p));
 		Add(new[] { SceneType.MAIN },
 			() => Service.Get<StoryLineRewardManager>() != null && Service.Get<StoryLineRewardManager>().HasStoryReward(),
 			p => Signals.showStoryLineRewardNotyfiSignal.Dispatch(p));
@@ -40,6 +45,11 @@ public class PopupNotifyManager
 	private static SignalManager Signals
 	{
 		get { return Service.Get<SignalManager>(); }
+	}
+
+	private static rot.net.CheckInData CheckIn
+	{
+		get { return Service.Get<UserData>().eventData == null ? null : Service.Get<UserData>().eventData.checkInData; }
 	}
 
 	private void Add(SceneType[] scenes, Func<bool> isDue, Action<ShowPopupNotifyParameter> show)

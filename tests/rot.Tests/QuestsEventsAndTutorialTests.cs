@@ -1,0 +1,160 @@
+using System;
+using System.IO;
+using System.Linq;
+using drataTo.Utils.Core;
+using rot.main.datamanager;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace rot.Tests
+{
+	// Quests, achievements, check-in, events and gifts (job 18), and the tutorial (job 19).
+	public class QuestsEventsAndTutorialTests
+	{
+		// A player's data with the given parts added to the plain ones.
+		static string Player(string parts)
+		{
+			return "{\"UserData\":{\"userId\":\"u1\",\"displayName\":\"Ann\",\"exp\":0,\"gold\":5000,\"gem\":100,"
+				+ "\"scenarioKey\":{\"bonusKey\":0,\"fullyRecoveredTime\":\"0\",\"interval\":300,\"maxKey\":60},"
+				+ "\"teamData\":{\"teams\":[]},\"inventoryData\":{\"heroCollectItems\":[],\"equipmentCollectItems\":[]}," + parts + "}}";
+		}
+
+		static string Folder(params string[] nameAndText)
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "rot-server-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			for (int i = 0; i + 1 < nameAndText.Length; i += 2) File.WriteAllText(Path.Combine(folder, nameAndText[i]), nameAndText[i + 1]);
+			return folder;
+		}
+
+		[Fact]
+		public void AnAchievementClaimedLeavesTheListAMainQuestDoneIsClaimedForItsRewardAndTheNextNotDoneOnlyOffersItsShortcut()
+		{
+			string folder = Folder("CLAIM_QUEST_REWARD.json", "{\"questId\":1,\"currentGold\":0,\"currentGem\":0,\"result\":[\"Gold:1000\"]}",
+				"ACHIEVEMENT_CLAIM.json", "{\"achievementId\":1,\"currentGold\":5000,\"currentGem\":100}",
+				"uservariables.json", Player("\"tutorialData\":{\"progress\":[1]},\"eventData\":{\"firstTopUpData\":{\"firstTopUpTimeInSeconds\":\"0\"}},"
+				+ "\"mainQuestData\":{\"completedQuests\":[1],\"claimedQuests\":[],\"completedQuestSeries\":[],\"claimedQuestSeries\":[],\"questsStatuses\":["
+				+ "{\"id\":1,\"progress\":3,\"completed\":true,\"claimed\":false},{\"id\":2,\"progress\":0,\"completed\":false,\"claimed\":false}]},"
+				+ "\"achievementData\":{\"achievementProgresses\":[{\"achievementId\":\"1\",\"progress\":10,\"isUnlocked\":true,\"isClaimed\":false},"
+				+ "{\"achievementId\":\"2\",\"progress\":1,\"isUnlocked\":false,\"isClaimed\":false}]}"));
+			try
+			{
+				GameScene.SignIn(folder);
+				rot.main.view.MainScreenView main = GameScene.MainScreen();
+				UICamera.Click(main.missionBtn.gameObject);
+				var achievements = Object.FindObjectOfType<AchievementPopup>();
+				UICamera.Click(achievements.lifeTimeTab.gameObject);
+				AchievementRowView row = Assert.Single(achievements.table.GetComponentsInChildren<AchievementRowView>());
+				Assert.Equal("10/10", row.progressLabel.text);
+				UICamera.Click(row.claimBtn.gameObject);
+				Engine.Run(5);
+
+				Assert.True(Service.Get<UserData>().achievementData.achievementProgresses[0].isClaimed);
+				Assert.Empty(achievements.table.GetComponentsInChildren<AchievementRowView>());
+
+				UICamera.Click(main.btn_mainQuest.gameObject);
+				var quest = Object.FindObjectOfType<MainQuestExtension>();
+				Assert.Equal("3/3", quest.progressText.text);
+				UICamera.Click(quest.shortcutCollectButton.gameObject);
+				Engine.Run(5);
+				Assert.Equal(6000, Service.Get<UserData>().gold);
+				Assert.True(Service.Get<UserData>().mainQuestData.questsStatuses[0].claimed);
+
+				UICamera.Click(main.btn_mainQuest.gameObject);
+				Assert.Equal("0/1", quest.progressText.text);
+				UICamera.Click(quest.shortcutCollectButton.gameObject);
+				Engine.Run(5);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(SceneConstants.WORLD_MAP, Service.Get<GameStaticData>().loadingSceneName);
+				Assert.False(Service.Get<UserData>().mainQuestData.questsStatuses[1].claimed);
+				Assert.Equal(6000, Service.Get<UserData>().gold);
+			}
+			finally
+			{
+				GameScene.Clear();
+				Directory.Delete(folder, true);
+			}
+		}
+
+		[Fact]
+		public void TheMainScreenOpensTheCheckInWhoseLaterDayIsRefusedBeforeTheDayDue()
+		{
+			string folder = Folder("CLAIM_CHECK_IN_GIFT.json", "{\"currentGold\":10000,\"currentGem\":100}", "uservariables.json", Player(
+				"\"tutorialData\":{\"progress\":[1]},\"mainQuestData\":{\"questsStatuses\":[]},"
+				+ "\"eventData\":{\"firstTopUpData\":{\"firstTopUpTimeInSeconds\":\"0\"},\"checkInData\":{\"day\":1,\"receivedGifts\":[1,2],\"claimedGifts\":[]}}"));
+			try
+			{
+				GameScene.SignIn(folder);
+				// the popup's layout: a table of seven days a row
+				GameObject prefab = Resources.Load<GameObject>("GUIPrefabs/Event/CheckInPopup");
+				prefab.GetComponent<CheckInPopup>().table.columns = 7;
+				Resources.Provide("GUIPrefabs/Event/CheckInPopup", prefab);
+				GameScene.MainScreen();
+				Engine.Run(10);
+
+				var popup = Object.FindObjectOfType<CheckInPopup>();
+				CheckInRewardView[] days = popup.table.GetComponentsInChildren<CheckInRewardView>();
+				Assert.Equal(2, days.Length);
+				UICamera.Click(days[1].gameObject);
+				Assert.Equal(LocalizationText.CLAIM_PRE_CHECKIN_REWARD, Object.FindObjectOfType<ErrorPopup>().content.text);
+				UICamera.Click(days[0].gameObject);
+				Engine.Run(5);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(new[] { 1 }, Service.Get<UserData>().eventData.checkInData.claimedGifts);
+				Assert.Equal(10000, Service.Get<UserData>().gold);
+				Assert.Equal("1", popup.lb_signin.text);
+				Assert.Equal(new[] { "nen2", "nen3" }, days.Select(d => d.sp_bg.spriteName));
+			}
+			finally
+			{
+				Resources.Provide("GUIPrefabs/Event/CheckInPopup", null);
+				GameScene.Clear();
+				Directory.Delete(folder, true);
+			}
+		}
+
+		[Fact]
+		public void TheEventsButtonListsTheEventsOnAndALevelUpGiftReceivedIsClaimed()
+		{
+			string folder = Folder("CLAIM_LEVEL_UP_GIFT_EVENT.json", "{\"currentGold\":10000,\"currentGem\":150}", "uservariables.json", Player(
+				"\"tutorialData\":{\"progress\":[1]},\"mainQuestData\":{\"questsStatuses\":[]},"
+				+ "\"eventData\":{\"firstTopUpData\":{\"firstTopUpTimeInSeconds\":\"0\"},\"levelUpGiftData\":{\"receivedGifts\":[1],\"claimedGifts\":[]},"
+				+ "\"newbieGiftData\":{},\"freeKeyData\":{\"receivedKeys\":[]},\"scenarioClearData\":{\"receivedRewards\":[]}}"));
+			try
+			{
+				GameScene.SignIn(folder);
+				// the popup's layout: the tabs of two events (the shipped config has no two-of-a-kind event) and the level-up gifts
+				GameObject prefab = Resources.Load<GameObject>("GUIPrefabs/Event/EventPopup");
+				prefab.GetComponent<EventPopup>();
+				prefab.transform.Find("table/LevelUpGift").GetComponent<EventPopupItemView>().type = rot.tools.gameEvent.GameEventType.LevelUpGift;
+				prefab.transform.Find("table/TwoOfAKind").GetComponent<EventPopupItemView>().type = rot.tools.gameEvent.GameEventType.TwoOfAKind;
+				prefab.transform.Find("LevelUpGifts").GetComponent<LevelUpGiftTable>();
+				Resources.Provide("GUIPrefabs/Event/EventPopup", prefab);
+
+				UICamera.Click(GameScene.MainScreen().btn_event.gameObject);
+				var popup = Object.FindObjectOfType<EventPopup>();
+				Assert.Equal(new[] { "LevelUpGift" }, popup.table.GetComponentsInChildren<EventPopupItemView>().Select(t => t.type.ToString()));
+				LevelUpGiftRowView[] rows = popup.GetComponentsInChildren<LevelUpGiftRowView>();
+				Assert.Equal(2, rows.Length);
+				Assert.False(rows[1].btn_claim.activeSelf);
+				UICamera.Click(rows[0].btn_claim);
+				Engine.Run(5);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(new[] { 1 }, Service.Get<UserData>().eventData.levelUpGiftData.claimedGifts);
+				Assert.Equal(new[] { 10000, 150 }, new[] { Service.Get<UserData>().gold, Service.Get<UserData>().gem });
+				Assert.False(rows[0].btn_claim.activeSelf);
+				Assert.True(rows[0].sp_claim.gameObject.activeSelf);
+			}
+			finally
+			{
+				Resources.Provide("GUIPrefabs/Event/EventPopup", null);
+				GameScene.Clear();
+				Directory.Delete(folder, true);
+			}
+		}
+	}
+}
