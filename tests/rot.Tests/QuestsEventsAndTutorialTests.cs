@@ -156,5 +156,103 @@ namespace rot.Tests
 				Directory.Delete(folder, true);
 			}
 		}
+
+		// A player who hasn't done the basic tutorial signs in: the login leads through the loading screen into the
+		// tutorial dungeon, whose scene holds its cameras, UI root and start object; the battle's buttons as their prefab
+		// holds them (attack and four skills) and the joystick, those the tutorial points at marked.
+		static GameObject TutorialDungeon(string folder, Action<string> sent)
+		{
+			GameScene.SignIn(folder).OnSendRequestEvent += sent;
+			Assert.Equal(rot.command.tutorial.LoadTutorialDungeonCmd.TUTORIAL_DUNGEON_NODE, Service.Get<GameStaticData>().loadingSceneName);
+			((GameObject)Object.Instantiate(Resources.Load<GameObject>("LoadingScreen"))).GetComponent<rot.main.view.LoadingScreenView>();
+			Engine.Run(3);
+			Assert.Equal("TutorialDungeon", Application.loadedLevelName);
+			GameObject buttons = Resources.Load<GameObject>("GUIPrefabs/Ingame/ButtonController");
+			ButtonControllerView view = buttons.GetComponent<ButtonControllerView>();
+			view.skillButtons = Enumerable.Range(1, 4).Select(n => buttons.transform.Find("skill" + n).gameObject).ToArray();
+			view.attackButton.AddComponent<rot.main.view.TutAnchorView>().type = TutAnchorObject.BTN_ATTACK;
+			view.skillButtons[0].AddComponent<rot.main.view.TutAnchorView>().type = TutAnchorObject.BTN_SKILL1;
+			Resources.Provide("GUIPrefabs/Ingame/ButtonController", buttons);
+			GameObject joystick = Resources.Load<GameObject>("GUIPrefabs/Joystick");
+			joystick.AddComponent<rot.main.view.TutAnchorView>().type = TutAnchorObject.BTN_JOYSTICK;
+			Resources.Provide("GUIPrefabs/Joystick", joystick);
+			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+			new GameObject("UI Root").AddComponent<UIRoot>();
+			new GameObject("TutorialDungeonStart").AddComponent<rot.main.view.tutorial.TutorialDungeonStart>();
+			Engine.Run(30);
+			return Service.Get<GameStaticData>().buttonControllerView.attackButton;
+		}
+
+		// The prefabs given, the dungeon left (the next start reads its maps by name again), the scene cleared.
+		static void Clear(string folder)
+		{
+			Resources.Provide("GUIPrefabs/Ingame/ButtonController", null);
+			Resources.Provide("GUIPrefabs/Joystick", null);
+			Service.Unset<DungeonData>();
+			GameScene.Clear();
+			Directory.Delete(folder, true);
+		}
+
+		static string NewPlayer(string progress)
+		{
+			return Folder("TUTORIAL_UPDATE_PROGRESS.json", "{}", "uservariables.json",
+				File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "NewPlayer", "uservariables.json")).Replace("\"progress\": [1]", "\"progress\": " + progress));
+		}
+
+		[Fact]
+		public void ANewPlayersLoginLeadsIntoTheTutorialDungeonWhoseFirstGroupRunsItsStepsAndSendsItsProgress()
+		{
+			string folder = NewPlayer("[]");
+			var sent = new System.Collections.Generic.List<string>();
+			var lines = new System.Collections.Generic.List<string>();
+			try
+			{
+				GameObject attack = TutorialDungeon(folder, sent.Add);
+				// the player reads each line, presses the button the tutorial points at, and else attacks
+				for (int i = 0; i < 200 && !sent.Contains("TUTORIAL_UPDATE_PROGRESS"); i++)
+				{
+					var dialog = Object.FindObjectOfType<StoryLineDialogPopup>();
+					var pointer = Service.Get<TutorialManager>().CurrentStage.parameter as PointerTutParameter;
+					if (dialog != null)
+					{
+						lines.Add(dialog.lb_content.text);
+						UICamera.Click(dialog.btn_next);
+					}
+					else if (pointer == null || !UICamera.Click(TutorialTools.GetAnchorObj(pointer.anchor)))
+					{
+						UICamera.Press(attack, true);
+						UICamera.Press(attack, false);
+					}
+					Engine.Run(20);
+				}
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(new[] { "1_0", "1_1", "3_0", "5_0", "5_1", "5_2", "6_0", "6_1", "8_0", "8_1" }.Select(l => "TUT_0_" + l), lines);
+				Assert.Contains("TUTORIAL_UPDATE_PROGRESS", sent);
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+
+		[Fact]
+		public void APlayerWhoFinishedTheFirstGroupEntersTheTutorialDungeonWithoutItsSteps()
+		{
+			string folder = NewPlayer("[0]");
+			try
+			{
+				TutorialDungeon(folder, cmd => { });
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.NotNull(Artemis.System.EntitySystem.BlackBoard.GetEntry<Artemis.Entity>("MainCharacter"));
+				Assert.False(Service.Get<TutorialManager>().IsInTutorial());
+				Assert.Null(Object.FindObjectOfType<StoryLineDialogPopup>());
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
 	}
 }

@@ -4,8 +4,8 @@ using rot.main.systems;
 
 namespace rot.command.tutorial
 {
-	// The tutorial dungeon's systems: the dungeon's, and the one that tells when the leader reaches the cell the
-	// tutorial leads him to.
+	// The tutorial dungeon's systems: the dungeon's with the tutorial's rules, and the one that tells when the leader
+	// reaches the cell the tutorial leads him to.
 	public class InitTutorialDungeonSystemCmd : InitDungeonSystemCmd
 	{
 		public override void Execute()
@@ -13,6 +13,11 @@ namespace rot.command.tutorial
 			base.Execute();
 			EntityWorld world = nFury.Utils.Core.Service.Get<EntityWorld>();
 			world.SystemManager.SetSystem(new TutorialLeaderCheckerSystem(true), GameLoopType.UPDATE, 30);
+		}
+
+		protected override NormalSceneRuleSystem CreateSceneRuleSystem()
+		{
+			return new TutorialSceneRuleSystem();
 		}
 	}
 }

@@ -4,7 +4,7 @@ using rot.main.signals;
 
 namespace rot.main.view.tutorial
 {
-	// When the tutorial dungeon's battle is first ready, tells the tutorial that the player has entered it.
+	// Starts the tutorial dungeon's battle; when it is first ready, tells the tutorial that the player has entered it.
 	public class TutorialDungeonStartMediato : Mediator
 	{
 		[Inject]
@@ -16,6 +16,7 @@ namespace rot.main.view.tutorial
 		public override void OnRegister()
 		{
 			onBattleReadySignal.AddOnce(OnBattleReady);
+			Service.Get<rot.main.datamanager.SignalManager>().startTutorialDungeonSignal.Dispatch();
 		}
 
 		public override void OnRemove()

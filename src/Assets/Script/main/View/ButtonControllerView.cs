@@ -16,6 +16,14 @@ public class ButtonControllerView : View
 	{
 		base.Awake();
 		Service.Get<GameStaticData>().buttonControllerView = this;
+		attackButton.GetComponent<rot.main.view.AttackButtonView>().On_AtkBtnPress += Attack;
+	}
+
+	// The attack button's press: the leader attacks through the battle's input system.
+	private void Attack()
+	{
+		Artemis.EntityWorld world = Service.Get<Artemis.EntityWorld>();
+		if (world != null) world.SystemManager.GetSystem<rot.main.systems.ManualInputSystem>().Callback(rot.utils.ActionType.INPUT_ATTACK);
 	}
 
 	protected override void OnDestroy()

@@ -107,7 +107,7 @@ namespace rot.main.skill {
                         }
                         return target;
                     case AutoTargetMode.High:
-                        if (uninterestingTargetID != -1 || preferDir != new Vector3() || selfAttackComp.currentTarget == null) {
+                        if (uninterestingTargetID != -1 || preferDir != new Vector3() || selfAttackComp.currentTarget == null || selfAttackComp.currentTarget.DeletingState) {
                             return Tools.ProcessFindTargetForNormalAttack(self, InterestingTargets, squaredAutoTargetRange,
                                 uninterestingTargetID, preferDir);
                         }
