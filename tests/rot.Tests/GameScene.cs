@@ -56,9 +56,12 @@ namespace rot.Tests
 			return view;
 		}
 
-		// The scene goes, and the settings assets the start handed to ScriptableObjectData with it.
+		// A battle is left as the game leaves it (its world unloaded, its leader gone, its dungeon back at the first scene);
+		// the scene goes, and the settings assets the start handed to ScriptableObjectData with it.
 		internal static void Clear()
 		{
+			if (Artemis.System.EntitySystem.BlackBoard.GetEntry<Artemis.Entity>("MainCharacter") != null)
+				drataTo.Utils.Core.Service.Get<rot.main.datamanager.SignalManager>().exitBattleSceneSignal.Dispatch();
 			Engine.Reset();
 			foreach (FieldInfo f in typeof(ScriptableObjectData).GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, null);
 		}

@@ -183,12 +183,10 @@ namespace rot.Tests
 			return Service.Get<GameStaticData>().buttonControllerView.attackButton;
 		}
 
-		// The prefabs given, the dungeon left (the next start reads its maps by name again), the scene cleared.
 		static void Clear(string folder)
 		{
 			Resources.Provide("GUIPrefabs/Ingame/ButtonController", null);
 			Resources.Provide("GUIPrefabs/Joystick", null);
-			Service.Unset<DungeonData>();
 			GameScene.Clear();
 			Directory.Delete(folder, true);
 		}
