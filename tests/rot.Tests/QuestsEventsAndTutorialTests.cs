@@ -41,6 +41,7 @@ namespace rot.Tests
 			try
 			{
 				GameScene.SignIn(folder);
+				GameScene.Loading();
 				rot.main.view.MainScreenView main = GameScene.MainScreen();
 				UICamera.Click(main.missionBtn.gameObject);
 				var achievements = Object.FindObjectOfType<AchievementPopup>();
@@ -87,6 +88,7 @@ namespace rot.Tests
 			try
 			{
 				GameScene.SignIn(folder);
+				GameScene.Loading();
 				// the popup's layout: a table of seven days a row
 				GameObject prefab = Resources.Load<GameObject>("GUIPrefabs/Event/CheckInPopup");
 				prefab.GetComponent<CheckInPopup>().table.columns = 7;
@@ -126,6 +128,7 @@ namespace rot.Tests
 			try
 			{
 				GameScene.SignIn(folder);
+				GameScene.Loading();
 				// the popup's layout: the tabs of two events (the shipped config has no two-of-a-kind event) and the level-up gifts
 				GameObject prefab = Resources.Load<GameObject>("GUIPrefabs/Event/EventPopup");
 				prefab.GetComponent<EventPopup>();
@@ -164,8 +167,7 @@ namespace rot.Tests
 		{
 			GameScene.SignIn(folder).OnSendRequestEvent += sent;
 			Assert.Equal(rot.command.tutorial.LoadTutorialDungeonCmd.TUTORIAL_DUNGEON_NODE, Service.Get<GameStaticData>().loadingSceneName);
-			((GameObject)Object.Instantiate(Resources.Load<GameObject>("LoadingScreen"))).GetComponent<rot.main.view.LoadingScreenView>();
-			Engine.Run(3);
+			GameScene.Loading();
 			Assert.Equal("TutorialDungeon", Application.loadedLevelName);
 			GameObject buttons = Resources.Load<GameObject>("GUIPrefabs/Ingame/ButtonController");
 			ButtonControllerView view = buttons.GetComponent<ButtonControllerView>();
