@@ -185,10 +185,13 @@ namespace rot.Tests
 			return Service.Get<GameStaticData>().buttonControllerView.attackButton;
 		}
 
+		// The prefabs given, the tutorial's battle left as the game leaves it (its dungeon back at the first scene, so the next
+		// start reads maps by name), the scene cleared.
 		static void Clear(string folder)
 		{
 			Resources.Provide("GUIPrefabs/Ingame/ButtonController", null);
 			Resources.Provide("GUIPrefabs/Joystick", null);
+			Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
 			GameScene.Clear();
 			Directory.Delete(folder, true);
 		}
