@@ -363,6 +363,7 @@ namespace rot.main.datamanager
 		[Inject]public SendTowerStartSignal sendTowerStartSignal { get; set; }
 		[Inject]public SendTowerEndSignal sendTowerEndSignal { get; set; }
 		[Inject]public SendTowerAcquireHeroSignal sendTowerAcquireHeroSignal { get; set; }
+		[Inject]public SendPvpFindOpponentsSignal sendPvpFindOpponentsSignal { get; set; }
 		[Inject]public SendPvpEndSignal sendPvpEndSignal { get; set; }
 		[Inject]public ShowCombineScrollInfoPopupSignal showCombineScrollInfoPopupSignal { get; set;}
 		[Inject]public ShowOfflineModePopupSignal showOfflineModePopupSignal { get; set;}

@@ -96,7 +96,7 @@ namespace UnityEngine
 		static readonly Dictionary<string, Object> provided = new Dictionary<string, Object>();
 		static readonly string[] textExtensions = { ".txt", ".json", ".csv", ".bytes" };
 		public static string Folder = Environment.GetEnvironmentVariable("ROT_RESOURCES") ?? System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
-		public static void Provide(string path, Object asset) { provided[path] = asset; }
+		public static void Provide(string path, Object asset) { if (asset == null) provided.Remove(path); else provided[path] = asset; }
 		public static Object Load(string path) { return Load(path, null); }
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 		static Object Load(string path, Type type)

@@ -32,7 +32,7 @@ namespace rot.Tests
 			return card;
 		}
 
-		static string Folder(params string[] nameAndText)
+		internal static string Folder(params string[] nameAndText)
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "rot-server-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);

@@ -4,14 +4,13 @@ using rot.main.datamanager;
 using strange.extensions.command.impl;
 
 namespace rot.command {
-    // The arena has one scene: the one the battle was started with, or the arena's own.
+    // The arena has one map, its own (the start's sceneName is the engine scene the loading screen opened).
     public class InitPvpDungeonDataCmd : Command
     {
         public override void Execute()
         {
             MapData mp = new MapData();
-            rot.main.parameter.StartPvPParameter start = Service.Get<GameStaticData>().startPvPParameter;
-            mp.mapName = start != null && !string.IsNullOrEmpty(start.sceneName) ? start.sceneName : "pvp_arena_1";
+            mp.mapName = "pvp_arena_1";
 
             Service.Get<DungeonData>().CurrentScenes = -1;
             EntitySystem.BlackBoard.SetEntry<MapData>("MapData", mp);

@@ -23,6 +23,10 @@ namespace rot.command {
             ArenaAISystem aiSystem = new ArenaAISystem(true, uis, typeof(ArenaAIComponent));
             entityWorld.SystemManager.SetSystem(aiSystem, GameLoopType.UPDATE, 2);
 
+            // the scene's start (the AI turned on when the battle is ready) and the elapsed frames, as in the crusade
+            NormalSceneRuleSystem normalSceneRuleSystem = new NormalSceneRuleSystem(true);
+            entityWorld.SystemManager.SetSystem(normalSceneRuleSystem, GameLoopType.UPDATE, 3);
+
             PvpSceneRuleSystem sceneRuleSystem = CreateSceneRuleSystem();
             entityWorld.SystemManager.SetSystem(sceneRuleSystem, GameLoopType.UPDATE, 4);
             sceneRuleSystem.Init();

@@ -56,6 +56,7 @@ public class ShopItemView : MonoBehaviour
 		if (responseSignal != null)
 		{
 			responseSignal.AddOnce(o => RefreshItem());
+			WaitResponseShopData.Instance.signal = responseSignal;
 		}
 		Service.Get<SignalManager>().sendBuyItemSignal.Dispatch(new SendBuyItem(product.id));
 	}

@@ -5,7 +5,8 @@ using strange.extensions.command.impl;
 namespace rot.command.defense
 {
 	// Entering the arena: the attack and defense teams must hold heroes (each empty one takes the scenario team); with
-	// no hero to take, the player is told to make a team first; then the arena opens.
+	// no hero to take, the player is told to make a team first; then the opponents are asked for, and the arena opens
+	// with them (OnPvpFindOpponentsCommand).
 	public class ValidateArenaTeamCmd : Command
 	{
 		public override void Execute()
@@ -17,7 +18,7 @@ namespace rot.command.defense
 				Service.Get<SignalManager>().showWarningPopupSignal.Dispatch(LocalizationText.ADD_HERO_TO_TEAM_ERROR1);
 				return;
 			}
-			Service.Get<SignalManager>().showArenaPopupSignal.Dispatch();
+			Service.Get<SignalManager>().sendPvpFindOpponentsSignal.Dispatch();
 		}
 
 		private bool Fill(UserTeam userTeam, Purpose purpose, TeamData dungeonTeam)

@@ -343,7 +343,8 @@ namespace rot.main
 				.To<InitPvpInterfaceCmd>()
 				.To<InitDratatoRandomCmd>()
 				.To<FinishInitPvpSceneCmd>()
-				.To<UpdateLoadingProgressCompletedCmd>();
+				.To<UpdateLoadingProgressCompletedCmd>()
+				.To<BattleReadyCmd>();
 
 			commandBinder.Bind<EnterCaveBattleArenaSignal>()
 				.InSequence()
@@ -2041,6 +2042,7 @@ namespace rot.main
 			commandBinder.Bind<ChangeTeamFormationIdWithouServerSignal> ().To<ChangeTeamFormationIdWithouServerCmd> ();
 			commandBinder.Bind<ChangeArenaTeamSelectSignal>().To<ChangeArenaTeamSelectCmd>();
 			commandBinder.Bind<ShowFormationInfoPopupSignal>().To<ShowFormationInfoPopupCmd>();
+			commandBinder.Bind<SendPvpFindOpponentsSignal> ().To<SendPvpFindOpponentsCommand> ();
 			commandBinder.Bind<OnPvpFindOpponentsSignal> ().To<OnPvpFindOpponentsCommand> ();
 			commandBinder.Bind<OnPvpFindOpponentsStatusSignal> ().To<OnPvpFindOpponentsStatusCommand> ();
 			commandBinder.Bind<SendPvpStartSignal>().To<SendPvpStartCommand>() ;

@@ -37,6 +37,7 @@ namespace rot.command.Network.receive
             }
 				
             Service.Get<ArenaCacheData>().CacheOpponentDatas(transferdData);
+            Service.Get<SignalManager>().showArenaPopupSignal.Dispatch();
         }
 
         ArenaOpponentData Transfer(OpponentData data)

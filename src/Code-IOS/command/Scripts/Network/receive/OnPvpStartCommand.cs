@@ -31,6 +31,7 @@ namespace rot.command.Network.receive
 
 			Service.Get<UserData> ().SubPvpKey ();
 			Service.Get<GameStaticData> ().battleID = data.battleId;
+			Service.Get<GameStaticData> ().sessionId = null; // not a second-arena battle: its end is PVP_END
 
 			// processed successfully
 			// store RNG seed

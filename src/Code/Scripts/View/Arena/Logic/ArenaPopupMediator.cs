@@ -13,14 +13,18 @@ namespace rot.main.view
 		public ArenaPopup popup{get;set;}
 		[Inject]
 		public OnChangeArenaTeamSelectSignal onChangeArenaTeamSelect{get;set;}
+		[Inject]
+		public SendPvpFindOpponentsSignal sendPvpFindOpponentsSignal{get;set;}
 			
 		public override void OnRegister ()
 		{
 			onChangeArenaTeamSelect.AddListener (popup.Show);
+			popup.refreshOpponentSignal.AddListener (sendPvpFindOpponentsSignal.Dispatch);
 		}
 		public override void OnRemove ()
 		{
 			onChangeArenaTeamSelect.RemoveListener (popup.Show);
+			popup.refreshOpponentSignal.RemoveListener (sendPvpFindOpponentsSignal.Dispatch);
 		}
 		void OnDestroy ()
 		{

@@ -6,7 +6,8 @@ using UnityEngine;
 namespace rot.main.view
 {
 	// The arena of seasons: the player's rank and arena points this season, the current leader board, and the
-	// buttons to the team, the battle records, the rules and the shop. Its mediator refreshes the player's line.
+	// buttons to the team, the fight (the attack team's formation with its fight button), the battle records, the rules
+	// and the shop. Its mediator refreshes the player's line.
 	public class SecondArenaPopup : BasePopup
 	{
 		public UILabel lb_rank;
@@ -14,6 +15,7 @@ namespace rot.main.view
 		public UILabel lb_highestRank;
 		public CurrentLeaderboardTableView leaderboard;
 		public GameObject btn_setup;
+		public GameObject btn_fight;
 		public GameObject btn_record;
 		public GameObject btn_rules;
 		public GameObject btn_shop;
@@ -26,6 +28,7 @@ namespace rot.main.view
 				new UpdateType[] { UpdateType.PVP_KEY, UpdateType.GOLD, UpdateType.GEM, UpdateType.GP },
 				LocalizationText.ARENA, onBack, UserResourcesLeftCornerType.None));
 			UIEventListener.Get(btn_setup).onClick += SetupTeam;
+			UIEventListener.Get(btn_fight).onClick += Fight;
 			UIEventListener.Get(btn_record).onClick += ShowRecord;
 			UIEventListener.Get(btn_rules).onClick += ShowRule;
 			UIEventListener.Get(btn_shop).onClick += ShowShop;
@@ -53,6 +56,12 @@ namespace rot.main.view
 		void SetupTeam(GameObject o)
 		{
 			Service.Get<SignalManager>().showCurrentArenaFormationPopupSignal.Dispatch();
+		}
+
+		void Fight(GameObject o)
+		{
+			Service.Get<GameStaticData>().showArenaFormationParameter = new ShowArenaFormationParameter(Purpose.ARENA_ATTACK, true);
+			Service.Get<SignalManager>().showArenaFormationPopupSignal.Dispatch(null);
 		}
 
 		void ShowRecord(GameObject o)

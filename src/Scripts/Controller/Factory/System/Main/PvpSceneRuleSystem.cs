@@ -171,6 +171,10 @@ namespace rot.main.systems
 			{
 				Service.Get<SignalManager>().sendEndSecondArenaBattleSignal.Dispatch(Service.Get<GameStaticData>().sessionId, false);
 			}
+			else
+			{
+				Service.Get<SignalManager>().sendPvpEndSignal.Dispatch(false, Service.Get<GameStaticData>().battleID, elapsedFrames);
+			}
 		}
 
 		protected virtual	IEnumerator WinBattle()
@@ -189,6 +193,10 @@ namespace rot.main.systems
 			if (!string.IsNullOrEmpty(Service.Get<GameStaticData>().sessionId))
 			{
 				Service.Get<SignalManager>().sendEndSecondArenaBattleSignal.Dispatch(Service.Get<GameStaticData>().sessionId, true);
+			}
+			else
+			{
+				Service.Get<SignalManager>().sendPvpEndSignal.Dispatch(true, Service.Get<GameStaticData>().battleID, elapsedFrames);
 			}
 		}
 	}

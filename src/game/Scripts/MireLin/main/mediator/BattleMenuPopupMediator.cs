@@ -46,7 +46,13 @@ namespace rot.main.mediator
 
 		private void GoToWorldMap() { GoTo(GoToTakenPlaceManager.WORLDMAP); }
 
-		private void GoToArena() { GoTo(GoToTakenPlaceManager.ARENA); }
+		// the arena's button checks the arena teams first (the arena tutorial goes from it to the arena popup); the
+		// arena place of the shortcuts is the season arena
+		private void GoToArena()
+		{
+			view.Hide();
+			Service.Get<SignalManager>().validateArenaTeamSignal.Dispatch();
+		}
 
 		private void GoToTower() { GoTo(GoToTakenPlaceManager.TOWER); }
 

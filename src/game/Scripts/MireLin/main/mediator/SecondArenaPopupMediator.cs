@@ -1,11 +1,10 @@
 using rot.main.signals;
 using rot.main.view;
-using Sfs2X.Entities.Data;
 using strange.extensions.mediation.impl;
 
 namespace rot.main.mediator
 {
-	// Keeps the arena popup's own line (rank, points) and leader board fresh: when the leader board answer comes
+	// Keeps the arena popup's own line (rank, points) and leader board fresh: when the leader board answer is kept
 	// and when the player switches between the attack and the defense team.
 	public class SecondArenaPopupMediator : Mediator
 	{
@@ -16,21 +15,21 @@ namespace rot.main.mediator
 		public UpdateSecondArenaPersonalInfoSignal updateSecondArenaPersonalInfoSignal { get; set; }
 
 		[Inject]
-		public OnCheckOutSecondArenaLeaderBoardSignal onCheckOutLeaderBoardSignal { get; set; }
+		public UpdateCurrentLeaderBoardSignal updateCurrentLeaderBoardSignal { get; set; }
 
 		[Inject]
 		public OnChangeArenaTeamSelectSignal onChangeArenaTeamSelectSignal { get; set; }
 
 		public override void OnRegister()
 		{
-			onCheckOutLeaderBoardSignal.AddListener(OnLeaderBoard);
+			updateCurrentLeaderBoardSignal.AddListener(OnLeaderBoard);
 			onChangeArenaTeamSelectSignal.AddListener(Refresh);
 			updateSecondArenaPersonalInfoSignal.Dispatch(view);
 		}
 
 		public override void OnRemove()
 		{
-			onCheckOutLeaderBoardSignal.RemoveListener(OnLeaderBoard);
+			updateCurrentLeaderBoardSignal.RemoveListener(OnLeaderBoard);
 			onChangeArenaTeamSelectSignal.RemoveListener(Refresh);
 		}
 
@@ -39,7 +38,7 @@ namespace rot.main.mediator
 			OnRemove();
 		}
 
-		void OnLeaderBoard(ISFSObject obj)
+		void OnLeaderBoard(rot.sea.pvp.arena.LeaderBoardType type)
 		{
 			Refresh();
 		}

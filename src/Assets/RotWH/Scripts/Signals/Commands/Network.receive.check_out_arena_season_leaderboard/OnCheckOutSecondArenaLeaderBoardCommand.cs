@@ -38,6 +38,7 @@ namespace rot.command.Network.receive
             {
                 Service.Get<ArenaCacheData>().UpdateCurrentLeaderboardGlobal(rankGlobal);
                 Service.Get<ArenaCacheData>().UpdateCurrentLeaderboardFriend(rankFriend);
+                Service.Get<SignalManager>().updateCurrentLeaderBoardSignal.Dispatch(rot.sea.pvp.arena.LeaderBoardType.ARENA_ALL);
             }
             else
             {

@@ -1,0 +1,209 @@
+using System.IO;
+using drataTo.Utils.Core;
+using rot.main;
+using rot.main.datamanager;
+using rot.main.view;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace rot.Tests
+{
+	// The battle menu's modes: arena, crusade, daily boss and defense mode (jobs 9, 10, 12 and 13).
+	public class ModesTests
+	{
+		const string Heroes = "\"inventoryData\":{\"heroCollectItems\":["
+			+ "{\"collectId\":1,\"configId\":101,\"type\":\"HERO\",\"level\":30,\"equipmentCollectIds\":[],\"skillData\":{\"skills\":[]}},"
+			+ "{\"collectId\":2,\"configId\":102,\"type\":\"HERO\",\"level\":30,\"equipmentCollectIds\":[],\"skillData\":{\"skills\":[]}}],\"equipmentCollectItems\":[]},"
+			+ "\"teamData\":{\"teams\":[{\"purpose\":\"SCENARIO_1\",\"collectedHeroIds\":[1,2],\"formationId\":0}]},"
+			+ "\"tutorialData\":{\"progress\":[1]},\"mainQuestData\":{\"questsStatuses\":[]},\"eventData\":{\"firstTopUpData\":{\"firstTopUpTimeInSeconds\":\"0\"}}";
+
+		readonly System.Collections.Generic.List<string> prefabs = new System.Collections.Generic.List<string>();
+
+		// A prefab's layout as a view reads it: its root view (children added by the caller), until Clear.
+		T Prefab<T>(string path) where T : Component
+		{
+			GameObject prefab = Resources.Load<GameObject>(path);
+			Resources.Provide(path, prefab);
+			prefabs.Add(path);
+			return prefab.GetComponent<T>();
+		}
+
+		void Clear(string folder)
+		{
+			foreach (string path in prefabs) Resources.Provide(path, null);
+			GameScene.Clear();
+			Directory.Delete(folder, true);
+		}
+
+		static string User(string more)
+		{
+			return "{\"UserData\":{\"userId\":\"u1\",\"displayName\":\"Mira\",\"exp\":100000,\"gold\":5000,\"gem\":100," + Heroes + more + "}}";
+		}
+
+		// The loading scene's view as it holds it, until the next scene is loaded.
+		static void Loading(string scene)
+		{
+			Assert.Equal("Loading", Application.loadedLevelName);
+			((GameObject)Object.Instantiate(Resources.Load<GameObject>("LoadingScreen"))).GetComponent<LoadingScreenView>();
+			Engine.Run(3);
+			Assert.Equal(scene, Application.loadedLevelName);
+		}
+
+		// After the login, the main screen's battle button, then a button of the battle menu.
+		static void BattleMenu(System.Func<BattleMenuPopup, rot.main.view.ButtonView> button)
+		{
+			Loading("MainScene");
+			UICamera.Click(GameScene.MainScreen().battleBtn.gameObject);
+			Engine.Run(2);
+			UICamera.Click(button(Object.FindObjectOfType<BattleMenuPopup>()).gameObject);
+			Engine.Run(5);
+		}
+
+		// The battle scene with its camera and its start object.
+		static void Battle<TStart>(string scene) where TStart : Component
+		{
+			Loading(scene);
+			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+			new GameObject("start").AddComponent<TStart>();
+			Engine.Run(5);
+		}
+
+		[Fact]
+		public void TheArenaListsOpponentsAndAPvpBattleRunsToItsEnd()
+		{
+			string folder = SignInAndSettingsTests.Folder("uservariables.json", User(",\"pvpData\":{\"currentRank\":40,\"winCount\":3,\"loseCount\":1},"
+					+ "\"pvpKey\":{\"bonusKey\":3,\"fullyRecoveredTime\":\"0\",\"interval\":600,\"maxKey\":5}"),
+				"PVP_FIND_OPPONENTS.json", "{\"opponents\":[{\"id\":\"o1\",\"rank\":38,\"fullName\":\"Oran\",\"level\":9,\"avatar\":\"\",\"winCount\":5,"
+					+ "\"formation\":{\"configId\":0,\"enhanceLevel\":0},\"heroes\":[{\"configId\":101,\"level\":1,\"upgradeLevel\":0,\"posInTeam\":0,\"equipments\":[]}]}]}",
+				"PVP_START_BATTLE.json", "{\"data\":{\"battleId\":\"b1\",\"currentKey\":2,\"seed\":7}}",
+				"PVP_END_BATTLE.json", "{\"data\":{\"result\":true,\"previousRank\":40,\"currentRank\":30,\"opponentName\":\"Oran\"}}");
+			try
+			{
+				GameScene.SignIn(folder);
+				// the arena prefab's layout: its view, an opponent row in the opponents' table and a card in the team's
+				Transform prefab = Prefab<ArenaPopup>("GUIPrefabs/Arena/ArenaPopup").transform;
+				prefab.Find("table_opponents/1").GetComponent<ArenaOpponentView>();
+				prefab.Find("table_hero/1").GetComponent<ArenaCardView>();
+				Prefab<PvpResultView>("GUIPrefabs/Result/PvPResult");
+				BattleMenu(m => m.arenaBtn);
+				ArenaPopup arena = Object.FindObjectOfType<ArenaPopup>();
+				ArenaOpponentView opponent = arena.table_opponents.GetComponentInChildren<ArenaOpponentView>();
+				Assert.Equal("Oran", opponent.lb_name.text);
+
+				UICamera.Click(opponent.btn_fight);
+				Engine.Run(5);
+				Battle<PvPArenaStart>("PvPArena");
+				Engine.Run(3000);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(30, Service.Get<UserData>().pvpData.currentRank);
+				Assert.Equal("30", Object.FindObjectOfType<PvpResultView>().lb_rank.text);
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+
+		[Fact]
+		public void TheSecondArenaShowsItsLeaderBoardRowsAndItsFightIsApplied()
+		{
+			string opponent = "{\"id\":\"o2\",\"fullName\":\"Bo\",\"level\":9,\"rank\":11,\"secondArenaPoint\":330,\"formation\":{\"configId\":0,\"enhanceLevel\":0},"
+				+ "\"heroes\":[{\"configId\":101,\"level\":1,\"upgradeLevel\":0,\"posInTeam\":0,\"equipments\":[]}]}";
+			string folder = SignInAndSettingsTests.Folder("uservariables.json", User(",\"userSecondArenaData\":{\"leaderBoardRank\":{\"rank\":12,\"arenaPoint\":{\"point\":340}},\"highestRank\":9},"
+					+ "\"secondArenaKey\":{\"bonusKey\":3,\"fullyRecoveredTime\":\"0\",\"interval\":600,\"maxKey\":5}"),
+				"CHECK_OUT_SECOND_ARENA_LEADER_BOARD.json", "{\"global\":[{\"userId\":\"a\",\"displayName\":\"Ada\",\"avatar\":\"\",\"level\":20,\"rank\":1,\"arenaPoint\":500},"
+					+ "{\"userId\":\"o2\",\"displayName\":\"Bo\",\"avatar\":\"\",\"level\":9,\"rank\":2,\"arenaPoint\":900}],\"friend\":[]}",
+				"START_SECOND_ARENA_BATTLE.json", "{\"sessionId\":\"s1\",\"secondArenaKeyData\":{\"bonusKey\":2,\"fullyRecoveredTime\":\"0\",\"interval\":600,\"maxKey\":5},\"opponentData\":" + opponent + "}",
+				"END_SECOND_ARENA_BATTLE.json", "{\"currentArenaPoint\":365,\"currentRank\":10,\"rewards\":[],\"battleLog\":{\"win\":true,\"defenderDisplayName\":\"Bo\"},"
+					+ "\"secondVipData\":{},\"secondVipPromotionRewards\":[]}");
+			try
+			{
+				GameScene.SignIn(folder);
+				Loading("MainScene");
+				GameScene.MainScreen();
+				// the season arena, as a shortcut to the arena place (an achievement's go button, leaving an arena battle) opens it
+				Service.Get<GoToTakenPlaceManager>().OnClick(GoToTakenPlaceManager.ARENA);
+				Engine.Run(5);
+				SecondArenaPopup arena = Object.FindObjectOfType<SecondArenaPopup>();
+				Assert.Equal(new[] { "12", "340", "9" }, new[] { arena.lb_rank.text, arena.lb_point.text, arena.lb_highestRank.text });
+				CurrentLeaderboardRowView[] rows = arena.leaderboard.GetComponentsInChildren<CurrentLeaderboardRowView>();
+				Assert.Equal(new[] { "Bo", "Ada" }, System.Array.ConvertAll(rows, r => r.lb_name.text));
+
+				UICamera.Click(arena.btn_fight);
+				Engine.Run(2);
+				UICamera.Click(Object.FindObjectOfType<ArenaFormationPopup>().btn_fight);
+				Engine.Run(5);
+				Battle<PvPArenaStart>("PvPArena");
+				Engine.Run(3000);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(365, Service.Get<UserData>().userSecondArenaData.leaderBoardRank.arenaPoint.point);
+				Assert.Equal(10, Service.Get<UserData>().userSecondArenaData.leaderBoardRank.rank);
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+
+		[Fact]
+		public void ACrusadeBattleIsStartedFoughtAndEndedAndItsShopBuys()
+		{
+			string island = "{\"id\":ID,\"rewards\":[],\"opponentData\":{\"userId\":\"o3\",\"displayName\":\"Cy\",\"userLevel\":9,\"formation\":{\"configId\":0,\"enhanceLevel\":0},"
+				+ "\"heroes\":[{\"configId\":101,\"level\":1,\"upgradeLevel\":0,\"maxHp\":100,\"currentHp\":100,\"equipments\":[]}]}}";
+			string folder = SignInAndSettingsTests.Folder("uservariables.json", User(",\"cp\":300,\"crusadeData\":{\"nodes\":[" + island.Replace("ID", "1") + "," + island.Replace("ID", "2")
+					+ "],\"openedTreasures\":[],\"deadHeroes\":[],\"bingo\":{\"winCount\":0,\"hitNode\":-1,\"rewards\":[]},\"resetCount\":1}").Replace("\"SCENARIO_1\"", "\"CRUSADE\""),
+				"START_CRUSADE.json", "{\"sessionId\":\"c1\",\"nodeId\":1,\"seed\":5}",
+				"END_CRUSADE.json", "{\"battleId\":\"c1\",\"nodeId\":1,\"result\":true,\"deadHeroes\":[],\"heroesStatus\":[{\"configId\":101,\"currentHp\":0}],"
+					+ "\"currentGold\":5600,\"currentCp\":420,\"rewards\":[],\"bingoHit\":false}",
+				"BUY_ITEM.json", "{\"currentGold\":5600,\"currentGem\":100,\"currentCp\":320,\"result\":[],\"shopData\":{}}");
+			try
+			{
+				GameScene.SignIn(folder);
+				Prefab<CrusadeResultView>("GUIPrefabs/Result/CrusadeResult");
+				Prefab<ShopItemView>("GUIPrefabs/Shop/ShopItem");
+				BattleMenu(m => m.crusadeBtn);
+				Loading("CrusadeMap");
+				// the crusade map scene's views, its two islands in the map's layout
+				GameObject map = Resources.Load<GameObject>("CrusadeMap");
+				map.GetComponent<CrusadeMapView>().islands = new[] { new GameObject("island1"), new GameObject("island2") };
+				CrusadeMapView islands = ((GameObject)Object.Instantiate(map)).GetComponent<CrusadeMapView>();
+				CrusadeScreenView screen = ((GameObject)Object.Instantiate(Resources.Load<GameObject>("CrusadeScreen"))).GetComponent<CrusadeScreenView>();
+				Engine.Run(3);
+				UICamera.Click(islands.islands[1]);
+				Engine.Run(2);
+				var info = Object.FindObjectOfType<CrusadeIslandInfoPopup>();
+				Assert.False(info.btn_attack.activeSelf);
+				UICamera.Click(islands.islands[0]);
+				UICamera.Click(info.btn_attack);
+				Engine.Run(5);
+				Battle<OnCrusadeBattleStart>("CrusadeBattle");
+				Engine.Run(3000);
+
+				Assert.True(Service.Get<rot.net.CrusadeData>().isNodeDown(1));
+				Assert.Equal(420, Service.Get<UserData>().cp);
+				CrusadeResultView result = Object.FindObjectOfType<CrusadeResultView>();
+				Assert.True(result.winGroup.activeSelf);
+				UICamera.Click(result.btn_continue);
+				Engine.Run(3);
+				Loading("CrusadeMap");
+				screen = ((GameObject)Object.Instantiate(Resources.Load<GameObject>("CrusadeScreen"))).GetComponent<CrusadeScreenView>();
+				Engine.Run(3);
+				UICamera.Click(screen.btn_shop);
+				Engine.Run(3);
+				ShopItemView item = Object.FindObjectOfType<CrusadeShopPopup>().table.GetComponentInChildren<ShopItemView>();
+				UICamera.Click(item.btn_buy);
+				Engine.Run(5);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(320, Service.Get<UserData>().cp);
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+	}
+}
