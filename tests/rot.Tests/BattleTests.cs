@@ -1,0 +1,225 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+using System.Text.RegularExpressions;
+using Artemis;
+using drataTo.Utils.Core;
+using rot.main;
+using rot.main.components;
+using rot.main.datamanager;
+using UnityEngine;
+using Xunit;
+
+namespace rot.Tests
+{
+	// Scenario battles (job 8) from the game's start: the dungeon's briefing, the BattleArena scene as it holds its start
+	// object, Camera.main and the UI root, the fight run over frames by the game's own systems.
+	public class BattleTests
+	{
+		const string StartAnswer = "{\"data\":{\"battleId\":\"b1\",\"seed\":7,\"buffGoldEventTimeLeft\":\"0\",\"scenarioMysticChestRewards\":[],\"toBeDroppedItems\":[]}}";
+		const string EndAnswer = "{\"data\":{\"victoryRewards\":[],\"battleDuration\":30,\"star\":3,\"goldAmount\":\"5200\",\"userExpAmount\":\"10\",\"heroExp\":{}," +
+			"\"receivedScenarioStarChests\":[],\"eventDrops\":[],\"dungeonCompletionGiftRewards\":[],\"mysticChestRewards\":[],\"secondVipPromotionRewards\":[]}}";
+
+		// The new player with room for heroes, the first dungeon open (or won in that time), and the scenario keys full at
+		// the given time.
+		static string Folder(long recovered, params string[] files)
+		{
+			return Folder(recovered, -1, files);
+		}
+
+		static string Folder(long recovered, int progress, params string[] files)
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "rot-battle-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "uservariables.json"), File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "NewPlayer", "uservariables.json"))
+				.Replace("\"inventoryData\": {", "\"inventoryData\": {\"maxHeroSlot\": 50, ")
+				.Replace("\"eventData\": {", "\"eventData\": {\"twoOfAKindData\": {}, ")
+				.Replace("\"scenarioKey\": {\"bonusKey\": 0, \"fullyRecoveredTime\": \"0\"", "\"scenarioKey\": {\"bonusKey\": 0, \"fullyRecoveredTime\": \"" + recovered + "\"")
+				.Replace("\"UserData\": {", "\"UserData\": {\"mapData\": {\"scenarioProgresses\": [{\"scenarioId\": 1, \"progress\": " + progress + "}]}, "));
+			for (int i = 0; i < files.Length; i += 2) File.WriteAllText(Path.Combine(folder, files[i]), files[i + 1]);
+			return folder;
+		}
+
+		// A dungeon won in three stars is raided with the tickets the multiple raid counts: each pays its keys and a
+		// ticket, and counts as a clear.
+		[Fact]
+		public void AThreeStarDungeonIsRaidedWithItsTickets()
+		{
+			string round = "{\"rewardExp\":10,\"rewardGold\":60,\"pickupReward\":{\"type\":\"GOLD\",\"quantity\":60},\"heroExpDataList\":[],\"secondVipPromotionRewards\":[]}";
+			string folder = Folder(0, 50, "USE_MULTIPLE_RAID_TICKET.json", "{\"data\":{\"rewards\":[" + string.Join(",", new[] { round, round, round, round, round }) +
+				"],\"currentGold\":\"5300\",\"currentExp\":\"50\",\"eventDrops\":[]}}");
+			try
+			{
+				StartDungeon(folder, false);
+				// the raid result's layout: its grid of a reward row (with its gold curve) for each raid and the exp row with the player's
+				GameObject raided = Resources.Load<GameObject>("GUIPrefabs/Popup/RaidSuccessfulPopup");
+				RaidSucessfulPopup popup = raided.GetComponent<RaidSucessfulPopup>();
+				popup.grid = raided.transform.Find("Grid").GetComponent<UIGrid>();
+				for (int i = 0; i < 10; i++) popup.grid.transform.Find("Reward" + i).GetComponent<RaidRewardView>().animationCurve = AnimationCurve.Linear(0, 0, 1, 1);
+				popup.grid.transform.Find("Exp/User").GetComponent<RaidUserExpView>();
+				popup.grid.transform.Find("Exp").GetComponent<RaidExpView>();
+				Resources.Provide("GUIPrefabs/Popup/RaidSuccessfulPopup", raided);
+				UICamera.Click(UnityEngine.Object.FindObjectOfType<DungeonBriefingPopup>().btn_raid);
+				Engine.Run(3);
+				UICamera.Click(UnityEngine.Object.FindObjectOfType<rot.main.view.RaidPreparationPopup>().raidMultipleBtn.gameObject);
+				Engine.Run(10);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(0, Service.Get<UserData>().numOfRaidTickets);
+				Assert.Equal(60 - 5 * 6, Service.Get<UserData>().dungeonKeys);
+				Assert.Equal(5300 + 5 * 60, Service.Get<UserData>().gold);
+				Assert.Equal(5, Service.Get<WorldMapData>().GetEnterCount(1));
+			}
+			finally
+			{
+				Resources.Provide("GUIPrefabs/Popup/RaidSuccessfulPopup", null);
+				Clear(folder);
+			}
+		}
+
+		// Signed in, the prefabs' layouts given (the team panel's tabs, cards and leader skills; the battle's buttons),
+		// the first dungeon's briefing opened as its world map node does, and its start button pressed.
+		static void StartDungeon(string folder, bool start = true)
+		{
+			GameScene.SignIn(folder);
+			GameObject team = Resources.Load<GameObject>("GUIPrefabs/Popup/Team");
+			team.GetComponent<TeamView>();
+			team.transform.Find("Tabs/SCENARIO_1").GetComponent<TeamTabView>().pupose = Purpose.SCENARIO_1;
+			for (int i = 0; i < 5; i++) team.transform.Find("Cards/" + i).GetComponent<CardView>();
+			TeamLeaderInfo info = team.transform.Find("LeaderInfo").GetComponent<TeamLeaderInfo>();
+			info.skillViews = new SelectHeroSkillView[3];
+			for (int i = 0; i < 3; i++) info.skillViews[i] = info.transform.Find("Skill" + i).GetComponent<SelectHeroSkillView>();
+			Resources.Provide("GUIPrefabs/Popup/Team", team);
+			GameObject buttons = Resources.Load<GameObject>("GUIPrefabs/Ingame/ButtonController");
+			buttons.GetComponent<ButtonControllerView>();
+			Resources.Provide("GUIPrefabs/Ingame/ButtonController", buttons);
+
+			Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
+			Service.Get<SignalManager>().popupDungeonInfoSignal.Dispatch();
+			Service.Get<SignalManager>().showDungeonBriefingPopupSignal.Dispatch();
+			Engine.Run(3);
+			if (!start) return;
+			UICamera.Click(UnityEngine.Object.FindObjectOfType<DungeonBriefingPopup>().btn_start);
+			Engine.Run(10);
+		}
+
+		// The loading scene's view loads BattleArena, which holds its start object, the UI root and the main camera; the
+		// player turns the auto fight on.
+		static void EnterBattle()
+		{
+			((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("LoadingScreen"))).GetComponent<rot.main.view.LoadingScreenView>();
+			for (int i = 0; i < 100 && Application.loadedLevelName != "BattleArena"; i++) Engine.Frame();
+			new GameObject("UI Root");
+			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+			new GameObject("BattleArenaStart").AddComponent<BattleArenaStart>();
+			Engine.Run(60);
+			UICamera.Click(UnityEngine.Object.FindObjectOfType<ButtonControllerView>().autoBtn.gameObject);
+		}
+
+		// A config the run's server sends in place of the shipped one, packaged as DOWNLOAD_CONFIG answers are.
+		static string Config(string name, string text)
+		{
+			var gzip = new MemoryStream();
+			using (var z = new GZipStream(gzip, CompressionMode.Compress)) z.Write(Encoding.UTF8.GetBytes(text));
+			return "{\"data\":{\"configName\":\"" + name + "\",\"configContent\":\"" + Convert.ToBase64String(gzip.ToArray()) + "\"}}";
+		}
+
+		static void Clear(string folder)
+		{
+			Resources.Provide("GUIPrefabs/Popup/Team", null);
+			Resources.Provide("GUIPrefabs/Ingame/ButtonController", null);
+			GameScene.Clear();
+			Directory.Delete(folder, true);
+		}
+
+		[Fact]
+		public void ADungeonStartedFromItsBriefingIsFoughtSceneBySceneToAWinAndItsRewardsApplied()
+		{
+			string folder = Folder(0, "SCENARIO_START_BATTLE.json", StartAnswer, "SCENARIO_END_BATTLE.json", EndAnswer);
+			try
+			{
+				StartDungeon(folder);
+				Assert.Equal(54, Service.Get<UserData>().dungeonKeys);
+				EnterBattle();
+
+				int spawned = 0, hurt = 0;
+				for (int f = 0; f < 1500 && Service.Get<UserData>().gold != 5200; f++)
+				{
+					Engine.Frame();
+					foreach (Entity e in Service.Get<EntityWorld>().EntityManager.ActiveEntities)
+						if (e.Group == "e" && e.GetComponent<HealthComponent>().CurHealth < e.GetComponent<HealthComponent>().MaxHealth) hurt |= 1 << e.Id % 30;
+						else if (e.Group == "e") spawned |= 1 << e.Id % 30;
+				}
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(1, Service.Get<DungeonData>().CurrentScenes);
+				Assert.True(hurt != 0 && spawned != 0);
+				Assert.Equal(10, Service.Get<UserData>().exp);
+				Assert.Equal(3, Service.Get<WorldMapData>().Rating(1, Service.Get<ConfigManager>().GetDungeonConfig()));
+				Assert.True(Service.Get<WorldMapData>().IsScenarioUnlocked(2));
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+
+		// Mobs that hit hard: the leader falls, is revived once for gems (the VIP level's one retry), falls again, and the
+		// revive panel, with no retry left, ends the battle lost.
+		[Fact]
+		public void ALostDungeonIsRevivedOnceThenEndsInDefeat()
+		{
+			string monsters = Regex.Replace(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "Config", "MonsterConfig.json")), "\"atkPw\": [0-9.]+", "\"atkPw\": 5000.0");
+			string folder = Folder(0, "SCENARIO_START_BATTLE.json", StartAnswer, "DOWNLOAD_CONFIG.MonsterConfig.json", Config("MonsterConfig", monsters),
+				"SCENARIO_REVIVE.json", "{\"data\":{\"result\":true,\"currentGem\":90}}",
+				"SCENARIO_END_BATTLE.json", EndAnswer.Replace("\"star\":3", "\"star\":0").Replace("5200", "5050"));
+			try
+			{
+				StartDungeon(folder);
+				EnterBattle();
+				ReviveSelectionView revive = null;
+				for (int f = 0; f < 1500 && revive == null; f++, Engine.Frame()) revive = UnityEngine.Object.FindObjectOfType<ReviveSelectionView>();
+				UICamera.Click(revive.continueBtn.gameObject);
+				Engine.Run(30);
+				Assert.Equal(90, Service.Get<UserData>().gem);
+				Assert.True(EntitySystemLeader().GetComponent<HealthComponent>().IsAlive());
+				for (int f = 0; f < 1500 && Service.Get<UserData>().gold != 5050; f++) Engine.Frame();
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(1, Service.Get<DungeonData>().reviveTimes);
+				Assert.Equal(5050, Service.Get<UserData>().gold);
+				Assert.Equal(0, Service.Get<WorldMapData>().Rating(1, Service.Get<ConfigManager>().GetDungeonConfig()));
+				Assert.False(Service.Get<WorldMapData>().IsScenarioUnlocked(2));
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+
+		static Entity EntitySystemLeader()
+		{
+			return Artemis.System.EntitySystem.BlackBoard.GetEntry<Entity>("MainCharacter");
+		}
+
+		[Fact]
+		public void StartingWithTooFewKeysIsRefused()
+		{
+			string folder = Folder(DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 57 * 300, "SCENARIO_START_BATTLE.json", StartAnswer);
+			try
+			{
+				StartDungeon(folder);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(3, Service.Get<UserData>().dungeonKeys);
+				Assert.True(string.IsNullOrEmpty(Service.Get<GameStaticData>().battleID));
+				Assert.Equal(LocalizationText.DUNGEON_NOT_ENOUGH_KEY, UnityEngine.Object.FindObjectOfType<ErrorPopup>().content.text);
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+	}
+}
