@@ -1,6 +1,8 @@
 using System.IO;
+using System.Linq;
 using drataTo.Utils.Core;
 using rot.main;
+using rot.main.dailyboss;
 using rot.main.datamanager;
 using rot.main.view;
 using UnityEngine;
@@ -14,7 +16,7 @@ namespace rot.Tests
 	{
 		const string Heroes = "\"inventoryData\":{\"heroCollectItems\":["
 			+ "{\"collectId\":1,\"configId\":101,\"type\":\"HERO\",\"level\":30,\"equipmentCollectIds\":[],\"skillData\":{\"skills\":[]}},"
-			+ "{\"collectId\":2,\"configId\":102,\"type\":\"HERO\",\"level\":30,\"equipmentCollectIds\":[],\"skillData\":{\"skills\":[]}}],\"equipmentCollectItems\":[]},"
+			+ "{\"collectId\":2,\"configId\":102,\"type\":\"HERO\",\"level\":30,\"equipmentCollectIds\":[],\"skillData\":{\"skills\":[]}}],\"equipmentCollectItems\":[],\"maxHeroSlot\":50},"
 			+ "\"teamData\":{\"teams\":[{\"purpose\":\"SCENARIO_1\",\"collectedHeroIds\":[1,2],\"formationId\":0}]},"
 			+ "\"tutorialData\":{\"progress\":[1]},\"mainQuestData\":{\"questsStatuses\":[]},\"eventData\":{\"firstTopUpData\":{\"firstTopUpTimeInSeconds\":\"0\"}}";
 
@@ -60,11 +62,15 @@ namespace rot.Tests
 			Engine.Run(5);
 		}
 
-		// The battle scene with its camera and its start object.
+		// The battle scene with its cameras (the UI's under the UI root) and its start object.
 		static void Battle<TStart>(string scene) where TStart : Component
 		{
 			Loading(scene);
 			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+			GameObject ui = new GameObject("Camera");
+			ui.transform.parent = new GameObject("UI Root").transform;
+			ui.AddComponent<Camera>();
+			ui.AddComponent<UICamera>();
 			new GameObject("start").AddComponent<TStart>();
 			Engine.Run(5);
 		}
@@ -204,6 +210,59 @@ namespace rot.Tests
 			{
 				Clear(folder);
 			}
+		}
+
+		[Fact]
+		public void ADailyBossBattleRunsToItsEndWithItsRewards()
+		{
+			string folder = SignInAndSettingsTests.Folder("uservariables.json", User(",\"dailyBossData\":{\"challenges\":[{\"mode\":0,\"enterCountOfDay\":2,\"lastEnterDungeonId\":5001},"
+					+ "{\"mode\":1,\"enterCountOfDay\":2,\"lastEnterDungeonId\":0},{\"mode\":2,\"enterCountOfDay\":2,\"lastEnterDungeonId\":0}]}"),
+				"DAILY_BOSS_START_BATTLE.json", "{\"data\":{\"sessionId\":\"d1\",\"seed\":3}}",
+				"DAILY_BOSS_END_BATTLE.json", "{\"data\":{\"currentGold\":\"5900\",\"result\":[{\"type\":\"Gem\",\"quantity\":7}],"
+					+ "\"dailyBossData\":{\"challenges\":[{\"mode\":0,\"enterCountOfDay\":1,\"lastEnterDungeonId\":5005}]}}}");
+			try
+			{
+				GameScene.SignIn(folder);
+				// the layouts: the daily boss screen's hardest difficulty (over the player's level 18), the team panel's
+				// tab, cards and leader skills, and the battle's buttons
+				Prefab<DailyBossUI>("GUIPrefabs/DailyBoss/DailyBossUI").transform.Find("SIX").GetComponent<DailyBossDifficultyView>().difficulty = DailyBossDifficulty.SIX;
+				Prefab<ButtonControllerView>("GUIPrefabs/Ingame/ButtonController");
+				Transform team = Prefab<TeamView>("GUIPrefabs/Popup/Team").transform;
+				team.Find("Tabs/" + Purpose.DAILY_BOSS_GUARDIAN).GetComponent<TeamTabView>().pupose = Purpose.DAILY_BOSS_GUARDIAN;
+				team.Find("Tabs").GetComponent<UITable>();
+				for (int i = 0; i < 5; i++) team.Find("Cards/" + i).GetComponent<CardView>();
+				team.Find("Leader").GetComponent<TeamLeaderInfo>().skillViews = new[] { 0, 1, 2 }.Select(i => team.Find("Leader/" + i).GetComponent<SelectHeroSkillView>()).ToArray();
+				BattleMenu(m => m.dailyBossBtn);
+				DailyBossUI screen = Object.FindObjectOfType<DailyBossUI>();
+				Assert.Equal(DailyBossDifficulty.ONE, DailyBossManager().DailyBossDifficultySelected);
+				UICamera.Click(screen.GetComponentInChildren<DailyBossDifficultyView>().sp_bg.gameObject);
+				Assert.Equal(DailyBossDifficulty.ONE, DailyBossManager().DailyBossDifficultySelected);
+
+				UICamera.Click(screen.btn_enter);
+				Engine.Run(3);
+				UICamera.Click(Object.FindObjectOfType<DailyBossBriefingPopup>().btn_start);
+				Engine.Run(5);
+				Battle<DailyDungeonStart>("DailyDungeon");
+				Assert.Equal(5001, Service.Get<DungeonData>().CurrentDungeon.id);
+				Engine.Run(30);
+				UICamera.Click(Object.FindObjectOfType<ButtonControllerView>().autoBtn.gameObject);
+				for (int f = 0; f < 3000 && Service.Get<UserData>().gold != 5900; f++) Engine.Frame();
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.True(Service.Get<CacheServerRequestData>().GetDailyBossEnd().IsWin());
+				Assert.Equal(5900, Service.Get<UserData>().gold);
+				Assert.Equal(107, Service.Get<UserData>().gem);
+				Assert.Equal(1, Service.Get<UserData>().dailyBossData.challenges[0].enterCountOfDay);
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+
+		static DailyBossDataManager DailyBossManager()
+		{
+			return Service.Get<DailyBossDataManager>();
 		}
 	}
 }

@@ -5,8 +5,8 @@ using UnityEngine;
 
 namespace rot.main.systems
 {
-	// The daily boss's rules: the boss must fall before the dungeon's time runs out. A win ends the battle; a loss offers
-	// the revive (ReviveSelectionMediator revives or ends the battle).
+	// The daily boss's rules: the boss must fall before the dungeon's time runs out. A win ends the battle, so does the
+	// time running out; the leader's fall offers the revive (ReviveSelectionMediator revives or ends the battle).
 	public class DailyBossSceneRuleSystem : NormalSceneRuleSystem
 	{
 		public DailyBossSceneRuleSystem() : base(true)
@@ -21,7 +21,11 @@ namespace rot.main.systems
 			{
 				duration -= deltaTime;
 				if (duration <= 0)
-					RotCoroutiner.StartCoroutine(LoseBattle());
+				{
+					// no revive brings the time back (it brings back a fallen leader): the battle is lost
+					Service.Get<GameStaticData>().gameCurState = GameSceneState.End;
+					Service.Get<SignalManager>().finishDailyBattleSignal.Dispatch(false);
+				}
 			}
 		}
 

@@ -12,8 +12,12 @@ namespace Assets.Scripts.command.Network.send
         [Inject]
         public ROTConnector Connector { get; set; }
 
+        [Inject]
+        public CacheServerRequestData cache { get; set; }
+
         public override void Execute()
         {
+            this.cache.SetDailyBossEnd(this.send);
             this.Connector.SendDailyBossEndBattleRequest(this.send);
         }
     }

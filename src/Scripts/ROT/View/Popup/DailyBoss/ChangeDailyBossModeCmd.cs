@@ -7,7 +7,7 @@ using strange.extensions.command.impl;
 namespace rot.command.dailyboss
 {
 	// A challenge chosen: the screen follows it, and its difficulty becomes the one last entered in it (else the
-	// highest the player has unlocked).
+	// highest the player has unlocked); a difficulty without a dungeon is not chosen.
 	public class ChangeDailyBossModeCmd : Command
 	{
 		[Inject]
@@ -32,7 +32,7 @@ namespace rot.command.dailyboss
 			DailyBossDifficulty highest = DailyBossDifficulty.ONE;
 			foreach (DailyBossDifficulty difficulty in System.Enum.GetValues(typeof(DailyBossDifficulty)))
 			{
-				if (manager.GetDailyBossDifficultyConfig(difficulty).unlockLevel > level)
+				if (manager.GetDailyBossDifficultyConfig(difficulty).unlockLevel > level || manager.GetDungeonId(mode, difficulty) == 0)
 				{
 					continue;
 				}
