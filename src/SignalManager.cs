@@ -585,6 +585,8 @@ namespace rot.main.datamanager
 		[Inject]public rot.main.defense.HideDefenseModeBriefingSignal hideDefenseModeBriefingSignal { get; set; }
 		[Inject]public SendDefenseModeStartBattleSignal sendDefenseModeStartBattleSignal { get; set; }
 		[Inject]public SendDefenseModeEndBattleSignal sendDefenseModeEndBattleSignal { get; set; }
+		[Inject]public SendDefenseModeKillMonsterSignal sendDefenseModeKillMonsterSignal { get; set; }
+		[Inject]public SendDefenseModeUseSkillSignal sendDefenseModeUseSkillSignal { get; set; }
 		[Inject]public rot.main.defense.ShowDefenseModeShopSignal showDefenseModeShopSignal { get; set; }
 		[Inject]public rot.main.signals.SpawnDestructibleChestSignal spawnDestructibleChestSignal { get; set; }
 		[Inject]public rot.main.signals.DropItemSignal dropItemSignal { get; set; }

@@ -4,6 +4,7 @@ using drataTo.Utils.Core;
 using rot.main;
 using rot.main.dailyboss;
 using rot.main.datamanager;
+using rot.main.defense;
 using rot.main.view;
 using UnityEngine;
 using Xunit;
@@ -38,9 +39,13 @@ namespace rot.Tests
 			Directory.Delete(folder, true);
 		}
 
-		static string User(string more)
+		// An arena opponent as the server sends it: one hero of level 1.
+		const string Opponent = "{\"id\":\"ID\",\"rank\":38,\"fullName\":\"Mira\",\"level\":9,\"avatar\":\"\",\"winCount\":5,\"secondArenaPoint\":330,"
+			+ "\"formation\":{\"configId\":0,\"enhanceLevel\":0},\"heroes\":[{\"configId\":101,\"level\":1,\"upgradeLevel\":0,\"posInTeam\":0,\"equipments\":[]}]}";
+
+		static string User(string more, int exp = 100000)
 		{
-			return "{\"UserData\":{\"userId\":\"u1\",\"displayName\":\"Mira\",\"exp\":100000,\"gold\":5000,\"gem\":100," + Heroes + more + "}}";
+			return "{\"UserData\":{\"userId\":\"u1\",\"displayName\":\"Mira\",\"exp\":" + exp + ",\"gold\":5000,\"gem\":100," + Heroes + more + "}}";
 		}
 
 		// The loading scene's view as it holds it, until the next scene is loaded.
@@ -80,27 +85,29 @@ namespace rot.Tests
 		{
 			string folder = SignInAndSettingsTests.Folder("uservariables.json", User(",\"pvpData\":{\"currentRank\":40,\"winCount\":3,\"loseCount\":1},"
 					+ "\"pvpKey\":{\"bonusKey\":3,\"fullyRecoveredTime\":\"0\",\"interval\":600,\"maxKey\":5}"),
-				"PVP_FIND_OPPONENTS.json", "{\"opponents\":[{\"id\":\"o1\",\"rank\":38,\"fullName\":\"Oran\",\"level\":9,\"avatar\":\"\",\"winCount\":5,"
-					+ "\"formation\":{\"configId\":0,\"enhanceLevel\":0},\"heroes\":[{\"configId\":101,\"level\":1,\"upgradeLevel\":0,\"posInTeam\":0,\"equipments\":[]}]}]}",
+				// the server's list holds the player itself, which the game leaves out
+				"PVP_FIND_OPPONENTS.json", "{\"opponents\":[" + Opponent.Replace("ID", "u1") + "," + Opponent.Replace("ID", "o1").Replace("Mira", "Oran") + "]}",
 				"PVP_START_BATTLE.json", "{\"data\":{\"battleId\":\"b1\",\"currentKey\":2,\"seed\":7}}",
 				"PVP_END_BATTLE.json", "{\"data\":{\"result\":true,\"previousRank\":40,\"currentRank\":30,\"opponentName\":\"Oran\"}}");
 			try
 			{
 				GameScene.SignIn(folder);
-				// the arena prefab's layout: its view, an opponent row in the opponents' table and a card in the team's
+				// the arena prefab's layout: its view, two opponent rows in the opponents' table and a card in the team's
 				Transform prefab = Prefab<ArenaPopup>("GUIPrefabs/Arena/ArenaPopup").transform;
 				prefab.Find("table_opponents/1").GetComponent<ArenaOpponentView>();
+				prefab.Find("table_opponents/2").GetComponent<ArenaOpponentView>();
 				prefab.Find("table_hero/1").GetComponent<ArenaCardView>();
 				Prefab<PvpResultView>("GUIPrefabs/Result/PvPResult");
 				BattleMenu(m => m.arenaBtn);
 				ArenaPopup arena = Object.FindObjectOfType<ArenaPopup>();
-				ArenaOpponentView opponent = arena.table_opponents.GetComponentInChildren<ArenaOpponentView>();
-				Assert.Equal("Oran", opponent.lb_name.text);
+				ArenaOpponentView[] opponents = arena.table_opponents.GetComponentsInChildren<ArenaOpponentView>(true);
+				Assert.Equal("Oran", opponents[0].lb_name.text);
+				Assert.False(opponents[1].gameObject.activeSelf);
 
-				UICamera.Click(opponent.btn_fight);
+				UICamera.Click(opponents[0].btn_fight);
 				Engine.Run(5);
 				Battle<PvPArenaStart>("PvPArena");
-				Engine.Run(3000);
+				for (int f = 0; f < 3000 && Service.Get<UserData>().pvpData.currentRank != 30; f++) Engine.Frame();
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(30, Service.Get<UserData>().pvpData.currentRank);
@@ -115,13 +122,11 @@ namespace rot.Tests
 		[Fact]
 		public void TheSecondArenaShowsItsLeaderBoardRowsAndItsFightIsApplied()
 		{
-			string opponent = "{\"id\":\"o2\",\"fullName\":\"Bo\",\"level\":9,\"rank\":11,\"secondArenaPoint\":330,\"formation\":{\"configId\":0,\"enhanceLevel\":0},"
-				+ "\"heroes\":[{\"configId\":101,\"level\":1,\"upgradeLevel\":0,\"posInTeam\":0,\"equipments\":[]}]}";
 			string folder = SignInAndSettingsTests.Folder("uservariables.json", User(",\"userSecondArenaData\":{\"leaderBoardRank\":{\"rank\":12,\"arenaPoint\":{\"point\":340}},\"highestRank\":9},"
-					+ "\"secondArenaKey\":{\"bonusKey\":3,\"fullyRecoveredTime\":\"0\",\"interval\":600,\"maxKey\":5}"),
+					+ "\"secondArenaKey\":{\"bonusKey\":3,\"fullyRecoveredTime\":\"0\",\"interval\":600,\"maxKey\":5}").Replace("0}]}", "0},{\"purpose\":\"ARENA_ATTACK\",\"collectedHeroIds\":[1,2],\"formationId\":0}]}"),
 				"CHECK_OUT_SECOND_ARENA_LEADER_BOARD.json", "{\"global\":[{\"userId\":\"a\",\"displayName\":\"Ada\",\"avatar\":\"\",\"level\":20,\"rank\":1,\"arenaPoint\":500},"
 					+ "{\"userId\":\"o2\",\"displayName\":\"Bo\",\"avatar\":\"\",\"level\":9,\"rank\":2,\"arenaPoint\":900}],\"friend\":[]}",
-				"START_SECOND_ARENA_BATTLE.json", "{\"sessionId\":\"s1\",\"secondArenaKeyData\":{\"bonusKey\":2,\"fullyRecoveredTime\":\"0\",\"interval\":600,\"maxKey\":5},\"opponentData\":" + opponent + "}",
+				"START_SECOND_ARENA_BATTLE.json", "{\"sessionId\":\"s1\",\"secondArenaKeyData\":{\"bonusKey\":2,\"fullyRecoveredTime\":\"0\",\"interval\":600,\"maxKey\":5},\"opponentData\":" + Opponent.Replace("ID", "o2").Replace("Mira", "Bo") + "}",
 				"END_SECOND_ARENA_BATTLE.json", "{\"currentArenaPoint\":365,\"currentRank\":10,\"rewards\":[],\"battleLog\":{\"win\":true,\"defenderDisplayName\":\"Bo\"},"
 					+ "\"secondVipData\":{},\"secondVipPromotionRewards\":[]}");
 			try
@@ -142,7 +147,7 @@ namespace rot.Tests
 				UICamera.Click(Object.FindObjectOfType<ArenaFormationPopup>().btn_fight);
 				Engine.Run(5);
 				Battle<PvPArenaStart>("PvPArena");
-				Engine.Run(3000);
+				for (int f = 0; f < 3000 && Service.Get<UserData>().userSecondArenaData.leaderBoardRank.rank != 10; f++) Engine.Frame();
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(365, Service.Get<UserData>().userSecondArenaData.leaderBoardRank.arenaPoint.point);
@@ -223,15 +228,9 @@ namespace rot.Tests
 			try
 			{
 				GameScene.SignIn(folder);
-				// the layouts: the daily boss screen's hardest difficulty (over the player's level 18), the team panel's
-				// tab, cards and leader skills, and the battle's buttons
+				// the layouts: the daily boss screen's hardest difficulty (over the player's level 18), the team's, the buttons'
 				Prefab<DailyBossUI>("GUIPrefabs/DailyBoss/DailyBossUI").transform.Find("SIX").GetComponent<DailyBossDifficultyView>().difficulty = DailyBossDifficulty.SIX;
-				Prefab<ButtonControllerView>("GUIPrefabs/Ingame/ButtonController");
-				Transform team = Prefab<TeamView>("GUIPrefabs/Popup/Team").transform;
-				team.Find("Tabs/" + Purpose.DAILY_BOSS_GUARDIAN).GetComponent<TeamTabView>().pupose = Purpose.DAILY_BOSS_GUARDIAN;
-				team.Find("Tabs").GetComponent<UITable>();
-				for (int i = 0; i < 5; i++) team.Find("Cards/" + i).GetComponent<CardView>();
-				team.Find("Leader").GetComponent<TeamLeaderInfo>().skillViews = new[] { 0, 1, 2 }.Select(i => team.Find("Leader/" + i).GetComponent<SelectHeroSkillView>()).ToArray();
+				TeamAndButtons(Purpose.DAILY_BOSS_GUARDIAN);
 				BattleMenu(m => m.dailyBossBtn);
 				DailyBossUI screen = Object.FindObjectOfType<DailyBossUI>();
 				Assert.Equal(DailyBossDifficulty.ONE, DailyBossManager().DailyBossDifficultySelected);
@@ -260,9 +259,82 @@ namespace rot.Tests
 			}
 		}
 
+		// The layouts a team battle's briefing and battle read: the team panel's tab, cards and leader skills, and the
+		// battle's buttons.
+		void TeamAndButtons(Purpose purpose)
+		{
+			Prefab<ButtonControllerView>("GUIPrefabs/Ingame/ButtonController");
+			Transform team = Prefab<TeamView>("GUIPrefabs/Popup/Team").transform;
+			team.Find("Tabs/" + purpose).GetComponent<TeamTabView>().pupose = purpose;
+			team.Find("Tabs").GetComponent<UITable>();
+			for (int i = 0; i < 5; i++) team.Find("Cards/" + i).GetComponent<CardView>();
+			team.Find("Leader").GetComponent<TeamLeaderInfo>().skillViews = new[] { 0, 1, 2 }.Select(i => team.Find("Leader/" + i).GetComponent<SelectHeroSkillView>()).ToArray();
+		}
+
 		static DailyBossDataManager DailyBossManager()
 		{
 			return Service.Get<DailyBossDataManager>();
+		}
+
+		[Fact]
+		public void ADefenseBattleRunsThroughItsWavesToItsEndAndTheDefenseShopBuys()
+		{
+			string folder = SignInAndSettingsTests.Folder("uservariables.json", User(",\"dp\":300,\"defenseModeData\":{\"remainingEnterCount\":2,\"defensePoint\":0}", 45000),
+				"BUY_ITEM.json", "{\"currentGold\":5000,\"currentGem\":100,\"currentDp\":200,\"result\":[],\"shopData\":{}}",
+				"DEFENSE_MODE_START_BATTLE.json", "{\"data\":{\"sessionId\":\"f1\",\"seed\":4,\"chestData\":{}}}",
+				"DEFENSE_MODE_KILL_MONSTER.json", "{\"data\":{\"currentDp\":20,\"result\":[]}}",
+				"DEFENSE_MODE_USE_SKILL.json", "{\"data\":{\"currentDp\":5}}",
+				"DEFENSE_MODE_END_BATTLE.json", "{\"data\":{\"defenseModeData\":{\"remainingEnterCount\":1,\"defensePoint\":40},\"result\":[{\"type\":\"Gem\",\"quantity\":5}]}}");
+			try
+			{
+				GameScene.SignIn(folder);
+				// the layouts: the defense screen's easiest and hardest difficulties (the last over the player's level 14),
+				// the team's, the buttons', the shop's items and the defense panel's two portal skills
+				Transform ui = Prefab<DefenseModeUI>("GUIPrefabs/DefenseMode/DefenseModeUI").transform;
+				ui.Find("ONE").GetComponent<DefenseModeDifficultyView>().difficulty = DefenseModeDifficulty.ONE;
+				ui.Find("THREE").GetComponent<DefenseModeDifficultyView>().difficulty = DefenseModeDifficulty.THREE;
+				TeamAndButtons(Purpose.DEFENSE_MODE);
+				Prefab<ShopItemView>("GUIPrefabs/Shop/ShopItem");
+				DefenseModePortalSkillView portal = Prefab<DefenseModePortalSkillView>("GUIPrefabs/Ingame/DefenseInterface");
+				portal.GetComponent<DefenseInterfaceView>();
+				for (int i = 0; i < 2; i++) portal.skillContainer.transform.Find("Skill" + i).GetComponent<SkillButtonView>();
+				BattleMenu(m => m.defenseBtn);
+				DefenseModeUI screen = Object.FindObjectOfType<DefenseModeUI>();
+				UICamera.Click(screen.btn_shop);
+				Engine.Run(3);
+				UICamera.Click(Object.FindObjectOfType<DefenseShopPopup>().table.GetComponentInChildren<ShopItemView>().btn_buy);
+				Engine.Run(3);
+				Assert.Equal(200, Service.Get<UserData>().dp);
+
+				UICamera.Click(screen.transform.Find("THREE").GetComponent<DefenseModeDifficultyView>().sp_bg.gameObject);
+				UICamera.Click(screen.btn_enter);
+				Engine.Run(3);
+				Assert.Null(Object.FindObjectOfType<DefenseModeBriefingPopup>());
+				UICamera.Click(screen.transform.Find("ONE").GetComponent<DefenseModeDifficultyView>().sp_bg.gameObject);
+				UICamera.Click(screen.btn_enter);
+				Engine.Run(3);
+				UICamera.Click(Object.FindObjectOfType<DefenseModeBriefingPopup>().btn_start);
+				Engine.Run(5);
+				Battle<DefenseDungeonStart>("DefenseDungeon");
+				Engine.Run(30);
+				UICamera.Click(Object.FindObjectOfType<ButtonControllerView>().autoBtn.gameObject);
+				TemporaryCollectedRewardData collected = Service.Get<TemporaryCollectedRewardData>();
+				for (int f = 0; f < 1000 && collected.GetTotalDp() == 0; f++) Engine.Frame();
+				Assert.Equal(20, collected.GetTotalDp());
+				UICamera.Click(Object.FindObjectOfType<DefenseModePortalSkillView>().skillContainer.GetComponentInChildren<SkillButtonView>().gameObject);
+				Engine.Run(3);
+				Assert.Equal(5, collected.GetTotalDp());
+				for (int f = 0; f < 6000 && Service.Get<UserData>().defenseModeData.defensePoint != 40; f++) Engine.Frame();
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(2, Service.Get<CacheServerRequestData>().GetDefenseModeEndBattle().GetCleardWave());
+				Assert.Equal(1, Service.Get<UserData>().defenseModeData.remainingEnterCount);
+				Assert.Equal(105, Service.Get<UserData>().gem);
+			}
+			finally
+			{
+				Clear(folder);
+			}
 		}
 	}
 }

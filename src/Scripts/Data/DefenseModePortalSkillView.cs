@@ -56,7 +56,9 @@ namespace rot.main.view {
                                     Callback(action, new object[] { portalId, "a", sizeOfTeam + index, AccessLevel.UserAccess });
             Service.Get<TemporaryCollectedRewardData>().AddDp(-dp);
             Service.Get<SignalManager>().updateDefensePointUISignal.Dispatch();
-            Service.Get<TemporaryCollectedRewardData>().AddSkill(portalId, Service.Get<GameModeData>().RuleSystem.GetElapsedFrames(false));
+            int elapsedFrames = Service.Get<GameModeData>().RuleSystem.GetElapsedFrames(false);
+            Service.Get<TemporaryCollectedRewardData>().AddSkill(portalId, elapsedFrames);
+            Service.Get<SignalManager>().sendDefenseModeUseSkillSignal.Dispatch(new rot.net.model.send.SendDefenseModeUseSkill(Service.Get<GameStaticData>().battleID, index, elapsedFrames));
         }
 
         private bool CheckEnoughDp(int dp) {

@@ -48,7 +48,8 @@ namespace rot.main.systems
 			base.OnEntityDie(e);
 		}
 
-		// each monster killed goes with the battle's end to the server (its id and level)
+		// each monster killed goes to the server (its id and level; the answer gives its drops and the defense points),
+		// and with the battle's end
 		protected override void OnEnemyDie(Entity e, bool isBoss)
 		{
 			base.OnEnemyDie(e, isBoss);
@@ -56,6 +57,7 @@ namespace rot.main.systems
 			{
 				HeroData monster = e.GetComponent<CharacterMediatorComponent>().heroData;
 				Service.Get<TemporaryCollectedRewardData>().AddDeadMonster(monster.heroID, monster.lv);
+				Service.Get<SignalManager>().sendDefenseModeKillMonsterSignal.Dispatch(new rot.net.model.send.SendDefenseModeKillMonster(Service.Get<GameStaticData>().battleID, monster.heroID, monster.lv));
 			}
 		}
 

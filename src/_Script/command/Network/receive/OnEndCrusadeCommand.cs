@@ -82,6 +82,7 @@ namespace rot.command.Network.receive
             displayDataSignal.Dispatch(new DisplayResultDataByNodeIdParameter(nodeId, isWin, isBingo));
             Service.Get<SignalManager>().finishBattleSignal.Dispatch(isWin ? 1 : 0, 0);
             Service.Get<SignalManager>().popupResultSignal.Dispatch();
+            Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
             aw.trackCrusadeFinishLand(nodeId);
         }
 
