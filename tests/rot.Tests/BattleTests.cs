@@ -17,6 +17,9 @@ namespace rot.Tests
 	// object, Camera.main and the UI root, the fight run over frames by the game's own systems.
 	public class BattleTests
 	{
+		// the commands the game sends
+		static readonly System.Collections.Generic.List<string> sent = new System.Collections.Generic.List<string>();
+
 		const string StartAnswer = "{\"data\":{\"battleId\":\"b1\",\"seed\":7,\"buffGoldEventTimeLeft\":\"0\",\"scenarioMysticChestRewards\":[],\"toBeDroppedItems\":[]}}";
 		const string EndAnswer = "{\"data\":{\"victoryRewards\":[],\"battleDuration\":30,\"star\":3,\"goldAmount\":\"5200\",\"userExpAmount\":\"10\",\"heroExp\":{}," +
 			"\"receivedScenarioStarChests\":[],\"eventDrops\":[],\"dungeonCompletionGiftRewards\":[],\"mysticChestRewards\":[],\"secondVipPromotionRewards\":[]}}";
@@ -79,10 +82,12 @@ namespace rot.Tests
 		}
 
 		// Signed in, the prefabs' layouts given (the team panel's tabs, cards and leader skills; the battle's buttons),
-		// the first dungeon's briefing opened as its world map node does, and its start button pressed.
+		// the world map reached from the main screen, its first dungeon's node tapped, its briefing entered, and its start
+		// button pressed.
 		static void StartDungeon(string folder, bool start = true)
 		{
-			GameScene.SignIn(folder);
+			sent.Clear();
+			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
 			GameObject team = Resources.Load<GameObject>("GUIPrefabs/Popup/Team");
 			team.GetComponent<TeamView>();
 			team.transform.Find("Tabs/SCENARIO_1").GetComponent<TeamTabView>().pupose = Purpose.SCENARIO_1;
@@ -95,24 +100,40 @@ namespace rot.Tests
 			buttons.GetComponent<ButtonControllerView>();
 			Resources.Provide("GUIPrefabs/Ingame/ButtonController", buttons);
 
-			Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
-			Service.Get<SignalManager>().popupDungeonInfoSignal.Dispatch();
-			Service.Get<SignalManager>().showDungeonBriefingPopupSignal.Dispatch();
+			// the main screen's scenario button goes to the world map, whose scene holds its regions of dungeon nodes
+			// and the dungeon info panel
+			GameScene.Loading();
+			UICamera.Click(GameScene.MainScreen().scenarioBtn.gameObject);
+			Engine.Run(3);
+			GameScene.Loading();
+			GameObject map = Resources.Load<GameObject>("WorldMap");
+			map.GetComponent<rot.main.view.WorldMapView>();
+			for (int r = 1; r <= 2; r++)
+				for (int n = 0; n < 12; n++) map.transform.Find("Regions/Region" + r + "/Node" + n).GetComponent<rot.main.view.DungeonNodeView>();
+			foreach (Transform region in map.transform.Find("Regions")) region.GetComponent<rot.main.view.RegionView>();
+			map.transform.Find("Regions").GetComponent<rot.main.view.WorldRegionView>();
+			map.transform.Find("Info").GetComponent<rot.main.view.DungeonInfoView>();
+			map = (GameObject)UnityEngine.Object.Instantiate(map);
+			Engine.Run(3);
+			UICamera.Click(map.transform.Find("Regions/Region1/Node0").gameObject);
+			Engine.Run(3);
+			UICamera.Click(map.GetComponentInChildren<rot.main.view.DungeonInfoView>().enterBtn.gameObject);
 			Engine.Run(3);
 			if (!start) return;
 			UICamera.Click(UnityEngine.Object.FindObjectOfType<DungeonBriefingPopup>().btn_start);
 			Engine.Run(10);
 		}
 
-		// The loading scene's view loads BattleArena, which holds its start object, the UI root and the main camera; the
-		// player turns the auto fight on.
-		static void EnterBattle()
+		// The loading scene's view loads the battle scene, which holds its start object, the UI root and the main camera;
+		// the player turns the auto fight on.
+		static void EnterBattle(string scene = "BattleArena", Func<MonoBehaviour> start = null)
 		{
-			((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("LoadingScreen"))).GetComponent<rot.main.view.LoadingScreenView>();
-			for (int i = 0; i < 100 && Application.loadedLevelName != "BattleArena"; i++) Engine.Frame();
+			GameScene.Loading();
+			for (int i = 0; i < 100 && Application.loadedLevelName != scene; i++) Engine.Frame();
 			new GameObject("UI Root");
 			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-			new GameObject("BattleArenaStart").AddComponent<BattleArenaStart>();
+			if (start != null) start();
+			else new GameObject("BattleArenaStart").AddComponent<BattleArenaStart>();
 			Engine.Run(60);
 			UICamera.Click(UnityEngine.Object.FindObjectOfType<ButtonControllerView>().autoBtn.gameObject);
 		}
@@ -154,6 +175,7 @@ namespace rot.Tests
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(1, Service.Get<DungeonData>().CurrentScenes);
+				Assert.Contains("SCENARIO_END_BATTLE", sent);
 				Assert.True(hurt != 0 && spawned != 0);
 				Assert.Equal(10, Service.Get<UserData>().exp);
 				Assert.Equal(3, Service.Get<WorldMapData>().Rating(1, Service.Get<ConfigManager>().GetDungeonConfig()));
@@ -188,6 +210,8 @@ namespace rot.Tests
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(1, Service.Get<DungeonData>().reviveTimes);
+				Assert.Equal(1, sent.FindAll(c => c == "SCENARIO_REVIVE").Count);
+				Assert.Contains("SCENARIO_END_BATTLE", sent);
 				Assert.Equal(5050, Service.Get<UserData>().gold);
 				Assert.Equal(0, Service.Get<WorldMapData>().Rating(1, Service.Get<ConfigManager>().GetDungeonConfig()));
 				Assert.False(Service.Get<WorldMapData>().IsScenarioUnlocked(2));
@@ -203,6 +227,58 @@ namespace rot.Tests
 			return Artemis.System.EntitySystem.BlackBoard.GetEntry<Entity>("MainCharacter");
 		}
 
+		// Tower of devils (job 11): the tower screen's enter button opens the floor's briefing, whose start is answered
+		// packaged; TowerArena holds its start object; the final floor's boss (listed first, as the start camera waits on
+		// it) is fought until it falls, and the floor's end is applied.
+		[Fact]
+		public void ATowerFloorIsStartedFoughtAndEndedWithItsResultApplied()
+		{
+			string config = Path.Combine(AppContext.BaseDirectory, "Resources", "Config");
+			string spawns = File.ReadAllText(Path.Combine(config, "MobSpawnConfig.json"))
+				.Replace("\"131\": ", "\"x\": ").Replace("\"132\": ", "\"131\": ").Replace("\"x\": ", "\"132\": ");
+			string monsters = File.ReadAllText(Path.Combine(config, "MonsterConfig.json")).Replace("\"atkPw\": 160.0, \"hp\": 1600.0", "\"atkPw\": 10.0, \"hp\": 400.0");
+			string key = "{\"bonusKey\":0,\"fullyRecoveredTime\":\"" + (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 600) + "\",\"interval\":600,\"maxKey\":5}";
+			string folder = Folder(0, "TOWER_START_BATTLE.json", "{\"data\":{\"battleId\":\"t1\",\"seed\":3,\"currentKey\":" + key + "}}",
+				"TOWER_END_BATTLE.json", "{\"data\":{\"currentGold\":\"6000\",\"currentGem\":120,\"currentClover\":\"0\",\"result\":true,\"firstTimeRewards\":[],\"rewards\":[],\"eventDrops\":[],\"secondVipPromotionRewards\":[]}}",
+				"DOWNLOAD_CONFIG.MobSpawnConfig.json", Config("MobSpawnConfig", spawns), "DOWNLOAD_CONFIG.MonsterConfig.json", Config("MonsterConfig", monsters));
+			// the player has the tower's last floor open
+			File.WriteAllText(Path.Combine(folder, "uservariables.json"), File.ReadAllText(Path.Combine(folder, "uservariables.json"))
+				.Replace("{\"scenarioId\": 1, ", "{\"scenarioId\": 1002, \"progress\": -1}, {\"scenarioId\": 1, ")
+				.Replace("\"inventoryData\": {", "\"inventoryData\": {\"shardCollectItems\": [], "));
+			try
+			{
+				StartDungeon(folder, false);
+				Service.Get<SignalManager>().showTowerOfDevilUISignal.Dispatch();
+				Engine.Run(3);
+				Service.Get<SignalManager>().changeToDFloorSignal.Dispatch(2);
+				UICamera.Click(UnityEngine.Object.FindObjectOfType<rot.main.view.ToDTower.TowerOfDevilUI>().btn_enter);
+				Engine.Run(3);
+				UICamera.Click(UnityEngine.Object.FindObjectOfType<TowerBriefingPopup>().btn_start);
+				Engine.Run(10);
+				Assert.Equal(4, Service.Get<UserData>().GetTowerKey());
+				EnterBattle("TowerArena", () => new GameObject("TowerArenaStart").AddComponent<TowerArenaStart>());
+				float bossHp = float.MaxValue;
+				for (int f = 0; f < 1500 && Service.Get<UserData>().gold != 6000; f++)
+				{
+					Engine.Frame();
+					Entity boss = Service.Get<EntityWorld>() == null ? null : Service.Get<EntityWorld>().TagManager.GetEntity("b");
+					if (boss != null) bossHp = Math.Min(bossHp, boss.GetComponent<HealthComponent>().CurHealth);
+				}
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.True(bossHp < 400);
+				Assert.Equal(6000, Service.Get<UserData>().gold);
+				Assert.Equal(120, Service.Get<UserData>().gem);
+				// won (the tower's rules win only when the boss falls), and the floor counts as cleared
+				Assert.True(Service.Get<CacheServerRequestData>().GetTowerEndRequest().result);
+				Assert.True(Service.Get<WorldMapData>().GetScenarioProgress(1002).IsCleared());
+			}
+			finally
+			{
+				Clear(folder);
+			}
+		}
+
 		[Fact]
 		public void StartingWithTooFewKeysIsRefused()
 		{
@@ -213,7 +289,7 @@ namespace rot.Tests
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(3, Service.Get<UserData>().dungeonKeys);
-				Assert.True(string.IsNullOrEmpty(Service.Get<GameStaticData>().battleID));
+				Assert.DoesNotContain("SCENARIO_START_BATTLE", sent);
 				Assert.Equal(LocalizationText.DUNGEON_NOT_ENOUGH_KEY, UnityEngine.Object.FindObjectOfType<ErrorPopup>().content.text);
 			}
 			finally
