@@ -48,12 +48,11 @@ namespace rot.Tests
 			return "{\"UserData\":{\"userId\":\"u1\",\"displayName\":\"Mira\",\"exp\":" + exp + ",\"gold\":5000,\"gem\":100," + Heroes + more + "}}";
 		}
 
-		// The loading scene's view as it holds it, until the next scene is loaded.
+		// The loading scene (its view placed) loads the next scene.
 		static void Loading(string scene)
 		{
 			Assert.Equal("Loading", Application.loadedLevelName);
-			((GameObject)Object.Instantiate(Resources.Load<GameObject>("LoadingScreen"))).GetComponent<LoadingScreenView>();
-			Engine.Run(3);
+			GameScene.Loading();
 			Assert.Equal(scene, Application.loadedLevelName);
 		}
 

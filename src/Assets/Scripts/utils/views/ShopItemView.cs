@@ -56,7 +56,6 @@ public class ShopItemView : MonoBehaviour
 		if (responseSignal != null)
 		{
 			responseSignal.AddOnce(o => RefreshItem());
-			WaitResponseShopData.Instance.signal = responseSignal;
 		}
 		WaitResponseShopData.Instance.signal = responseSignal;
 		WaitResponseShopData.Instance.cookie = product.id;
