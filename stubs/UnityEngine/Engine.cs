@@ -107,7 +107,8 @@ namespace UnityEngine
 		}
 		internal static object CallByName(MonoBehaviour b, string name, object arg)
 		{
-			var m = FindMethod(b.GetType(), name, arg == null ? 0 : 1) ?? FindMethod(b.GetType(), name, arg == null ? 1 : 0);
+			// as Unity: a value may go to a method without parameters; no value reaches no method that needs one
+			var m = FindMethod(b.GetType(), name, arg == null ? 0 : 1) ?? (arg == null ? null : FindMethod(b.GetType(), name, 0));
 			if (m == null) return null;
 			return Call(b, m, m.GetParameters().Length == 0 ? null : new object[] { arg });
 		}

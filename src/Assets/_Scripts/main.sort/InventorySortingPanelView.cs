@@ -1,3 +1,5 @@
+using drataTo.Utils.Core;
+using rot.main.datamanager;
 using rot.main.signals;
 using rot.main.sort;
 using strange.extensions.mediation.impl;
@@ -13,9 +15,6 @@ public class InventorySortingPanelView : View
 	public GameObject btn_open;
 	public GameObject selectionContainer;
 	public InventorySortingSelectionView[] selections;
-
-	[Inject]
-	public ShowInventoryPopupSignal showInventoryPopupSignal { get; set; }
 
 	public AbstractInventoryView inventoryView;
 	public SetupSortingParameter parameter;
@@ -81,7 +80,7 @@ public class InventorySortingPanelView : View
 		{
 			return;
 		}
-		showInventoryPopupSignal.Dispatch(new ShowInventoryParameter(inventoryView, parameter.collectType, parameter.inventoryType, parameter.rule, comparer));
+		Service.Get<SignalManager>().showInventoryPopupSignal.Dispatch(new ShowInventoryParameter(inventoryView, parameter.collectType, parameter.inventoryType, parameter.rule, comparer));
 	}
 
 	private void ToggleSelection(GameObject o)
