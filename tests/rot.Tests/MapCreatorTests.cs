@@ -21,7 +21,8 @@ namespace rot.Tests
 		{
 			Engine.Reset();
 			Directory.CreateDirectory(maps);
-			foreach (string file in Directory.GetFiles(maps)) File.Delete(file);
+			// only the map creator's own work goes; the maps the game ships beside it stay
+			foreach (string file in Directory.GetFiles(maps, "temp_map*")) File.Delete(file);
 			// the cell prefab as the editor holds it: a flat outline, a little smaller than the half-unit cell, with its box
 			GameObject cell = Resources.Load<GameObject>("CellOutlineCreator");
 			cell.transform.localScale = new Vector3(0.4f, 0.4f, 1f);
