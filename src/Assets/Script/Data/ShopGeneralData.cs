@@ -21,6 +21,8 @@ public class ShopGeneralData : Observer<UserData>
         Service.Get<UserData>().AddObserver(this, 22);
         UpdateMerchantShopBaseOnVipLevel();
 
+        InitChestShopData();
+        UpdateChestShopData(data);
         UpdateMerchantShopData(data);
         UpdateArenaShopData(data);
         UpdateCrusadeShopData(data);
