@@ -10,19 +10,19 @@ using rot.main.view;
 using strange.extensions.context.impl;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace rot.Tests
 {
-	// Heroes, equipment and summons from the main screen: a guest with seven heroes, equipment, scrolls and gems signs in,
-	// the main screen stands as its scene holds it, the popups' prefab layouts are given, and the player's buttons are pressed.
+	// Jobs 4, 5 and 6 (heroes, equipment, summons) from the game's start: a guest with seven heroes, three pieces of
+	// equipment, scrolls and gems signs in, the main screen and a camera stand as the scene holds them, the layouts of
+	// the prefabs whose children the popups read are given, and the player's buttons are pressed. JSON is written with '.
 	public class HeroesEquipmentSummonsTests : IDisposable
 	{
-		readonly ITestOutputHelper output;
 		readonly string folder = Path.Combine(Path.GetTempPath(), "rot-heroes-" + Guid.NewGuid().ToString("N"));
 		readonly List<string> provided = new List<string>();
+		readonly List<string> sent = new List<string>();
 
-		public HeroesEquipmentSummonsTests(ITestOutputHelper o) { output = o; Directory.CreateDirectory(folder); }
+		public HeroesEquipmentSummonsTests() { Directory.CreateDirectory(folder); }
 
 		public void Dispose()
 		{
@@ -33,42 +33,50 @@ namespace rot.Tests
 
 		static string Hero(int id, int config, int level, int upgrade = 0, int flags = 0, string equipment = "")
 		{
-			return "{\"collectId\":" + id + ",\"configId\":" + config + ",\"type\":\"HERO\",\"level\":" + level + ",\"exp\":0,\"upgradeLevel\":" + upgrade
-				+ ",\"upgradeExp\":0,\"flags\":" + flags + ",\"equipmentCollectIds\":[" + equipment + "],\"skillData\":{\"skills\":[]}}";
+			return "{'collectId':" + id + ",'configId':" + config + ",'type':'HERO','level':" + level + ",'exp':0,'upgradeLevel':" + upgrade
+				+ ",'upgradeExp':0,'flags':" + flags + ",'equipmentCollectIds':[" + equipment + "],'skillData':{'skills':[]}}";
 		}
 
-		static string Equipment(int id, string type, int grade, string sockets)
+		static string Equipment(int id, string type, string sockets, int atk)
 		{
-			return "{\"collectId\":" + id + ",\"configId\":" + id + ",\"type\":\"EQUIPMENT\",\"enhanceLevel\":0,\"enhanceExp\":0,\"sockets\":[" + sockets + "],"
-				+ "\"uncompressedConfigId\":{\"type\":\"" + type + "\",\"quality\":\"White\",\"grade\":" + grade + ",\"basicStatsList\":[{\"type\":\"atkPwValue\",\"values\":[" + 10 * id + "]}],\"bonusStatsList\":[]}}";
+			return "{'collectId':" + id + ",'configId':" + id + ",'type':'EQUIPMENT','enhanceLevel':0,'enhanceExp':0,'sockets':[" + sockets + "],'uncompressedConfigId':"
+				+ "{'type':'" + type + "','quality':'White','grade':1,'basicStatsList':[{'type':'atkPwValue','values':[" + atk + "]}],'bonusStatsList':[]}}";
 		}
 
-		// Knight 1 leads the team with Archer 2 and wears weapon 1; Mage 3 is locked; Knight 4 is at its top level and
-		// upgrade; Paladin 5, Archer 6 and Knight 7 wait in the inventory.
-		const string Heroes = "HEROES";
-		static readonly string User = "{\"UserData\":{\"userId\":\"u1\",\"displayName\":\"Tester\",\"exp\":3250,\"gold\":50000,\"gem\":500,"
-			+ "\"tutorialData\":{\"progress\":[1]},\"mainQuestData\":{\"questsStatuses\":[]},\"eventData\":{\"firstTopUpData\":{\"firstTopUpTimeInSeconds\":\"0\"}},"
-			+ "\"crusadeData\":{\"deadHeroes\":[]},\"teamData\":{\"teams\":[{\"purpose\":\"SCENARIO_1\",\"collectedHeroIds\":[1,2],\"formationId\":0}]},"
-			+ "\"inventoryData\":{\"maxHeroSlot\":50,\"maxEquipmentSlot\":50,\"heroCollectItems\":[" + string.Join(",", Hero(1, 101, 1, equipment: "1"), Hero(2, 102, 1),
-				Hero(3, 103, 1, flags: 1), Hero(4, 101, 20, 10), Hero(5, 104, 1), Hero(6, 102, 3), Hero(7, 101, 2)) + "],"
-			+ "\"equipmentCollectItems\":[" + string.Join(",", Equipment(1, "Weapon", 1, ""), Equipment(2, "Weapon", 1, "-1"), Equipment(3, "Armor", 1, "")) + "],"
-			+ "\"scrollCollectItems\":[{\"collectId\":1,\"configId\":10,\"type\":\"COMBINE_SCROLL\",\"count\":3}],"
-			+ "\"socketGemCollectItems\":[{\"collectId\":1,\"configId\":1,\"type\":\"SOCKET_GEM\"},{\"collectId\":2,\"configId\":1,\"type\":\"SOCKET_GEM\"}]}}}";
+		// Knight 1 leads Archer 2 and wears weapon 1; Mage 3 is locked; Knight 4 stands at its top level and upgrade;
+		// Paladin 5, Archer 6 and Knight 7 wait in the inventory. Weapon 2 has an empty socket, armor 3 is free.
+		static readonly string User = "{'UserData':{'userId':'u1','displayName':'Tester','exp':3000,'gold':50000,'gem':1000,'tutorialData':{'progress':[1]},"
+			+ "'mainQuestData':{'questsStatuses':[]},'eventData':{'firstTopUpData':{'firstTopUpTimeInSeconds':'0'}},'crusadeData':{'deadHeroes':[]},"
+			+ "'teamData':{'teams':[{'purpose':'SCENARIO_1','collectedHeroIds':[1,2],'formationId':0}]},'inventoryData':{'maxHeroSlot':50,'heroCollectItems':["
+			+ string.Join(",", Hero(1, 1, 1, equipment: "1"), Hero(2, 2, 1), Hero(3, 103, 1, flags: 1), Hero(4, 1, 3, 3), Hero(5, 104, 1), Hero(6, 102, 3), Hero(7, 101, 2))
+			+ "],'equipmentCollectItems':[" + string.Join(",", Equipment(1, "Weapon", "", 10), Equipment(2, "Weapon", "-1", 20), Equipment(3, "Armor", "", 30)) + "],"
+			+ "'scrollCollectItems':[{'collectId':1,'configId':1,'type':'COMBINE_SCROLL','count':6},{'collectId':2,'configId':2,'type':'COMBINE_SCROLL','count':1}],"
+			+ "'socketGemCollectItems':[{'collectId':1,'configId':1,'type':'SOCKET_GEM'}]}}}";
 
-		void Answer(string cmd, string json) { File.WriteAllText(Path.Combine(folder, cmd + ".json"), json); }
+		void Answer(string cmd, string json) { File.WriteAllText(Path.Combine(folder, cmd + ".json"), json.Replace('\'', '"')); }
 
 		void Provide(string path, UnityEngine.Object asset) { Resources.Provide(path, asset); provided.Add(path); }
 
+		void Config(string name, string json) { Provide("Config/" + name, new TextAsset(json.Replace('\'', '"'))); }
+
 		static T Popup<T>(string name) { return ((SignalContext)Context.firstContext).injectionBinder.GetInstance<T>(name); }
 
-		// A prefab's layout: its view T, and n children for each list of widgets the view holds.
+		static UserCollectData Collect { get { return Service.Get<UserCollectData>(); } }
+
+		static void Press(GameObject button, int frames = 3)
+		{
+			UICamera.Click(button);
+			Engine.Run(frames);
+		}
+
+		// A prefab's layout: its view T, with n children for each list of widgets the view holds.
 		T Prefab<T>(string path, int n = 3) where T : Component
 		{
 			T view = Resources.Load<T>(path);
 			foreach (FieldInfo f in typeof(T).GetFields())
 			{
 				Type e = f.FieldType.GetElementType();
-				if (e == null || !typeof(UnityEngine.Object).IsAssignableFrom(e) || (f.GetValue(view) as Array ?? new object[0]).Length > 0) continue;
+				if (e == null || !typeof(UnityEngine.Object).IsAssignableFrom(e) || ((Array)f.GetValue(view)).Length > 0) continue;
 				Array a = Array.CreateInstance(e, n);
 				for (int i = 0; i < n; i++)
 				{
@@ -81,38 +89,17 @@ namespace rot.Tests
 			return view;
 		}
 
-		void Dump(string tag)
-		{
-			foreach (var e in Engine.Exceptions) output.WriteLine(tag + " " + e);
-			Engine.Exceptions.Clear();
-		}
-
-		// The game from its start with the player above, the main screen and a camera as the scene holds them, and the
-		// layouts of the prefabs whose children the popups read.
+		// The game from its start with the player above to the main screen, a camera, and the prefabs' layouts.
 		MainScreenView Start()
 		{
-			File.WriteAllText(Path.Combine(folder, "uservariables.json"), User);
-			string heroes = Resources.Load<TextAsset>("Config/HeroConfig").text.TrimEnd().TrimEnd('}');
-			Provide("Config/HeroConfig", new TextAsset(heroes.Replace("\"advance\":{", "\"advance\":{\"105\":{\"id\":105,\"name\":\"Knight\",\"enchantExpGroup\":1,"
-				+ "\"grade\":2,\"sellprice\":300,\"maxLevel\":30,\"group\":10,\"groupName\":\"Knight\",\"usedAsRankupResult\":1,\"visible\":1},")
-				+ ",\"activeSkill\":{\"101\":{},\"102\":{},\"103\":{},\"104\":{},\"105\":{}}}"));
-			Provide("Config/HeroEnchantManager", new TextAsset("{\"enchantMul\":{\"1\":{\"id\":1,\"arate\":10,\"multiple\":100}},\"enchantExpGroup1\":{"
-				+ string.Join(",", new[] { 1, 2, 3, 4 }.Select(g => "\"" + g + "\":{\"grade\":" + g + ",\"neededExp\":100,\"providedExp\":60,\"maxlevel\":10}"))
-				+ "},\"enchantGold\":{" + string.Join(",", new[] { 1, 2, 3, 4 }.Select(g => "\"" + g + "\":{\"grade\":" + g + ",\"goldPerOne\":" + g * 100 + "}")) + "}}"));
-			Provide("Config/HeroRankupConfig", new TextAsset("{\"scrolls\":{\"10\":{\"id\":10,\"groupId\":10}},"
-				+ "\"requirements\":{\"0\":{\"id\":0,\"fromGrade\":1,\"toGrade\":2,\"scrollCount\":1,\"gold\":1000}}}"));
-			Provide("Config/EquipmentConfig", new TextAsset("{\"unequipCosts\":{\"0\":{\"grade\":1,\"gem\":0,\"gold\":1000}}}"));
-			Provide("Config/EquipmentEnhanceConfig", new TextAsset("{\"maxEnhanceByGrades\":{\"1\":{\"id\":1,\"grade\":1,\"maxEnhance\":5}},"
-				+ "\"itemEnhanceLevel\":{\"1_1\":{\"id\":\"1_1\",\"grade\":1,\"goalEnhanceLevel\":1,\"rate\":1,\"gainStats\":10,\"gold\":500}}}"));
-			Provide("Config/GemConfig", new TextAsset("{\"stats\":{\"1\":{\"id\":1,\"grade\":1,\"type\":\"WEAPON\",\"option\":1,\"atkPw\":5}},\"options\":{\"1\":{\"id\":1,\"localizationKey\":\"GEM_OPTION\",\"multiple\":1}},\"prices\":{\"1\":{\"grade\":1,\"sellPrice\":50}}}"));
-			Provide("Config/ScrollSummoningConfig", new TextAsset("{\"requires\":{\"1\":{\"grade\":1,\"requiredScrolls\":3,\"requiredGold\":1000},\"2\":{\"grade\":2,\"requiredScrolls\":5,\"requiredGold\":2000}}}"));
-			GameScene.SignIn(folder);
+			File.WriteAllText(Path.Combine(folder, "uservariables.json"), User.Replace('\'', '"'));
+			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
+			GameScene.Loading();
 			MainScreenView main = GameScene.MainScreen();
-			new GameObject("Camera").AddComponent<Camera>().gameObject.AddComponent<UICamera>();
+			new GameObject("Camera").AddComponent<Camera>();
 
 			TeamView team = Prefab<TeamView>("GUIPrefabs/Popup/Team");
-			foreach (Purpose p in new[] { Purpose.SCENARIO_1, Purpose.SCENARIO_2, Purpose.SCENARIO_3 })
-				team.transform.Find("Tabs/" + p).GetComponent<TeamTabView>().pupose = p;
+			for (int i = 0; i < 3; i++) team.transform.Find("Tabs/" + i).GetComponent<TeamTabView>().pupose = (Purpose)i;
 			team.transform.Find("Tabs").GetComponent<UITable>();
 			for (int i = 0; i < 5; i++) team.transform.Find("Cards/" + i).GetComponent<CardView>();
 			Prefab<TeamLeaderInfo>("Leader").transform.parent = team.transform;
@@ -133,250 +120,194 @@ namespace rot.Tests
 			upgrade.Find("material").GetComponent<HeroUpgradeMaterialView>();
 			upgrade.Find("exp").GetComponent<HeroUpgradeExpView>();
 			upgrade.Find("lvlup").GetComponent<HeroUpgradeLvlUpEffectView>();
-			Prefab<BaseInventoryRowView>("GUIPrefabs/Inventory/EquipmentInventoryRowView").itemPrefab.GetComponent<EquipmentInventoryItemView>();
-			Prefab<BaseInventoryRowView>("GUIPrefabs/Inventory/SocketGemInventoryRowView").itemPrefab.GetComponent<SocketGemInventoryItemView>();
-			EquipmentPopup equipment = Prefab<EquipmentPopup>("GUIPrefabs/Popup/EquipmentPopup");
-			equipment.transform.Find("inventory").GetComponent<EquipmentInventoryView>();
-			for (int i = 0; i < 3; i++) equipment.transform.Find("tabs/" + i).GetComponent<EquipmentInventoryTabView>();
-			equipment.wg_hero.GetComponent<EquipmentHeroSelectView>();
-			equipment.wg_enhance.GetComponent<EquipmentEnhanceView>();
-			SelectEquipmentMaskView mask = equipment.transform.Find("mask").GetComponent<SelectEquipmentMaskView>();
-			for (int i = 0; i < 5; i++)
-			{
-				equipment.wg_hero.transform.Find("slots/" + i).GetComponent<EquipmentView>().slot = (EquipmentSlot)i;
-				mask.transform.Find("slot" + i).GetComponent<EquipmentSlotView>().slot = (EquipmentSlot)i;
-			}
-			Prefab<SocketGemEquipPopup>("GUIPrefabs/SocketGem/SocketGemEquipPopup", 1);
-			EquipmentComparerPopup comparer = Prefab<EquipmentComparerPopup>("GUIPrefabs/Popup/EquipmentComparerPopup", 2);
-			foreach (EquipmentInfoPopup side in new[] { comparer.leftPopup, comparer.rightPopup })
-				foreach (EquipmentInfoButtonType type in Enum.GetValues(typeof(EquipmentInfoButtonType)))
-				{
-					EquipmentInfoButtonView button = side.transform.Find("buttons/" + type).GetComponent<EquipmentInfoButtonView>();
-					button.type = type;
-					button.transform.Find("label").GetComponent<UILabel>();
-				}
 			return main;
 		}
 
 		// The hero info of a hero, opened as a player does: the main screen's hero button, the hero's card, the tooltip's info.
 		static HeroInfoPopup Info(MainScreenView main, int collectId)
 		{
-			UICamera.Click(main.btn_item.gameObject);
-			Engine.Run(3);
+			Press(main.btn_item.gameObject);
 			var cards = Popup<HeroAndItemPopup>("HeroAndItemPopup").NormalInventory.GetComponentsInChildren<NormalInventoryItemView>();
-			UICamera.Click(cards.First(c => c.collectData.collectID == collectId).gameObject);
-			Engine.Run(2);
-			UICamera.Click(Popup<InventoryCardTooltipPopup>("InventoryCardTooltipPopup").btn_info);
-			Engine.Run(3);
+			Press(cards.First(c => c.collectData.collectID == collectId).gameObject);
+			Press(Popup<InventoryCardTooltipPopup>("InventoryCardTooltipPopup").btn_info);
 			return Popup<HeroInfoPopup>("HeroInfoPopup");
 		}
 
-		static UserCollectData Collect { get { return Service.Get<UserCollectData>(); } }
-
 		[Fact]
-		public void HeroesAreShownAddedEnhancedRankedUpAndSoldAndALockedHeroStays()
+		public void HeroesAreShownAddedEnhancedRankedUpAndSoldButALockedHeroIsNotSold()
 		{
 			Answer("HERO_ADD", "{}");
-			Answer("HERO_UPGRADE", "{\"heroUpgradeExp\":20,\"heroUpgradeLevel\":1,\"currentGold\":49900,\"mulId\":1}");
-			Answer("HERO_RANK_UP", "{\"configHeroId\":105,\"currentGold\":48900,\"collectRankUpScrollId\":1,\"currentRankUpScrollCount\":2}");
-			Answer("HERO_SELL", "{\"currentGold\":49300}");
+			Answer("HERO_UPGRADE", "{'heroUpgradeExp':50,'heroUpgradeLevel':0,'currentGold':49900,'mulId':1}");
+			Answer("HERO_RANK_UP", "{'configHeroId':11,'currentGold':48900,'collectRankUpScrollId':1,'currentRankUpScrollCount':1}");
+			Answer("HERO_SELL", "{'currentGold':49300}");
 			MainScreenView main = Start();
 
-			UICamera.Click(main.btn_item.gameObject);
-			Engine.Run(3);
+			Press(main.btn_item.gameObject);
 			NormalInventoryView inventory = Popup<HeroAndItemPopup>("HeroAndItemPopup").NormalInventory;
 			Assert.Equal("7/50", inventory.slotCount.text);
 			Assert.Equal(7, inventory.GetComponentsInChildren<NormalInventoryItemView>().Length);
 
 			HeroInfoPopup info = Info(main, 6);
 			Assert.Equal("Archer **", info.lb_name.text);
-			UICamera.Click(info.addBtn.gameObject);
-			Engine.Run(3);
+			Press(info.addBtn.gameObject);
 			Assert.Equal(new List<int> { 1, 2, 6 }, Service.Get<UserTeam>().data[Purpose.SCENARIO_1].team);
 
-			// enhance Knight 1 with Knight 7
-			info = Info(main, 1);
-			UICamera.Click(info.GetComponentInChildren<HeroInfoEnhanceButtonView>().gameObject);
-			Engine.Run(3);
+			// Knight 1 enhanced with Knight 7
+			Press(Info(main, 1).GetComponentInChildren<HeroInfoEnhanceButtonView>().gameObject);
 			HeroUpgradePopup upgrade = Popup<HeroUpgradePopup>("HeroUpgradePopup");
-			UICamera.Click(upgrade.InventoryView.GetComponentsInChildren<UpgradeInventoryItemView>().First(c => c.collectData.collectID == 7).gameObject);
-			UICamera.Click(upgrade.GetComponentInChildren<HeroUpgradeCoinView>().btn_upgrade);
-			Engine.Run(2);
-			UICamera.Click(Popup<UpgradeConfirmPopup>("UpgradeConfirmPopup").btn_accept);
-			Engine.Run(3);
-			Assert.Equal(1, Collect.GetHeroCollectData(1).enchantLv);
+			Press(upgrade.InventoryView.GetComponentsInChildren<UpgradeInventoryItemView>().First(c => c.collectData.collectID == 7).gameObject);
+			Press(upgrade.GetComponentInChildren<HeroUpgradeCoinView>().btn_upgrade);
+			Press(Popup<UpgradeConfirmPopup>("UpgradeConfirmPopup").btn_accept);
+			Assert.Equal(50, Collect.GetHeroCollectData(1).enchantExp);
 			Assert.Null(Collect.GetHeroCollectData(7));
 			Assert.Equal(49900, Service.Get<UserData>().gold);
 
-			// rank up Knight 4 with a scroll of its group
-			info = Info(main, 4);
-			UICamera.Click(info.GetComponentInChildren<HeroInfoRankUpButonView>().gameObject);
-			Engine.Run(2);
-			UICamera.Click(Popup<HeroRankupPopup>("HeroRankupPopup").rankupBtn);
-			Engine.Run(3);
-			Assert.Equal(105, Collect.GetHeroCollectData(4).ID);
-			Assert.Equal(2, Collect.GetCombineScrollCollectDataByID(10).quantity);
+			// Knight 4 ranked up with the scrolls of its group
+			Press(Info(main, 4).GetComponentInChildren<HeroInfoRankUpButonView>().gameObject);
+			Press(Popup<HeroRankupPopup>("HeroRankupPopup").rankupBtn);
+			Assert.Equal(11, Collect.GetHeroCollectData(4).ID);
+			Assert.Equal(1, Collect.GetCombineScrollCollectDataByID(1).quantity);
 
-			// the locked Mage is not offered for sale; Paladin 5 is sold
-			info = Info(main, 3);
-			UICamera.Click(info.sellBtn);
-			Engine.Run(2);
+			// the locked Mage's sale is refused; Paladin 5 is sold
+			Press(Info(main, 3).sellBtn);
 			Assert.Equal(LocalizationText.HERO_IS_LOCKED, Popup<TooltipAtPosition>("TooltipAtPosition").lb_text.text);
-			info = Info(main, 5);
-			UICamera.Click(info.sellBtn);
-			Engine.Run(2);
-			UICamera.Click(Popup<ConfirmPopup>("ConfirmPopup").btn_accept);
-			Engine.Run(3);
+			Assert.DoesNotContain("HERO_SELL", sent);
+			Press(Info(main, 5).sellBtn);
+			Press(Popup<ConfirmPopup>("ConfirmPopup").btn_accept);
 			Assert.Null(Collect.GetHeroCollectData(5));
 			Assert.NotNull(Collect.GetHeroCollectData(3));
 			Assert.Equal(49300, Service.Get<UserData>().gold);
+			Assert.Equal(new[] { "HERO_ADD", "HERO_UPGRADE", "HERO_RANK_UP", "HERO_SELL" }, sent.Where(c => c.StartsWith("HERO_")));
 			Assert.Empty(Engine.Exceptions);
 		}
 
 		[Fact]
-		public void ExploreSummons()
+		public void EquipmentIsEquippedUnequippedEnhancedSocketedAndSoldButAnEnhanceBeyondTheGoldIsNotSent()
 		{
-			Answer("SCROLL_SUMMONING", "{\"currentGold\":49000,\"scroll\":{\"type\":\"Scroll\",\"configId\":\"10\",\"quantity\":0,\"collectedId\":1,\"source\":\"SCROLL_SUMMONING\"},"
-				+ "\"result\":{\"type\":\"Hero\",\"configId\":\"101\",\"quantity\":1,\"collectedId\":40,\"source\":\"SCROLL_SUMMONING\"}}");
-			Answer("BUY_ITEM", "{\"currentGold\":49000,\"currentGem\":0,\"result\":[{\"type\":\"Hero\",\"configId\":\"103\",\"quantity\":1,\"collectedId\":41,\"source\":\"OPEN_PREMIUM_CHEST\"},"
-				+ "{\"type\":\"Hero\",\"configId\":\"104\",\"quantity\":1,\"collectedId\":42,\"source\":\"OPEN_PREMIUM_CHEST\"}],\"shopData\":{}}");
-			Provide("Config/ChestShopConfig", new TextAsset("{\"chestProducts\":{\"10000001\":{\"id\":10000001,\"type\":\"GoldChest\",\"quantity\":1,\"gold\":1000},"
-				+ "\"10000005\":{\"id\":10000005,\"type\":\"VipChest\",\"quantity\":1,\"gem\":200},\"10000003\":{\"id\":10000003,\"type\":\"PremiumChest\",\"quantity\":1,\"gem\":50},"
-				+ "\"10000004\":{\"id\":10000004,\"type\":\"PremiumChest\",\"quantity\":10,\"gem\":500}}}"));
+			Answer("HERO_EQUIP_ITEM", "{'collectHeroId':1,'collectEquipmentId':2,'replacedCollectEquipmentId':-1}");
+			Answer("HERO_UNEQUIP_ITEM", "{'collectHeroId':1,'currentGem':1000,'currentGold':49000}");
+			Answer("EQUIPMENT_ENHANCE", "{'collectEquipmentId':2,'success':true,'enhanceLevel':1,'currentGold':48500,'newlyUnlockedSocketsCount':0,'equipmentConfigId':"
+				+ "{'type':'Weapon','quality':'White','grade':1,'basicStatsList':[{'type':'atkPwValue','values':[22]}],'bonusStatsList':[]}}");
+			Answer("INSERT_SOCKET_GEM_TO_EQUIPMENT", "{'eci':2,'sgci':1,'si':0}");
+			Answer("EQUIPMENT_SELL", "{'currentGold':48600}");
+			Config("EquipmentConfig", "{'unequipCosts':{'0':{'grade':1,'gem':0,'gold':1000}}}");
+			Config("EquipmentEnhanceConfig", "{'maxEnhanceByGrades':{'1':{'id':1,'grade':1,'maxEnhance':5}},'itemEnhanceLevel':{"
+				+ "'1_1':{'id':'1_1','grade':1,'goalEnhanceLevel':1,'rate':1,'gainStats':10,'gold':500},'1_2':{'id':'1_2','grade':1,'goalEnhanceLevel':2,'rate':1,'gainStats':20,'gold':60000}}}");
 			MainScreenView main = Start();
-			Prefab<ChestShopPopup>("GUIPrefabs/Popup/ChestShopPopup");
-			Prefab<DrawShopBoughtPopup>("GUIPrefabs/Shop/DrawShopBoughtPopup", 10);
-			Prefab<ScrollSummonInfoPopup>("GUIPrefabs/Popup/ScrollSummonInfoPopup", 4);
-			UICamera.Click(main.btn_item.gameObject);
-			Engine.Run(3);
-			var popup = Popup<HeroAndItemPopup>("HeroAndItemPopup");
-			UICamera.Click(popup.GetComponentsInChildren<InventoryTabView>()[1].gameObject);
-			Engine.Run(3);
-			Dump("SC1");
-			var cards = popup.NormalInventory.GetComponentsInChildren<NormalInventoryItemView>().Where(c => c.collectData != null).ToArray();
-			output.WriteLine("tab " + popup.GetCurInventoryType() + " data " + string.Join(",", popup.NormalInventory.collectdata.Select(c => c.collectType + ":" + c.ID)) + " tabs " + popup.GetComponentsInChildren<InventoryTabView>().Length + " " + popup.GetComponentsInChildren<InventoryTabView>()[1].tab);
-			output.WriteLine("all " + string.Join(",", popup.NormalInventory.GetComponentsInChildren<NormalInventoryItemView>(true).Select(c => c.gameObject.activeInHierarchy + ":" + c.gameObject.activeSelf + ":" + c.transform.parent.name + ":" + (c.collectData == null ? "null" : c.collectData.collectType.ToString()))));
-			output.WriteLine("scroll cards " + string.Join(",", cards.Select(c => c.collectData.collectType + ":" + c.name.text + ":" + c.progressBar.gameObject.activeSelf)));
-			UICamera.Click(cards[0].gameObject);
-			Engine.Run(3);
-			Dump("SC2");
-			var info = Popup<ScrollSummonInfoPopup>("ScrollSummonInfoPopup");
-			output.WriteLine("info " + info.lb_scrollName.text + " " + info.lb_name.text + " cost " + info.lb_cost.text);
-			UICamera.Click(info.btn_summon);
-			Engine.Run(3);
-			Dump("SC3");
-			UICamera.Click(Popup<ScrollSummonConfirmPopup>("ScrollSummonConfirmPopup").btn_yes);
-			Engine.Run(5);
-			Dump("SC4");
-			output.WriteLine("hero40 " + Collect.GetHeroCollectData(40)?.ID + " scroll " + Collect.GetCombineScrollCollectDataByID(10)?.quantity + " gold " + Service.Get<UserData>().gold);
-			var result = Popup<SummonResultPopup>("SummonResultPopup");
-			output.WriteLine("result " + result.gameObject.activeInHierarchy + " " + result.nameLb.text);
-			Dump("SC5");
-			UICamera.Click(main.btn_chestShop.gameObject);
-			Engine.Run(2);
-			Dump("CH1");
-			var chest = UnityEngine.Object.FindObjectOfType<ChestShopPopup>();
-			output.WriteLine("chest prices " + string.Join(",", chest.revealContent.Select(r => r.priceOneView.lb_price.text)));
-			UICamera.Click(chest.buyTenButtons[1].gameObject);
-			Engine.Run(3);
-			Dump("CH2");
-			output.WriteLine("h41 " + Collect.GetHeroCollectData(41)?.ID + " h42 " + Collect.GetHeroCollectData(42)?.ID + " gem " + Service.Get<UserData>().gem);
-			var bought = UnityEngine.Object.FindObjectOfType<DrawShopBoughtPopup>();
-			output.WriteLine("bought " + string.Join("|", bought.itemLabels.Where(l => l.gameObject.activeSelf).Select(l => l.text)));
+			Prefab<BaseInventoryRowView>("GUIPrefabs/Inventory/EquipmentInventoryRowView").itemPrefab.GetComponent<EquipmentInventoryItemView>();
+			Prefab<BaseInventoryRowView>("GUIPrefabs/Inventory/SocketGemInventoryRowView").itemPrefab.GetComponent<SocketGemInventoryItemView>();
+			Prefab<SocketGemEquipPopup>("GUIPrefabs/SocketGem/SocketGemEquipPopup", 1);
+			EquipmentPopup layout = Prefab<EquipmentPopup>("GUIPrefabs/Popup/EquipmentPopup");
+			layout.transform.Find("inventory").GetComponent<EquipmentInventoryView>();
+			for (int i = 0; i < 3; i++) layout.transform.Find("tabs/" + i).GetComponent<EquipmentInventoryTabView>();
+			layout.wg_hero.GetComponent<EquipmentHeroSelectView>();
+			layout.wg_enhance.GetComponent<EquipmentEnhanceView>();
+			SelectEquipmentMaskView mask = layout.transform.Find("mask").GetComponent<SelectEquipmentMaskView>();
+			for (int i = 0; i < 5; i++)
+			{
+				layout.wg_hero.transform.Find("slots/" + i).GetComponent<EquipmentView>().slot = (EquipmentSlot)i;
+				mask.transform.Find("slot" + i).GetComponent<EquipmentSlotView>().slot = (EquipmentSlot)i;
+			}
+			EquipmentComparerPopup sides = Prefab<EquipmentComparerPopup>("GUIPrefabs/Popup/EquipmentComparerPopup", 2);
+			foreach (EquipmentInfoPopup side in new[] { sides.leftPopup, sides.rightPopup })
+				foreach (EquipmentInfoButtonType type in Enum.GetValues(typeof(EquipmentInfoButtonType)))
+				{
+					EquipmentInfoButtonView view = side.transform.Find("buttons/" + type).GetComponent<EquipmentInfoButtonView>();
+					view.type = type;
+					view.transform.Find("label").GetComponent<UILabel>();
+				}
+			Func<EquipmentInfoPopup, EquipmentInfoButtonType, GameObject> button = (side, type) => side.GetComponentsInChildren<EquipmentInfoButtonView>().First(b => b.type == type).gameObject;
+
+			// weapon 2 picked from the list, EQUIP, then the hero's second weapon slot
+			Press(Info(main, 1).GetComponentInChildren<HeroInfoEquipmentButtonView>().gameObject);
+			EquipmentPopup popup = Popup<EquipmentPopup>("EquipEquipmentPopup");
+			EquipmentInventoryView inventory = popup.GetComponentInChildren<EquipmentInventoryView>();
+			Press(inventory.GetComponentsInChildren<EquipmentInventoryItemView>().First(c => c.collectData != null && c.collectData.collectID == 2).gameObject);
+			EquipmentComparerPopup comparer = Popup<EquipmentComparerPopup>("EquipmentComparerPopup");
+			Press(button(comparer.rightPopup, EquipmentInfoButtonType.EQUIP));
+			Press(popup.GetComponentsInChildren<EquipmentSlotView>().First(v => v.slot == EquipmentSlot.SECONDARY_WEAPON).gameObject);
+			Assert.Equal(new[] { 1, 2 }, Collect.GetHeroCollectData(1).equipmentIDs.Take(2));
+
+			// weapon 1 taken off from the hero's first slot
+			EquipmentView[] worn = popup.wg_hero.GetComponentsInChildren<EquipmentView>();
+			Press(worn[0].icon.gameObject);
+			Press(button(comparer.leftPopup, EquipmentInfoButtonType.UNEQUIP));
+			Press(Popup<ConfirmPopup>("ConfirmPopup").btn_accept);
+			Assert.Equal(-1, Collect.GetHeroCollectData(1).equipmentIDs[0]);
+			Assert.Equal(-1, Collect.GetEquipmentCollectData(1).GetCurrentHeroUse());
+			Assert.Equal(49000, Service.Get<UserData>().gold);
+
+			// weapon 2 enhanced once; the next level costs more gold than the player has
+			Press(worn[1].icon.gameObject);
+			Press(button(comparer.leftPopup, EquipmentInfoButtonType.ENHANCE));
+			EquipmentEnhanceView enhance = popup.wg_enhance.GetComponent<EquipmentEnhanceView>();
+			Press(enhance.enhanceGoldView.btn_ok);
+			Assert.Equal(1, Collect.GetEquipmentCollectData(2).enhanceLv);
+			Press(enhance.enhanceGoldView.btn_ok);
+			Assert.Equal(LocalizationText.NOT_ENOUGH_GOLD, Popup<ConfirmPopup>("ConfirmPopup").content.text);
+			Assert.Single(sent, "EQUIPMENT_ENHANCE");
+			Press(enhance.btn_close);
+
+			// gem 1 set in weapon 2's socket
+			Press(worn[1].icon.gameObject);
+			Press(button(comparer.leftPopup, EquipmentInfoButtonType.ADD_GEM));
+			SocketGemEquipPopup gems = Popup<SocketGemEquipPopup>("SocketGemEquipPopup");
+			Press(gems.inventoryView.GetComponentsInChildren<SocketGemInventoryItemView>().First(c => c.collectData != null).gameObject);
+			Press(gems.btnConfirm[0]);
+			Assert.Equal(1, Collect.GetEquipmentCollectData(2).GetCurrentGemAdded(0));
+
+			// armor 3 sold from the armor tab
+			Press(popup.GetComponentsInChildren<EquipmentInventoryTabView>()[1].gameObject);
+			InventorySellPanelView sell = popup.GetComponentInChildren<InventorySellPanelView>();
+			Press(sell.btn_sell);
+			Press(inventory.GetComponentsInChildren<EquipmentInventoryItemView>().First(c => c.collectData != null && c.collectData.collectID == 3).gameObject);
+			Press(sell.btn_sell);
+			Press(Popup<ConfirmPopup>("ConfirmPopup").btn_accept);
+			Assert.Null(Collect.GetEquipmentCollectData(3));
+			Assert.Equal(48600, Service.Get<UserData>().gold);
+			Assert.Empty(Engine.Exceptions);
 		}
 
 		[Fact]
-		public void ExploreEquipment()
+		public void AScrollSummonAndAChestShopBuyAddTheNewHeroesAndShowThemButTooFewScrollsSummonNone()
 		{
-			Answer("HERO_EQUIP_ITEM", "{\"collectHeroId\":1,\"collectEquipmentId\":2,\"replacedCollectEquipmentId\":-1}");
-			Answer("EQUIPMENT_ENHANCE", "{\"collectEquipmentId\":2,\"success\":true,\"enhanceLevel\":1,\"currentGold\":48500,\"newlyUnlockedSocketsCount\":0,\"equipmentConfigId\":"
-				+ "{\"type\":\"Weapon\",\"quality\":\"White\",\"grade\":1,\"basicStatsList\":[{\"type\":\"atkPwValue\",\"values\":[22]}],\"bonusStatsList\":[]}}");
-			Answer("INSERT_SOCKET_GEM_TO_EQUIPMENT", "{\"eci\":2,\"sgci\":1,\"si\":0}");
-			Answer("EQUIPMENT_SELL", "{\"currentGold\":48600}");
-			Answer("HERO_UNEQUIP_ITEM", "{\"collectHeroId\":1,\"currentGem\":500,\"currentGold\":49000}");
+			Answer("SCROLL_SUMMONING", "{'currentGold':49000,'scroll':{'type':'Scroll','configId':'1','quantity':1,'collectedId':1,'source':'SCROLL_SUMMONING'},"
+				+ "'result':{'type':'Hero','configId':'1','quantity':1,'collectedId':40,'source':'SCROLL_SUMMONING'}}");
+			Answer("BUY_ITEM", "{'currentGold':49000,'currentGem':100,'result':[{'type':'Hero','configId':'11','quantity':1,'collectedId':41,'source':'OPEN_PREMIUM_CHEST'},"
+				+ "{'type':'Hero','configId':'12','quantity':1,'collectedId':42,'source':'OPEN_PREMIUM_CHEST'}],'shopData':{}}");
+			Config("ScrollSummoningConfig", "{'requires':{'1':{'grade':1,'requiredScrolls':5,'requiredGold':1000},'2':{'grade':2,'requiredScrolls':10,'requiredGold':2000}}}");
 			MainScreenView main = Start();
-			HeroInfoPopup info = Info(main, 1);
-			UICamera.Click(info.GetComponentInChildren<HeroInfoEquipmentButtonView>().gameObject);
-			Engine.Run(3);
-			Dump("EQ1");
-			var popup = Popup<EquipmentPopup>("EquipEquipmentPopup");
-			var inv = popup.GetComponentInChildren<EquipmentInventoryView>();
-			output.WriteLine("eq " + popup.gameObject.activeInHierarchy + " items " + string.Join(",", inv.collectdata.Select(c => c.collectID)));
-			var cards = inv.GetComponentsInChildren<EquipmentInventoryItemView>();
-			output.WriteLine("cards " + cards.Length + " hero views " + string.Join(",", popup.wg_hero.GetComponentsInChildren<EquipmentView>().Select(v => v.slot + ":" + v.icon.spriteName)));
-			UICamera.Click(cards.First(c => c.collectData != null && c.collectData.collectID == 2).gameObject);
-			Engine.Run(3);
-			Dump("EQ2");
-			var comparer = Popup<EquipmentComparerPopup>("EquipmentComparerPopup");
-			output.WriteLine("comparer " + comparer.rightPopup.gameObject.activeInHierarchy + " " + comparer.rightPopup.nameLb.text + " left " + comparer.leftPopup.gameObject.activeInHierarchy);
-			UICamera.Click(comparer.rightPopup.GetComponentsInChildren<EquipmentInfoButtonView>().First(b => b.type == EquipmentInfoButtonType.EQUIP).gameObject);
-			Engine.Run(3);
-			Dump("EQ3");
-			var slots = popup.GetComponentsInChildren<EquipmentSlotView>(true);
-			output.WriteLine("slots " + string.Join(",", slots.Select(v => v.slot + ":" + v.gameObject.activeInHierarchy)));
-			UICamera.Click(slots.First(v => v.slot == EquipmentSlot.SECONDARY_WEAPON).gameObject);
-			Engine.Run(5);
-			Dump("EQ4");
-			output.WriteLine("hero1 " + string.Join(",", Collect.GetHeroCollectData(1).equipmentIDs));
-			var worn = popup.wg_hero.GetComponentsInChildren<EquipmentView>().First(v => v.slot == EquipmentSlot.PRIMARY_WEAPON);
-			UICamera.Click(worn.icon.gameObject);
-			Engine.Run(3);
-			Dump("EQ5");
-			output.WriteLine("comparer " + comparer.gameObject.activeInHierarchy + " left " + comparer.leftPopup.gameObject.activeInHierarchy + " right " + comparer.rightPopup.gameObject.activeInHierarchy);
-			UICamera.Click(comparer.leftPopup.GetComponentsInChildren<EquipmentInfoButtonView>().First(b => b.type == EquipmentInfoButtonType.UNEQUIP).gameObject);
-			Engine.Run(2);
-			Dump("EQ6");
-			UICamera.Click(Popup<ConfirmPopup>("ConfirmPopup").btn_accept);
-			Engine.Run(5);
-			Dump("EQ7");
-			output.WriteLine("hero1 " + string.Join(",", Collect.GetHeroCollectData(1).equipmentIDs) + " gold " + Service.Get<UserData>().gold + " e1 use " + Collect.GetEquipmentCollectData(1).GetCurrentHeroUse());
-			// enhance equipment 2
-			var second = popup.wg_hero.GetComponentsInChildren<EquipmentView>().First(v => v.slot == EquipmentSlot.SECONDARY_WEAPON);
-			UICamera.Click(second.icon.gameObject);
-			Engine.Run(3);
-			UICamera.Click(comparer.leftPopup.GetComponentsInChildren<EquipmentInfoButtonView>().First(b => b.type == EquipmentInfoButtonType.ENHANCE).gameObject);
-			Engine.Run(3);
-			Dump("EN1");
-			var enhance = popup.wg_enhance.GetComponent<EquipmentEnhanceView>();
-			output.WriteLine("enhance " + enhance.gameObject.activeInHierarchy + " " + enhance.lb_name.text + " gold " + enhance.enhanceGoldView.lb_gold.text);
-			UICamera.Click(enhance.enhanceGoldView.btn_ok);
-			Engine.Run(5);
-			Dump("EN2");
-			output.WriteLine("enhanced " + Collect.GetEquipmentCollectData(2).enhanceLv + " gold " + Service.Get<UserData>().gold);
-			UICamera.Click(enhance.btn_close);
-			Engine.Run(3);
-			// socket gem into equipment 2
-			UICamera.Click(second.icon.gameObject);
-			Engine.Run(3);
-			UICamera.Click(comparer.leftPopup.GetComponentsInChildren<EquipmentInfoButtonView>().First(b => b.type == EquipmentInfoButtonType.ADD_GEM).gameObject);
-			Engine.Run(3);
-			Dump("GEM1");
-			var gemPopup = Popup<SocketGemEquipPopup>("SocketGemEquipPopup");
-			output.WriteLine("gem popup " + gemPopup.gameObject.activeInHierarchy + " gems " + gemPopup.inventoryView.collectdata.Count);
-			var gems = gemPopup.inventoryView.GetComponentsInChildren<BaseInventoryItemView>().Where(c => c.collectData != null).ToArray();
-			output.WriteLine("gem cards " + gems.Length);
-			UICamera.Click(gems[0].gameObject);
-			Engine.Run(3);
-			Dump("GEM2");
-			UICamera.Click(gemPopup.btnConfirm[0]);
-			Engine.Run(5);
-			Dump("GEM3");
-			output.WriteLine("gem in " + Collect.GetEquipmentCollectData(2).GetCurrentGemAdded(0));
-			// sell armor 3
-			UICamera.Click(popup.GetComponentsInChildren<EquipmentInventoryTabView>()[1].gameObject);
-			Engine.Run(3);
-			var sell = popup.GetComponentInChildren<InventorySellPanelView>();
-			UICamera.Click(sell.btn_sell);
-			Engine.Run(2);
-			Dump("S1");
-			var armor = inv.GetComponentsInChildren<EquipmentInventoryItemView>().First(c => c.collectData != null && c.collectData.collectID == 3);
-			UICamera.Click(armor.gameObject);
-			UICamera.Click(sell.btn_sell);
-			Engine.Run(2);
-			UICamera.Click(Popup<ConfirmPopup>("ConfirmPopup").btn_accept);
-			Engine.Run(5);
-			Dump("S2");
-			output.WriteLine("sold " + (Collect.GetEquipmentCollectData(3) == null) + " gold " + Service.Get<UserData>().gold);
+			Prefab<ScrollSummonInfoPopup>("GUIPrefabs/Popup/ScrollSummonInfoPopup", 4);
+			Prefab<ChestShopPopup>("GUIPrefabs/Popup/ChestShopPopup");
+			Prefab<DrawShopBoughtPopup>("GUIPrefabs/Shop/DrawShopBoughtPopup", 10);
+
+			// the scroll tab: the Archer scroll is one of too few, the Knight scroll summons
+			Press(main.btn_item.gameObject);
+			HeroAndItemPopup popup = Popup<HeroAndItemPopup>("HeroAndItemPopup");
+			Press(popup.GetComponentsInChildren<InventoryTabView>()[1].gameObject);
+			NormalInventoryItemView[] scrolls = popup.NormalInventory.GetComponentsInChildren<NormalInventoryItemView>().Where(c => c.collectData != null).ToArray();
+			Assert.Equal(new[] { 1, 2 }, scrolls.Select(c => c.collectData.ID).OrderBy(id => id));
+			Press(scrolls.First(c => c.collectData.ID == 2).gameObject);
+			ScrollSummonInfoPopup info = Popup<ScrollSummonInfoPopup>("ScrollSummonInfoPopup");
+			Press(info.btn_summon);
+			Assert.Equal(LocalizationText.DONT_HAVE_ENOUGH_SCROLL, Popup<TooltipAtPosition>("TooltipAtPosition").lb_text.text);
+			Assert.DoesNotContain("SCROLL_SUMMONING", sent);
+			Press(scrolls.First(c => c.collectData.ID == 1).gameObject);
+			Press(info.btn_summon);
+			Press(Popup<ScrollSummonConfirmPopup>("ScrollSummonConfirmPopup").btn_yes);
+			Assert.Equal(1, Collect.GetHeroCollectData(40).ID);
+			Assert.Equal(1, Collect.GetCombineScrollCollectDataByID(1).quantity);
+			Assert.Equal("Knight *", Popup<SummonResultPopup>("SummonResultPopup").nameLb.text);
+
+			// ten premium chests from the chest shop
+			Press(main.btn_chestShop.gameObject);
+			Press(UnityEngine.Object.FindObjectOfType<ChestShopPopup>().buyTenButtons[1].gameObject);
+			Assert.Equal(11, Collect.GetHeroCollectData(41).ID);
+			Assert.Equal(12, Collect.GetHeroCollectData(42).ID);
+			Assert.Equal(100, Service.Get<UserData>().gem);
+			Assert.Equal(new[] { "Hero 11 x1", "Hero 12 x1" },
+				UnityEngine.Object.FindObjectOfType<DrawShopBoughtPopup>().itemLabels.Where(l => l.gameObject.activeSelf).Select(l => l.text));
+			Assert.Empty(Engine.Exceptions);
 		}
 	}
 }
