@@ -133,6 +133,48 @@ namespace rot.Tests
 			return Popup<HeroInfoPopup>("HeroInfoPopup");
 		}
 
+		// The equipment popup's layout: its list, tabs, the hero's slots and the slot mask, the enhance panel (its rank-up
+		// part shown at the top enhance level), and the comparer's two info panels with their buttons.
+		void EquipmentLayout()
+		{
+			Prefab<BaseInventoryRowView>("GUIPrefabs/Inventory/EquipmentInventoryRowView").itemPrefab.GetComponent<EquipmentInventoryItemView>();
+			Prefab<BaseInventoryRowView>("GUIPrefabs/Inventory/SocketGemInventoryRowView").itemPrefab.GetComponent<SocketGemInventoryItemView>();
+			Prefab<SocketGemEquipPopup>("GUIPrefabs/SocketGem/SocketGemEquipPopup", 1);
+			EquipmentPopup layout = Prefab<EquipmentPopup>("GUIPrefabs/Popup/EquipmentPopup");
+			layout.transform.Find("inventory").GetComponent<EquipmentInventoryView>();
+			for (int i = 0; i < 3; i++) layout.transform.Find("tabs/" + i).GetComponent<EquipmentInventoryTabView>();
+			layout.wg_hero.GetComponent<EquipmentHeroSelectView>();
+			layout.wg_enhance.GetComponent<EquipmentEnhanceView>().maxObj.transform.Find("rankup").GetComponent<EquipmentRankUpGoldView>();
+			SelectEquipmentMaskView mask = layout.transform.Find("mask").GetComponent<SelectEquipmentMaskView>();
+			for (int i = 0; i < 5; i++)
+			{
+				layout.wg_hero.transform.Find("slots/" + i).GetComponent<EquipmentView>().slot = (EquipmentSlot)i;
+				mask.transform.Find("slot" + i).GetComponent<EquipmentSlotView>().slot = (EquipmentSlot)i;
+			}
+			EquipmentComparerPopup sides = Prefab<EquipmentComparerPopup>("GUIPrefabs/Popup/EquipmentComparerPopup", 2);
+			foreach (EquipmentInfoPopup side in new[] { sides.leftPopup, sides.rightPopup })
+				foreach (EquipmentInfoButtonType type in Enum.GetValues(typeof(EquipmentInfoButtonType)))
+				{
+					EquipmentInfoButtonView view = side.transform.Find("buttons/" + type).GetComponent<EquipmentInfoButtonView>();
+					view.type = type;
+					view.transform.Find("label").GetComponent<UILabel>();
+				}
+		}
+
+		static GameObject Button(EquipmentInfoPopup side, EquipmentInfoButtonType type)
+		{
+			return side.GetComponentsInChildren<EquipmentInfoButtonView>().First(b => b.type == type).gameObject;
+		}
+
+		// The equipment popup from the hero info's equipment button, and an equipment of its list picked.
+		EquipmentPopup PickEquipment(MainScreenView main, int collectId)
+		{
+			Press(Info(main, 1).GetComponentInChildren<HeroInfoEquipmentButtonView>().gameObject);
+			EquipmentPopup popup = Popup<EquipmentPopup>("EquipEquipmentPopup");
+			Press(popup.GetComponentInChildren<EquipmentInventoryView>().GetComponentsInChildren<EquipmentInventoryItemView>().First(c => c.collectData != null && c.collectData.collectID == collectId).gameObject);
+			return popup;
+		}
+
 		[Fact]
 		public void HeroesAreShownAddedEnhancedRankedUpAndSoldButALockedHeroIsNotSold()
 		{
@@ -194,44 +236,20 @@ namespace rot.Tests
 			Config("EquipmentEnhanceConfig", "{'maxEnhanceByGrades':{'1':{'id':1,'grade':1,'maxEnhance':5}},'itemEnhanceLevel':{"
 				+ "'1_1':{'id':'1_1','grade':1,'goalEnhanceLevel':1,'rate':1,'gainStats':10,'gold':500},'1_2':{'id':'1_2','grade':1,'goalEnhanceLevel':2,'rate':1,'gainStats':20,'gold':60000}}}");
 			MainScreenView main = Start();
-			Prefab<BaseInventoryRowView>("GUIPrefabs/Inventory/EquipmentInventoryRowView").itemPrefab.GetComponent<EquipmentInventoryItemView>();
-			Prefab<BaseInventoryRowView>("GUIPrefabs/Inventory/SocketGemInventoryRowView").itemPrefab.GetComponent<SocketGemInventoryItemView>();
-			Prefab<SocketGemEquipPopup>("GUIPrefabs/SocketGem/SocketGemEquipPopup", 1);
-			EquipmentPopup layout = Prefab<EquipmentPopup>("GUIPrefabs/Popup/EquipmentPopup");
-			layout.transform.Find("inventory").GetComponent<EquipmentInventoryView>();
-			for (int i = 0; i < 3; i++) layout.transform.Find("tabs/" + i).GetComponent<EquipmentInventoryTabView>();
-			layout.wg_hero.GetComponent<EquipmentHeroSelectView>();
-			layout.wg_enhance.GetComponent<EquipmentEnhanceView>();
-			SelectEquipmentMaskView mask = layout.transform.Find("mask").GetComponent<SelectEquipmentMaskView>();
-			for (int i = 0; i < 5; i++)
-			{
-				layout.wg_hero.transform.Find("slots/" + i).GetComponent<EquipmentView>().slot = (EquipmentSlot)i;
-				mask.transform.Find("slot" + i).GetComponent<EquipmentSlotView>().slot = (EquipmentSlot)i;
-			}
-			EquipmentComparerPopup sides = Prefab<EquipmentComparerPopup>("GUIPrefabs/Popup/EquipmentComparerPopup", 2);
-			foreach (EquipmentInfoPopup side in new[] { sides.leftPopup, sides.rightPopup })
-				foreach (EquipmentInfoButtonType type in Enum.GetValues(typeof(EquipmentInfoButtonType)))
-				{
-					EquipmentInfoButtonView view = side.transform.Find("buttons/" + type).GetComponent<EquipmentInfoButtonView>();
-					view.type = type;
-					view.transform.Find("label").GetComponent<UILabel>();
-				}
-			Func<EquipmentInfoPopup, EquipmentInfoButtonType, GameObject> button = (side, type) => side.GetComponentsInChildren<EquipmentInfoButtonView>().First(b => b.type == type).gameObject;
+			EquipmentLayout();
 
 			// weapon 2 picked from the list, EQUIP, then the hero's second weapon slot
-			Press(Info(main, 1).GetComponentInChildren<HeroInfoEquipmentButtonView>().gameObject);
-			EquipmentPopup popup = Popup<EquipmentPopup>("EquipEquipmentPopup");
+			EquipmentPopup popup = PickEquipment(main, 2);
 			EquipmentInventoryView inventory = popup.GetComponentInChildren<EquipmentInventoryView>();
-			Press(inventory.GetComponentsInChildren<EquipmentInventoryItemView>().First(c => c.collectData != null && c.collectData.collectID == 2).gameObject);
 			EquipmentComparerPopup comparer = Popup<EquipmentComparerPopup>("EquipmentComparerPopup");
-			Press(button(comparer.rightPopup, EquipmentInfoButtonType.EQUIP));
+			Press(Button(comparer.rightPopup, EquipmentInfoButtonType.EQUIP));
 			Press(popup.GetComponentsInChildren<EquipmentSlotView>().First(v => v.slot == EquipmentSlot.SECONDARY_WEAPON).gameObject);
 			Assert.Equal(new[] { 1, 2 }, Collect.GetHeroCollectData(1).equipmentIDs.Take(2));
 
 			// weapon 1 taken off from the hero's first slot
 			EquipmentView[] worn = popup.wg_hero.GetComponentsInChildren<EquipmentView>();
 			Press(worn[0].icon.gameObject);
-			Press(button(comparer.leftPopup, EquipmentInfoButtonType.UNEQUIP));
+			Press(Button(comparer.leftPopup, EquipmentInfoButtonType.UNEQUIP));
 			Press(Popup<ConfirmPopup>("ConfirmPopup").btn_accept);
 			Assert.Equal(-1, Collect.GetHeroCollectData(1).equipmentIDs[0]);
 			Assert.Equal(-1, Collect.GetEquipmentCollectData(1).GetCurrentHeroUse());
@@ -239,7 +257,7 @@ namespace rot.Tests
 
 			// weapon 2 enhanced once; the next level costs more gold than the player has
 			Press(worn[1].icon.gameObject);
-			Press(button(comparer.leftPopup, EquipmentInfoButtonType.ENHANCE));
+			Press(Button(comparer.leftPopup, EquipmentInfoButtonType.ENHANCE));
 			EquipmentEnhanceView enhance = popup.wg_enhance.GetComponent<EquipmentEnhanceView>();
 			Press(enhance.enhanceGoldView.btn_ok);
 			Assert.Equal(1, Collect.GetEquipmentCollectData(2).enhanceLv);
@@ -250,7 +268,7 @@ namespace rot.Tests
 
 			// gem 1 set in weapon 2's socket
 			Press(worn[1].icon.gameObject);
-			Press(button(comparer.leftPopup, EquipmentInfoButtonType.ADD_GEM));
+			Press(Button(comparer.leftPopup, EquipmentInfoButtonType.ADD_GEM));
 			SocketGemEquipPopup gems = Popup<SocketGemEquipPopup>("SocketGemEquipPopup");
 			Press(gems.inventoryView.GetComponentsInChildren<SocketGemInventoryItemView>().First(c => c.collectData != null).gameObject);
 			Press(gems.btnConfirm[0]);
@@ -307,6 +325,41 @@ namespace rot.Tests
 			Assert.Equal(100, Service.Get<UserData>().gem);
 			Assert.Equal(new[] { "Hero 11 x1", "Hero 12 x1" },
 				UnityEngine.Object.FindObjectOfType<DrawShopBoughtPopup>().itemLabels.Where(l => l.gameObject.activeSelf).Select(l => l.text));
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void AWeaponAtItsTopEnhanceIsRankedUpAndItsGemTakenOut()
+		{
+			Answer("EQUIPMENT_RANK_UP", "{'collectEquipmentId':2,'currentGold':45000,'enhanceLevel':0,'equipmentConfigId':"
+				+ "{'type':'Weapon','quality':'White','grade':2,'basicStatsList':[{'type':'atkPwValue','values':[40]}],'bonusStatsList':[]}}");
+			Answer("REMOVE_SOCKET_GEM_FROM_EQUIPMENT", "{'eci':2,'sgci':1,'si':0}");
+			Config("EquipmentEnhanceConfig", "{'maxEnhanceByGrades':{'1':{'id':1,'grade':1,'maxEnhance':5}},'itemEnhanceLevel':{}}");
+			Config("EquipmentRankUpConfig", "{'requirements':{'1':{'id':1,'fromGrade':1,'toGrade':2,'gold':5000},'2':{'id':2,'fromGrade':2,'toGrade':3,'gold':9000}}}");
+			MainScreenView main = Start();
+			EquipmentLayout();
+			Collect.SetEquipmentEnhanceLv(2, 5, 0, false);
+			Collect.AddGemToEquipment(2, 1, 0);
+
+			EquipmentPopup popup = PickEquipment(main, 2);
+			EquipmentComparerPopup comparer = Popup<EquipmentComparerPopup>("EquipmentComparerPopup");
+			Press(Button(comparer.rightPopup, EquipmentInfoButtonType.ENHANCE));
+			EquipmentRankUpGoldView rankUp = popup.wg_enhance.GetComponentInChildren<EquipmentRankUpGoldView>();
+			Assert.Equal("5,000", rankUp.lb_gold.text);
+			Press(rankUp.btn_ok);
+			Press(UnityEngine.Object.FindObjectOfType<EquipmentRankUpConfirmPopup>().btn_rankUp);
+			Assert.Equal(2, Collect.GetEquipmentCollectData(2).GetEquipmentData().GetGrade());
+			Assert.Equal(0, Collect.GetEquipmentCollectData(2).enhanceLv);
+			Assert.Equal(45000, Service.Get<UserData>().gold);
+			Assert.Equal("9,000", rankUp.lb_gold.text);
+			Press(popup.wg_enhance.GetComponent<EquipmentEnhanceView>().btn_close);
+
+			PickEquipment(main, 2);
+			Press(Button(comparer.rightPopup, EquipmentInfoButtonType.ADD_GEM));
+			Press(UnityEngine.Object.FindObjectOfType<SocketGemAddedInfoPopup>().btnRemove);
+			Press(Popup<ConfirmPopup>("ConfirmPopup").btn_accept);
+			Assert.Equal(-1, Collect.GetEquipmentCollectData(2).GetCurrentGemAdded(0));
+			Assert.False(Collect.GetGemCollectData(1).IsAddedToEquipment());
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

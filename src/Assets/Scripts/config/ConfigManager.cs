@@ -95,7 +95,7 @@ public class ConfigManager
 		mappers["EliteModeConfig"] = delegate(string json) { eliteModeConfig = JsonMapper.ToObject<EliteModeConfig>(json); };
 		mappers["EquipmentEnhanceConfig"] = delegate(string json) { equipmentEnhanceConfig = JsonMapper.ToObject<EquipmentEnhanceConfig>(json); };
 		mappers["EquipmentGeneratorConfig"] = delegate(string json) { equipmentGeneratorConfig = JsonMapper.ToObject<EquipmentGeneratorConfig>(json); };
-		mappers["EquipmentRankUpConfig"] = delegate(string json) { equipmentRankUpConfig = JsonMapper.ToObject<EquipmentRankUpConfig>(json); };
+		mappers["EquipmentRankUpConfig"] = delegate(string json) { equipmentRankUpConfig = JsonMapper.ToObject<EquipmentRankUpConfig>(json); equipmentRankUpConfig.MapValue(); };
 		mappers["EventCheckInGemConfig"] = delegate(string json) { eventCheckInGemConfig = JsonMapper.ToObject<EventCheckInGemConfig>(json); };
 		mappers["EventConfig"] = delegate(string json) { eventConfig = JsonMapper.ToObject<EventConfig>(json); eventConfig.MapValue(); };
 		mappers["GuildConfig"] = delegate(string json) { guildConfig = JsonMapper.ToObject<GuildConfig>(json); guildConfig.MapValue(); };

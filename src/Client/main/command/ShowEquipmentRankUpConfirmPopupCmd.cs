@@ -16,6 +16,7 @@ public class ShowEquipmentRankUpConfirmPopup: BaseShowPopupCmd {
 
     public override void Execute()
     {
+        GetInstance<EquipmentRankUpConfirmPopup>().Show();
     }
 
     protected override string GetAssetPath()

@@ -8,6 +8,7 @@ public class SocketGemAddedInfoPopup : BasePopup {
 
 	GemCollectData gemCollectData;
 	EquipmentSelectData equipmentSelectData;
+	EquipmentCollectData equipment;
 
 	protected override void Awake() {
 		base.Awake();
@@ -20,6 +21,7 @@ public class SocketGemAddedInfoPopup : BasePopup {
 		NGUITools.SetActive (gameObject, true);
 		gemCollectData = param.gemCollectData;
 		equipmentSelectData = param.equipmentSelectData;
+		equipment = param.equipmentCollectData;
 		infoView.Show (gemCollectData, null);
 	}
 
@@ -27,7 +29,8 @@ public class SocketGemAddedInfoPopup : BasePopup {
 		EventDelegate del = new EventDelegate (() => {
             Service.Get<SignalManager>().showEquipmentComparerPopupSignal.Dispatch(equipmentSelectData);
 		});
-		EquipmentData equipmentData = Service.Get<UserCollectData>().GetEquipmentCollectData(gemCollectData.GetEquipmentUsed()).GetEquipmentData();
+		// the gem has left the equipment by now: the equipment the popup was shown for
+		EquipmentData equipmentData = equipment.GetEquipmentData();
 		string gemName = Utils.GetSocketGemName (gemCollectData.ID);
 		string equipmentName = Utils.GetEquipmentName (equipmentData.GetConfigId ());
         Service.Get<SignalManager>().showErrorPopupSignal.Dispatch(new ErrorPopupParameter(string.Format(LocalizationText.REMOVE_GEM_SUCCESS_TEXT, gemName, equipmentName), LocalizationText.OK_UPCASE, del,ErrorPopupPriority.DEFAULT));
