@@ -51,7 +51,8 @@ namespace rot.Tests
 			+ string.Join(",", Hero(1, 1, 1, equipment: "1"), Hero(2, 2, 1), Hero(3, 103, 1, flags: 1), Hero(4, 1, 3, 3), Hero(5, 104, 1), Hero(6, 102, 3), Hero(7, 101, 2))
 			+ "],'equipmentCollectItems':[" + string.Join(",", Equipment(1, "Weapon", "", 10), Equipment(2, "Weapon", "-1", 20), Equipment(3, "Armor", "", 30)) + "],"
 			+ "'scrollCollectItems':[{'collectId':1,'configId':1,'type':'COMBINE_SCROLL','count':6},{'collectId':2,'configId':2,'type':'COMBINE_SCROLL','count':1}],"
-			+ "'socketGemCollectItems':[{'collectId':1,'configId':1,'type':'SOCKET_GEM'}]}}}";
+			+ "'socketGemCollectItems':[{'collectId':1,'configId':1,'type':'SOCKET_GEM'}],'materialCollectItems':["
+			+ "{'collectId':0,'configId':0,'type':'RELEASE_HERO_MATERIAL','count':1},{'collectId':1,'configId':1,'type':'RELEASE_HERO_MATERIAL','count':1},{'collectId':2,'configId':2,'type':'RELEASE_HERO_MATERIAL','count':2}]}}}";
 
 		void Answer(string cmd, string json) { File.WriteAllText(Path.Combine(folder, cmd + ".json"), json.Replace('\'', '"')); }
 
@@ -360,6 +361,37 @@ namespace rot.Tests
 			Press(Popup<ConfirmPopup>("ConfirmPopup").btn_accept);
 			Assert.Equal(-1, Collect.GetEquipmentCollectData(2).GetCurrentGemAdded(0));
 			Assert.False(Collect.GetGemCollectData(1).IsAddedToEquipment());
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void TheNewHeroReleaseExchangesItsMaterialsForAHeroButNotWithTooFew()
+		{
+			Answer("EXCHANGE_RELEASE_NEW_HEROES_REWARDS", "{'currentGold':50000,'currentClover':0,'currentMaterials':[{'collectId':0,'configId':0,'type':'RELEASE_HERO_MATERIAL','count':0},"
+				+ "{'collectId':1,'configId':1,'type':'RELEASE_HERO_MATERIAL','count':0},{'collectId':2,'configId':2,'type':'RELEASE_HERO_MATERIAL','count':1}],"
+				+ "'rewards':[{'type':'Hero','configId':'104','quantity':1,'collectedId':60,'source':'RELEASE_NEW_HEROES'}]}");
+			string events = Resources.Load<TextAsset>("Config/EventConfig").text;
+			Provide("Config/EventConfig", new TextAsset(events.Replace("\"events\": {", "\"events\": {\"20\": {\"id\": 20, \"type\": \"ReleaseNewHeroes\", \"from\": \"2016-01-01 00:00:00\", \"to\": \"2099-12-31 23:59:59\"},")));
+			Config("ReleaseNewHeroConfig", "{'exchanges':{'1':{'eventId':20,'exchangeRequirementGroupId':1,'rewardGroupId':1}},'exchangeRequirements':{"
+				+ "'0':{'groupId':1,'materialId':0,'quantity':1},'1':{'groupId':1,'materialId':1,'quantity':1},'2':{'groupId':1,'materialId':2,'quantity':1}},"
+				+ "'rewards':{'1':{'groupdId':1,'type':'hero','configId':104,'quantity':1}}}");
+			MainScreenView main = Start();
+			Transform layout = Prefab<ReleaseNewHeroPopup>("GUIPrefabs/ReleaseNewHero/ReleaseNewHeroPopup").transform;
+			for (int i = 0; i < 3; i++) layout.Find("materials/" + i).GetComponent<rot.main.releaseNewHero.ReleaseNewHeroMaterialView>();
+
+			Press(main.btn_releaseNewHero.gameObject);
+			ReleaseNewHeroPopup popup = UnityEngine.Object.FindObjectOfType<ReleaseNewHeroPopup>();
+			Press(popup.btn_exchange, 100);
+			Assert.Equal(104, Collect.GetHeroCollectData(60).ID);
+			Assert.Equal(1, Collect.GetReleaseHeroMaterialQuantity(2));
+			Assert.Equal(LocalizationText.CONGRATS_YOU_GOT, UnityEngine.Object.FindObjectOfType<ReleaseNewHeroRewardPopup>().lb_title.text);
+
+			// the materials left are too few for another
+			var warnings = new List<string>();
+			Service.Get<SignalManager>().showWarningPopupSignal.AddListener(warnings.Add);
+			Press(popup.btn_exchange);
+			Assert.Equal(new[] { LocalizationText.RELEASE_NEW_HERO_NOT_ENOUGH_MATERIAL }, warnings);
+			Assert.Single(sent, "EXCHANGE_RELEASE_NEW_HEROES_REWARDS");
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

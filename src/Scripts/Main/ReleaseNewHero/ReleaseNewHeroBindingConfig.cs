@@ -17,6 +17,9 @@ namespace rot.main.releaseNewHero
 			injectionBinder.Bind<HideReleaseNewHeroMaterialPurchasePopupSignal>().ToSingleton();
 			injectionBinder.Bind<OnBuyReleaseNewHeroMaterialSuccessSignal>().ToSingleton();
 			injectionBinder.Bind<OnExchangeMaterialSuccessSignal>().ToSingleton();
+			commandBinder.Bind<ShowReleaseNewHeroPopupSignal>().To<ShowReleaseNewHeroPopupCmd>();
+			commandBinder.Bind<ShowReleaseNewHeroMaterialPuchasePopupSignal>().To<ShowReleaseNewHeroMaterialPurchasePopupCmd>();
+			commandBinder.Bind<ShowReleaseNewHeroRewardPopupSignal>().To<ShowReleaseNewHeroRewardPopupCmd>();
 			mediationBinder.Bind<ReleaseNewHeroPopup>().To<ReleaseNewHeroPopupMediator>();
 			mediationBinder.Bind<ReleaseNewHeroMaterialPurchasePopup>().To<ReleaseNewHeroMaterialPurchasePopupMediator>();
 			mediationBinder.Bind<ReleaseNewHeroMaterialView>().To<ReleaseNewHeroMaterialMediator>();

@@ -62,6 +62,7 @@ namespace rot.command.Network.receive
             for (int i = 0; i < itemInfos.Length; i++)
             {
                 giftInfos.Add(Utils.ConvertItemToGift(itemInfos[i]));
+                Service.Get<rot.main.datamanager.SignalManager>().addItemToInventorySignal.Dispatch(new rot.main.signals.AddItemToInventoryParameters(itemInfos[i]));
             }
             onExchangeMaterialSuccessSignal.Dispatch(giftInfos);
         }
