@@ -233,9 +233,6 @@ namespace rot.Tests
 				+ "{'type':'Weapon','quality':'White','grade':1,'basicStatsList':[{'type':'atkPwValue','values':[22]}],'bonusStatsList':[]}}");
 			Answer("INSERT_SOCKET_GEM_TO_EQUIPMENT", "{'eci':2,'sgci':1,'si':0}");
 			Answer("EQUIPMENT_SELL", "{'currentGold':48600}");
-			Config("EquipmentConfig", "{'unequipCosts':{'0':{'grade':1,'gem':0,'gold':1000}}}");
-			Config("EquipmentEnhanceConfig", "{'maxEnhanceByGrades':{'1':{'id':1,'grade':1,'maxEnhance':5}},'itemEnhanceLevel':{"
-				+ "'1_1':{'id':'1_1','grade':1,'goalEnhanceLevel':1,'rate':1,'gainStats':10,'gold':500},'1_2':{'id':'1_2','grade':1,'goalEnhanceLevel':2,'rate':1,'gainStats':20,'gold':60000}}}");
 			MainScreenView main = Start();
 			EquipmentLayout();
 
@@ -294,7 +291,6 @@ namespace rot.Tests
 				+ "'result':{'type':'Hero','configId':'1','quantity':1,'collectedId':40,'source':'SCROLL_SUMMONING'}}");
 			Answer("BUY_ITEM", "{'currentGold':49000,'currentGem':100,'result':[{'type':'Hero','configId':'11','quantity':1,'collectedId':41,'source':'OPEN_PREMIUM_CHEST'},"
 				+ "{'type':'Hero','configId':'12','quantity':1,'collectedId':42,'source':'OPEN_PREMIUM_CHEST'}],'shopData':{}}");
-			Config("ScrollSummoningConfig", "{'requires':{'1':{'grade':1,'requiredScrolls':5,'requiredGold':1000},'2':{'grade':2,'requiredScrolls':10,'requiredGold':2000}}}");
 			MainScreenView main = Start();
 			Prefab<ScrollSummonInfoPopup>("GUIPrefabs/Popup/ScrollSummonInfoPopup", 4);
 			Prefab<ChestShopPopup>("GUIPrefabs/Popup/ChestShopPopup");
@@ -335,8 +331,6 @@ namespace rot.Tests
 			Answer("EQUIPMENT_RANK_UP", "{'collectEquipmentId':2,'currentGold':45000,'enhanceLevel':0,'equipmentConfigId':"
 				+ "{'type':'Weapon','quality':'White','grade':2,'basicStatsList':[{'type':'atkPwValue','values':[40]}],'bonusStatsList':[]}}");
 			Answer("REMOVE_SOCKET_GEM_FROM_EQUIPMENT", "{'eci':2,'sgci':1,'si':0}");
-			Config("EquipmentEnhanceConfig", "{'maxEnhanceByGrades':{'1':{'id':1,'grade':1,'maxEnhance':5}},'itemEnhanceLevel':{}}");
-			Config("EquipmentRankUpConfig", "{'requirements':{'1':{'id':1,'fromGrade':1,'toGrade':2,'gold':5000},'2':{'id':2,'fromGrade':2,'toGrade':3,'gold':9000}}}");
 			MainScreenView main = Start();
 			EquipmentLayout();
 			Collect.SetEquipmentEnhanceLv(2, 5, 0, false);
