@@ -363,6 +363,7 @@ namespace rot.main.datamanager
 		[Inject]public SendTowerStartSignal sendTowerStartSignal { get; set; }
 		[Inject]public SendTowerEndSignal sendTowerEndSignal { get; set; }
 		[Inject]public SendTowerAcquireHeroSignal sendTowerAcquireHeroSignal { get; set; }
+		[Inject]public SendPvpFindOpponentsSignal sendPvpFindOpponentsSignal { get; set; }
 		[Inject]public SendPvpEndSignal sendPvpEndSignal { get; set; }
 		[Inject]public ShowCombineScrollInfoPopupSignal showCombineScrollInfoPopupSignal { get; set;}
 		[Inject]public ShowOfflineModePopupSignal showOfflineModePopupSignal { get; set;}
@@ -584,6 +585,8 @@ namespace rot.main.datamanager
 		[Inject]public rot.main.defense.HideDefenseModeBriefingSignal hideDefenseModeBriefingSignal { get; set; }
 		[Inject]public SendDefenseModeStartBattleSignal sendDefenseModeStartBattleSignal { get; set; }
 		[Inject]public SendDefenseModeEndBattleSignal sendDefenseModeEndBattleSignal { get; set; }
+		[Inject]public SendDefenseModeKillMonsterSignal sendDefenseModeKillMonsterSignal { get; set; }
+		[Inject]public SendDefenseModeUseSkillSignal sendDefenseModeUseSkillSignal { get; set; }
 		[Inject]public rot.main.defense.ShowDefenseModeShopSignal showDefenseModeShopSignal { get; set; }
 		[Inject]public rot.main.signals.SpawnDestructibleChestSignal spawnDestructibleChestSignal { get; set; }
 		[Inject]public rot.main.signals.DropItemSignal dropItemSignal { get; set; }

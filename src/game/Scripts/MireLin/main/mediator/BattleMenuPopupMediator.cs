@@ -51,7 +51,13 @@ namespace rot.main.mediator
 			Service.Get<SignalManager>().showCampaignMenuPopupSignal.Dispatch();
 		}
 
-		private void GoToArena() { GoTo(GoToTakenPlaceManager.ARENA); }
+		// the arena's button checks the arena teams first (the arena tutorial goes from it to the arena popup); the
+		// arena place of the shortcuts is the season arena
+		private void GoToArena()
+		{
+			view.Hide();
+			Service.Get<SignalManager>().validateArenaTeamSignal.Dispatch();
+		}
 
 		private void GoToTower() { GoTo(GoToTakenPlaceManager.TOWER); }
 
