@@ -168,8 +168,7 @@ namespace UnityEngine
 		public void Stop() { }
 	}
 
-	// Serializable as in Unity: an instantiated prefab's curve field is not left null.
-	[System.Serializable]
+	[Serializable]
 	public class AnimationCurve
 	{
 		readonly float t0, v0, t1, v1;
