@@ -36,7 +36,6 @@ namespace rot.Tests
 			string folder = Path.Combine(Path.GetTempPath(), "rot-battle-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			File.WriteAllText(Path.Combine(folder, "uservariables.json"), File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "NewPlayer", "uservariables.json"))
-				.Replace("\"inventoryData\": {", "\"inventoryData\": {\"maxHeroSlot\": 50, ")
 				.Replace("\"eventData\": {", "\"eventData\": {\"twoOfAKindData\": {}, ")
 				.Replace("\"scenarioKey\": {\"bonusKey\": 0, \"fullyRecoveredTime\": \"0\"", "\"scenarioKey\": {\"bonusKey\": 0, \"fullyRecoveredTime\": \"" + recovered + "\"")
 				.Replace("\"UserData\": {", "\"UserData\": {\"mapData\": {\"scenarioProgresses\": [{\"scenarioId\": 1, \"progress\": " + progress + "}]}, "));

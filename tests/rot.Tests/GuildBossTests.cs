@@ -73,7 +73,7 @@ namespace rot.Tests
 				+ "'avatar':'1','exp':'0','lastLoginTimeInSeconds':'0','isOnline':true}],'worlds':[{'configId':1,'downedAt':'0','bosses':["
 				+ "{'configId':1,'currentHp':'600','dmgDealers':[]},{'configId':2,'currentHp':'2000','dmgDealers':[]}]}]}";
 			JObject data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "NewPlayer", "uservariables.json")));
-			((JObject)data["UserData"]).Merge(JObject.Parse(("{'inventoryData':{'maxHeroSlot':50},'userGuildData':{'guildId':7,'joinedGuild':" + guild + "}}").Replace('\'', '"')));
+			((JObject)data["UserData"]).Merge(JObject.Parse(("{'userGuildData':{'guildId':7,'joinedGuild':" + guild + "}}").Replace('\'', '"')));
 			File.WriteAllText(Path.Combine(folder, "uservariables.json"), data.ToString());
 			for (int i = 0; i < answers.Length; i += 2) File.WriteAllText(Path.Combine(folder, answers[i]), answers[i + 1].Replace('\'', '"'));
 			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
