@@ -112,6 +112,7 @@ namespace rot.Tests
 			info.Find("btn_enhance").GetComponent<HeroInfoEnhanceButtonView>();
 			info.Find("btn_rankup").GetComponent<HeroInfoRankUpButonView>();
 			info.Find("btn_equipment").GetComponent<HeroInfoEquipmentButtonView>();
+			info.Find("btn_combine").GetComponent<HeroInfoCombineButtonView>();
 			Prefab<HeroInfoSkillDetailContainer>("UIPrefabs/HeroInfoSkillDetailContainer", 4);
 			Prefab<HeroInfoOverviewContainer>("UIPrefabs/HeroInfoOverviewContainer", 4);
 			Prefab<UpgradeInventoryRowView>("GUIPrefabs/Inventory/UpgradeInventoryRowView").itemPrefab.transform.Find("inUse/label").GetComponent<UILabel>();
@@ -221,6 +222,44 @@ namespace rot.Tests
 			Assert.NotNull(Collect.GetHeroCollectData(3));
 			Assert.Equal(49300, Service.Get<UserData>().gold);
 			Assert.Equal(new[] { "HERO_ADD", "HERO_UPGRADE", "HERO_RANK_UP", "HERO_SELL" }, sent.Where(c => c.StartsWith("HERO_")));
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void TwoHeroesAreCombinedWithAScrollOfTheNextStarButNotWithoutAScroll()
+		{
+			Answer("HERO_COMBINE", "{'collectedHeroId':50,'configHeroId':11}");
+			MainScreenView main = Start();
+			Prefab<HeroCombinePopup>("GUIPrefabs/Combine/HeroCombinePopup").transform.Find("inventory").GetComponent<CombineInventoryView>();
+			Prefab<BaseInventoryRowView>("GUIPrefabs/Inventory/CombineInventoryRowView").itemPrefab.GetComponent<CombineInventoryItemView>();
+			Prefab<BaseInventoryRowView>("GUIPrefabs/Inventory/CombineScrollInventoryRowView").itemPrefab.GetComponent<CombineScrollInventoryItemView>();
+			HeroCombinePreparePopup prepare = Prefab<HeroCombinePreparePopup>("GUIPrefabs/Combine/HeroCombinePreparePopup", 2);
+			prepare.delayDuration = 1;
+			prepare.maskTween = prepare.transform.Find("mask").GetComponent<TweenAlpha>();
+
+			// Knight 4, at its top level and upgrade, with Knight 7: both scrolls give a two-star hero; the popup closed unchosen
+			Press(Info(main, 4).GetComponentInChildren<HeroInfoCombineButtonView>().gameObject);
+			HeroCombinePopup combine = Popup<HeroCombinePopup>("HeroCombinePopup");
+			GameObject knight = combine.GetComponentsInChildren<CombineInventoryItemView>().First(c => c.collectData != null && c.collectData.collectID == 7).gameObject;
+			Press(knight);
+			HeroCombineScrollPopup scrolls = Popup<HeroCombineScrollPopup>("HeroCombineScrollPopup");
+			Assert.Equal(new[] { 1, 2 }, scrolls.inventory.collectdata.Select(c => c.ID).OrderBy(id => id));
+			Press(scrolls.close);
+			Press(combine.btn_combine);
+			Assert.Equal(LocalizationText.NEED_COMBINE_SCROLL, Popup<ErrorPopup>("ErrorPopup").content.text);
+			Assert.DoesNotContain("HERO_COMBINE", sent);
+
+			// the Knight scroll chosen, the combine confirmed
+			Press(knight);
+			Press(scrolls.inventory.GetComponentsInChildren<CombineScrollInventoryItemView>().First(c => c.collectData != null && c.collectData.ID == 1).gameObject);
+			Assert.False(scrolls.gameObject.activeSelf);
+			Press(combine.btn_combine);
+			Press(Popup<CombineConfirmPopup>("CombineConfirmPopup").btn_ok, 200);
+			Assert.Null(Collect.GetHeroCollectData(4));
+			Assert.Null(Collect.GetHeroCollectData(7));
+			Assert.Equal(11, Collect.GetHeroCollectData(50).ID);
+			Assert.Equal("Knight **", Popup<HeroCombineResultPopup>("HeroCombineResultPopup").nameLb.text);
+			Assert.Single(sent, "HERO_COMBINE");
 			Assert.Empty(Engine.Exceptions);
 		}
 

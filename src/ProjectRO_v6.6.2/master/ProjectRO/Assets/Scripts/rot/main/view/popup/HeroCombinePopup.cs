@@ -105,6 +105,7 @@ public class HeroCombinePopup : BasePopup
 					star2.MakePixelPerfect();
 					Utils.LoadModelReview(tmpHeroCollectData.GetHeroData(), model_renderer2.gameObject,Service.Get<GameStaticData>().GetHeroInfoModelRoot()[1],new ModelPreviewCollider());
 					callback.Execute();
+					Service.Get<SignalManager>().showHeroCombineScrollPopupSignal.Dispatch(Utils.GetHeroGrade(heroCollectData) + 1);
 				}
 		}
 		
