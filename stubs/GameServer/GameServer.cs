@@ -21,8 +21,8 @@ namespace GameServerStandIn
 {
 	// The folder (DataFolder; at start the ROT_SERVER_DATA environment variable) holds, read anew at each request:
 	//   <CMD>.<value>.json  the answer to extension command CMD when a string value of the request's params is <value> (e.g.
-//                       DOWNLOAD_CONFIG.HeroConfig.json for configName HeroConfig); tried before <CMD>.json.
-//   <CMD>.json          the answer to extension command CMD: a JSON object, sent as the response's SFSObject under the
+	//                       DOWNLOAD_CONFIG.HeroConfig.json for configName HeroConfig); tried before <CMD>.json.
+	//   <CMD>.json          the answer to extension command CMD: a JSON object, sent as the response's SFSObject under the
 	//                       same command name (the name the game's NetworkEventListener listens for); each key of the
 	//                       request's params that the object lacks is copied in. A JSON array instead holds several
 	//                       answers sent in order, each {"cmd": "...", "params": {...}} (cmd left out: CMD; the copy goes

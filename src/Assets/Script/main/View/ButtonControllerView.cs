@@ -22,8 +22,15 @@ public class ButtonControllerView : View
 	// The attack button's press: the leader attacks through the battle's input system.
 	private void Attack()
 	{
+		rot.main.systems.ManualInputSystem input = InputSystem();
+		if (input != null) input.Callback(rot.utils.ActionType.INPUT_ATTACK);
+	}
+
+	// the battle's input system, none outside a battle
+	private static rot.main.systems.ManualInputSystem InputSystem()
+	{
 		Artemis.EntityWorld world = Service.Get<Artemis.EntityWorld>();
-		if (world != null) world.SystemManager.GetSystem<rot.main.systems.ManualInputSystem>().Callback(rot.utils.ActionType.INPUT_ATTACK);
+		return world == null ? null : world.SystemManager.GetSystem<rot.main.systems.ManualInputSystem>();
 	}
 
 	protected override void OnDestroy()
@@ -79,8 +86,7 @@ public class ButtonControllerView : View
 	private void SetAuto(bool auto)
 	{
 		GameStaticData data = Service.Get<GameStaticData>();
-		Artemis.EntityWorld world = Service.Get<Artemis.EntityWorld>();
-		rot.main.systems.ManualInputSystem input = world == null ? null : world.SystemManager.GetSystem<rot.main.systems.ManualInputSystem>();
+		rot.main.systems.ManualInputSystem input = InputSystem();
 		if (input != null)
 		{
 			if (data.IsAutoController != auto) input.Callback(rot.utils.ActionType.CLICK_AUTO);

@@ -11,7 +11,6 @@ namespace rot.command.defense
 		{
 			base.Execute();
 			EntityWorld world = nFury.Utils.Core.Service.Get<EntityWorld>();
-			world.SystemManager.GetSystem<NormalSceneRuleSystem>().SystemCallback = world.SystemManager.GetSystem<ManualInputSystem>();
 			world.SystemManager.SetSystem(new TimingSpawnSystem(), GameLoopType.UPDATE, 5);
 		}
 

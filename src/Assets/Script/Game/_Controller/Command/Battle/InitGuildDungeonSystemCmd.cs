@@ -13,7 +13,6 @@ namespace rot.command
 		{
 			base.Execute();
 			EntityWorld world = nFury.Utils.Core.Service.Get<EntityWorld>();
-			world.SystemManager.GetSystem<NormalSceneRuleSystem>().SystemCallback = world.SystemManager.GetSystem<ManualInputSystem>();
 			world.SystemManager.GetSystem<MapCellTriggerSystem>().IsEnabled = false;
 			world.SystemManager.SetSystem(new GuildDungeonSpawnSystem(), GameLoopType.UPDATE, 5);
 		}
