@@ -1,4 +1,6 @@
+using System.IO;
 using System.Reflection;
+using Newtonsoft.Json.Linq;
 using rot.main;
 using rot.net;
 using UnityEngine;
@@ -61,6 +63,17 @@ namespace rot.Tests
 			var view = ((GameObject)Object.Instantiate(Resources.Load<GameObject>("MainScreen"))).GetComponent<rot.main.view.MainScreenView>();
 			Engine.Run(3);
 			return view;
+		}
+
+		// A run's folder: the new player's data with the given fields merged in, and the given file name and text pairs
+		// (JSON written with ' for ").
+		internal static void WriteRunFolder(string folder, string player, params string[] files)
+		{
+			Directory.CreateDirectory(folder);
+			JObject data = JObject.Parse(File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "NewPlayer", "uservariables.json")));
+			((JObject)data["UserData"]).Merge(JObject.Parse(player.Replace('\'', '"')));
+			File.WriteAllText(Path.Combine(folder, "uservariables.json"), data.ToString());
+			for (int i = 0; i < files.Length; i += 2) File.WriteAllText(Path.Combine(folder, files[i]), files[i + 1].Replace('\'', '"'));
 		}
 
 		// The scene goes, and the settings assets the start handed to ScriptableObjectData with it; a battle left running

@@ -4,7 +4,6 @@ using System.IO;
 using Artemis;
 using Assets.Scripts.net.model.userdata;
 using drataTo.Utils.Core;
-using Newtonsoft.Json.Linq;
 using rot.main;
 using rot.main.components;
 using rot.main.datamanager;
@@ -66,16 +65,12 @@ namespace rot.Tests
 		// home town scene (its map's flag has the two materials its model has).
 		GuildHomeTownView HomeTown(params string[] answers)
 		{
-			Directory.CreateDirectory(folder);
 			string guild = "{'id':7,'name':'Wolves','icon':1,'iconColor':0,'slogan':'','notice':'','levelRequirement':1,'privacy':0,'guildMasterUserId':'new-player',"
 				+ "'guildMembersUserId':[],'level':1,'coin':'0','totalDonatedCoinOfDay':'0','lastTimeOfCoinDonationInSeconds':'0','coinDonors':[],'checkInDays':[],"
 				+ "'heroPapers':[],'primaryActionLogsContainer':[],'conqueredBosses':[],'guildJoiningRequests':[],'guildMembers':[{'userId':'new-player','displayName':'Me',"
 				+ "'avatar':'1','exp':'0','lastLoginTimeInSeconds':'0','isOnline':true}],'worlds':[{'configId':1,'downedAt':'0','bosses':["
 				+ "{'configId':1,'currentHp':'600','dmgDealers':[]},{'configId':2,'currentHp':'2000','dmgDealers':[]}]}]}";
-			JObject data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "NewPlayer", "uservariables.json")));
-			((JObject)data["UserData"]).Merge(JObject.Parse(("{'userGuildData':{'guildId':7,'joinedGuild':" + guild + "}}").Replace('\'', '"')));
-			File.WriteAllText(Path.Combine(folder, "uservariables.json"), data.ToString());
-			for (int i = 0; i < answers.Length; i += 2) File.WriteAllText(Path.Combine(folder, answers[i]), answers[i + 1].Replace('\'', '"'));
+			GameScene.WriteRunFolder(folder, "{'userGuildData':{'guildId':7,'joinedGuild':" + guild + "}}", answers);
 			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
 			NextScene("MainScene");
 			MainScreenView main = GameScene.MainScreen();

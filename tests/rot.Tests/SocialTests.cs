@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Assets.Scripts.net.model.userdata;
 using drataTo.Utils.Core;
-using Newtonsoft.Json.Linq;
 using rot.main;
 using rot.main.datamanager;
 using rot.main.guild;
@@ -57,11 +56,7 @@ namespace rot.Tests
 		MainScreenView SignIn(string player, params string[] answers)
 		{
 			folder = Path.Combine(Path.GetTempPath(), "rot-social-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			JObject data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "NewPlayer", "uservariables.json")));
-			((JObject)data["UserData"]).Merge(JObject.Parse(player.Replace('\'', '"')));
-			File.WriteAllText(Path.Combine(folder, "uservariables.json"), data.ToString());
-			for (int i = 0; i < answers.Length; i += 2) File.WriteAllText(Path.Combine(folder, answers[i]), answers[i + 1].Replace('\'', '"'));
+			GameScene.WriteRunFolder(folder, player, answers);
 			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
 			GameScene.Loading();
 			PlaceCameras();
