@@ -3,6 +3,9 @@ using System.Reflection;
 using Newtonsoft.Json.Linq;
 using rot.main;
 using rot.net;
+using Sfs2X;
+using Sfs2X.Entities.Data;
+using Sfs2X.Requests;
 using UnityEngine;
 
 namespace rot.Tests
@@ -33,10 +36,26 @@ namespace rot.Tests
 		{
 			Engine.Reset();
 			GameServerStandIn.GameServer.DataFolder = folder;
-			GameServerStandIn.GameServer.Install(null);
+			SmartFox.Server = new Recording(GameServerStandIn.GameServer.Install(null));
 			ROTConnector connector = Place();
 			Engine.Run(80);
 			return connector;
+		}
+
+		// The params of the last extension request of each command that the server stand-in received in the run.
+		internal static readonly System.Collections.Generic.Dictionary<string, ISFSObject> Received = new System.Collections.Generic.Dictionary<string, ISFSObject>();
+
+		class Recording : ISFSServer
+		{
+			readonly ISFSServer server;
+			internal Recording(ISFSServer server) { this.server = server; Received.Clear(); }
+			public void Connect(SmartFox client) { server.Connect(client); }
+			public void Disconnect(SmartFox client) { server.Disconnect(client); }
+			public void Handle(SmartFox client, IRequest request)
+			{
+				if (request is ExtensionRequest) Received[((ExtensionRequest)request).Command] = ((ExtensionRequest)request).Params;
+				server.Handle(client, request);
+			}
 		}
 
 		// The sign-in screen's guest button, in its table, pressed.

@@ -39,9 +39,10 @@ namespace rot.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// An arena opponent as the server sends it: one hero of level 1.
+		// An arena opponent as the server sends it: two heroes of level 1.
 		const string Opponent = "{\"id\":\"ID\",\"rank\":38,\"fullName\":\"Mira\",\"level\":9,\"avatar\":\"\",\"winCount\":5,\"secondArenaPoint\":330,"
-			+ "\"formation\":{\"configId\":0,\"enhanceLevel\":0},\"heroes\":[{\"configId\":101,\"level\":1,\"upgradeLevel\":0,\"posInTeam\":0,\"equipments\":[]}]}";
+			+ "\"formation\":{\"configId\":0,\"enhanceLevel\":0},\"heroes\":[{\"configId\":101,\"level\":1,\"upgradeLevel\":0,\"posInTeam\":0,\"equipments\":[]},"
+			+ "{\"configId\":102,\"level\":1,\"upgradeLevel\":0,\"posInTeam\":1,\"equipments\":[]}]}";
 
 		static string User(string more, int exp = 100000)
 		{
@@ -109,6 +110,7 @@ namespace rot.Tests
 				for (int f = 0; f < 3000 && Service.Get<UserData>().pvpData.currentRank != 30; f++) Engine.Frame();
 
 				Assert.Empty(Engine.Exceptions);
+				Assert.True(GameScene.Received["PVP_END_BATTLE"].GetBool("result"));
 				Assert.Equal(30, Service.Get<UserData>().pvpData.currentRank);
 				Assert.Equal("30", Object.FindObjectOfType<PvpResultView>().lb_rank.text);
 			}
@@ -149,6 +151,7 @@ namespace rot.Tests
 				for (int f = 0; f < 3000 && Service.Get<UserData>().userSecondArenaData.leaderBoardRank.rank != 10; f++) Engine.Frame();
 
 				Assert.Empty(Engine.Exceptions);
+				Assert.True(GameScene.Received["END_SECOND_ARENA_BATTLE"].GetBool("win"));
 				Assert.Equal(365, Service.Get<UserData>().userSecondArenaData.leaderBoardRank.arenaPoint.point);
 				Assert.Equal(10, Service.Get<UserData>().userSecondArenaData.leaderBoardRank.rank);
 			}
@@ -162,11 +165,12 @@ namespace rot.Tests
 		public void ACrusadeBattleIsStartedFoughtAndEndedAndItsShopBuys()
 		{
 			string island = "{\"id\":ID,\"rewards\":[],\"opponentData\":{\"userId\":\"o3\",\"displayName\":\"Cy\",\"userLevel\":9,\"formation\":{\"configId\":0,\"enhanceLevel\":0},"
-				+ "\"heroes\":[{\"configId\":101,\"level\":1,\"upgradeLevel\":0,\"maxHp\":100,\"currentHp\":100,\"equipments\":[]}]}}";
+				+ "\"heroes\":[{\"configId\":101,\"level\":1,\"upgradeLevel\":0,\"maxHp\":100,\"currentHp\":100,\"equipments\":[]},"
+				+ "{\"configId\":102,\"level\":1,\"upgradeLevel\":0,\"maxHp\":100,\"currentHp\":100,\"equipments\":[]}]}}";
 			string folder = SignInAndSettingsTests.Folder("uservariables.json", User(",\"cp\":300,\"crusadeData\":{\"nodes\":[" + island.Replace("ID", "1") + "," + island.Replace("ID", "2")
 					+ "],\"openedTreasures\":[],\"deadHeroes\":[],\"bingo\":{\"winCount\":0,\"hitNode\":-1,\"rewards\":[]},\"resetCount\":1}").Replace("\"SCENARIO_1\"", "\"CRUSADE\""),
 				"START_CRUSADE.json", "{\"sessionId\":\"c1\",\"nodeId\":1,\"seed\":5}",
-				"END_CRUSADE.json", "{\"battleId\":\"c1\",\"nodeId\":1,\"result\":true,\"deadHeroes\":[],\"heroesStatus\":[{\"configId\":101,\"currentHp\":0}],"
+				"END_CRUSADE.json", "{\"battleId\":\"c1\",\"nodeId\":1,\"result\":true,\"deadHeroes\":[],\"heroesStatus\":[{\"configId\":101,\"currentHp\":0},{\"configId\":102,\"currentHp\":0}],"
 					+ "\"currentGold\":5600,\"currentCp\":420,\"rewards\":[],\"bingoHit\":false}",
 				"BUY_ITEM.json", "{\"currentGold\":5600,\"currentGem\":100,\"currentCp\":320,\"result\":[],\"shopData\":{}}");
 			try
@@ -192,6 +196,7 @@ namespace rot.Tests
 				Battle<OnCrusadeBattleStart>("CrusadeBattle");
 				Engine.Run(3000);
 
+				Assert.True(GameScene.Received["END_CRUSADE"].GetBool("result"));
 				Assert.True(Service.Get<rot.net.CrusadeData>().isNodeDown(1));
 				Assert.Equal(420, Service.Get<UserData>().cp);
 				CrusadeResultView result = Object.FindObjectOfType<CrusadeResultView>();
