@@ -50,7 +50,7 @@ namespace rot.Tests
 		}
 
 		// The loading scene (its view placed) loads the next scene.
-		static void Loading(string scene)
+		internal static void Loading(string scene)
 		{
 			Assert.Equal("Loading", Application.loadedLevelName);
 			GameScene.Loading();
@@ -68,7 +68,7 @@ namespace rot.Tests
 		}
 
 		// The battle scene with its cameras (the UI's under the UI root) and its start object.
-		static void Battle<TStart>(string scene) where TStart : Component
+		internal static void Battle<TStart>(string scene) where TStart : Component
 		{
 			Loading(scene);
 			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();

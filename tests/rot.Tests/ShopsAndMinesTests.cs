@@ -245,8 +245,9 @@ namespace rot.Tests
 					"MINING_CLAIM_REWARD", "{'miningGold':700,'miningGem':3,'currentGold':5700,'currentGem':103}",
 					"MINING_READ_DEFENSE_RECORD", "{'receivedKeyCount':1,'currentMineAttackKey':7}",
 					"SEARCH_TARGET_MINE", "{'searchCount':1,'targetMines':[{'userDisplayName':'Rival','userLevel':12,'goldBooty':900,'gemBooty':2,'miningSessionId':'t9',"
-						+ "'defenders':[{'formation':{'configId':0},'slots':[{'configId':103,'level':5,'equipments':[]},{'configId':-1,'equipments':[]}]}]}]}",
-					"MINING_START_ATTACK", "{'battleId':'b1','currentMineAttackKey':6,'seed':7}");
+						+ "'defenders':[{'formation':{'configId':0},'slots':[{'configId':101,'level':1,'equipments':[]},{'configId':-1,'equipments':[]}]}]}]}",
+					"MINING_START_ATTACK", "{'battleId':'b1','currentMineAttackKey':6,'seed':7}",
+					"MINING_END_ATTACK", "{'battleId':'b1','goldBooty':900,'gemBooty':2,'currentGold':5600,'currentGem':105}");
 				// the layouts: the caves' panel of the offline screen; the mines' table (four mines, their members) and
 				// the modes of the mine progress popup
 				GameObject prefab = Resources.Load<GameObject>("GUIPrefabs/Popup/OfflineModePopup");
@@ -329,7 +330,7 @@ namespace rot.Tests
 				Assert.Equal(1, errors);
 				Assert.DoesNotContain("MINING_START_ATTACK", sent);
 				// the hero the team editor adds (the formation's slots are not in this popup, see the report)
-				Service.Get<SignalManager>().quickHeroAddToTeamSignal.Dispatch(new SendHeroAddObject(1, 0, Purpose.CLONE));
+				Service.Get<SignalManager>().quickHeroAddToTeamSignal.Dispatch(new SendHeroAddObject(2, 0, Purpose.CLONE));
 				UICamera.Click(team.btnRight);
 				Engine.Run(3);
 
@@ -338,6 +339,16 @@ namespace rot.Tests
 				Assert.True(caves.GetGoldCavePlunder().isStartAttack);
 				Assert.Equal("b1", Service.Get<CacheServerRequestData>().GetMiningAttackBattleID());
 				Assert.Equal("CaveBattleArena", Service.Get<GameStaticData>().startPvPParameter.sceneName);
+
+				// the cave battle fought to its end, the booty applied
+				ModesTests.Battle<CaveBattleArenaStart>("CaveBattleArena");
+				for (int f = 0; f < 3000 && !sent.Contains("MINING_END_ATTACK"); f++) Engine.Frame();
+				Engine.Run(5);
+				Assert.Empty(Engine.Exceptions);
+				Assert.True(GameScene.Received["MINING_END_ATTACK"].GetBool("result"));
+				Assert.Equal(5600, User.gold);
+				Assert.Equal(105, User.gem);
+				Assert.Null(caves.GetGoldCavePlunder());
 			}
 			finally
 			{

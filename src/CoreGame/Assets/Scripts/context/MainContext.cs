@@ -370,7 +370,8 @@ namespace rot.main
 				.To<InitDratatoRandomCmd>()
 				.To<FinishInitPvpSceneCmd>()
 				.To<InitTemporaryCollectedRewardCmd>()
-				.To<UpdateLoadingProgressCompletedCmd>();
+				.To<UpdateLoadingProgressCompletedCmd>()
+				.To<BattleReadyCmd>();
 
 			commandBinder.Bind<EnterCrusadeBattleSignal>()
 				.InSequence()
