@@ -91,7 +91,7 @@ namespace rot.Tests
 				Assert.Equal("status_full", servers[1].sp_status.spriteName);
 
 				UICamera.Click(servers[1].gameObject);
-				Assert.Equal(LocalizationText.SERVER_FULL_WARNING, Object.FindObjectOfType<ErrorPopup>().content.text);
+				Assert.Equal("This server is full. Please choose another server.", Object.FindObjectOfType<ErrorPopup>().content.text);
 				Assert.Equal("1", Service.Get<LoginDataManager>().GetCurrentSelectServer().id);
 				UICamera.Click(servers[2].gameObject);
 				Assert.Equal("3", Service.Get<LoginDataManager>().GetCurrentSelectServer().id);

@@ -110,6 +110,7 @@ public class InitDataManager : Command
         Service.Set<CacheServerRequestData>(this.CacheServerRequestData);
 
         LocalizationText.Init();
+        LocalizationText.Update();
 
         new rot.main.giftbox.GiftBoxEventDataManager();
 
