@@ -229,7 +229,7 @@ namespace rot.Tests
 		{
 			MainScreenView main = SignIn("{'userId':'me','displayName':'Me','exp':15000,'vipExp':3,'userGuildData':{'guildId':7,'joinedGuild':" + Guild("me", "0", Me) + "}}",
 				"EDIT_GUILD_INFO.We howl.json", "{'levelRequirement':1,'icon':1,'privacy':0,'slogan':'We howl','iconColor':0}",
-				"REGISTER_HERO_FOR_HIRE.json", "{'paper':{'id':'p1','ownerId':'me','registrationTimeInSeconds':'0','hiringCount':0,'hero':{'configId':101,'upgradeLevel':0,'level':1}}}");
+				"REGISTER_HERO_FOR_HIRE.json", "{'paper':{'id':'p1','ownerId':'me','registrationTimeInSeconds':'0','hiringCount':0,'hero':{'configId':102,'upgradeLevel':0,'level':1}}}");
 			Prefab("GUIPrefabs/Guild/GuildInnPopup").GetComponent<GuildInnPopup>().rentContainer.container.transform.Find("Slot").GetComponent<GuildRentItemView>();
 			GuildHomeTownView town = HomeTown(main);
 			Guild guild = User.userGuildData.joinedGuild;
@@ -247,6 +247,7 @@ namespace rot.Tests
 			Press(Popup<GuildInnSelectTargetHeroPopup>("GuildInnSelectTargetHeroPopup").btnSelect);
 			Assert.Equal("me", Assert.Single(guild.heroPapers).ownerId);
 			Assert.True(slot.callContainer.activeSelf);
+			Assert.Equal("0/30", slot.lbCoin.text);
 			Assert.Empty(Engine.Exceptions);
 		}
 
