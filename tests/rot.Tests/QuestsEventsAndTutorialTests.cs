@@ -32,7 +32,7 @@ namespace rot.Tests
 		public void AnAchievementClaimedLeavesTheListAMainQuestDoneIsClaimedForItsRewardAndTheNextNotDoneOnlyOffersItsShortcut()
 		{
 			string folder = Folder("CLAIM_QUEST_REWARD.json", "{\"questId\":1,\"currentGold\":0,\"currentGem\":0,\"result\":[\"Gold:1000\"]}",
-				"ACHIEVEMENT_CLAIM.json", "{\"achievementId\":1,\"currentGold\":5000,\"currentGem\":100}",
+				"ACHIEVEMENT_CLAIM.json", "{\"achievementId\":1,\"currentGold\":5500,\"currentGem\":150}",
 				"uservariables.json", Player("\"tutorialData\":{\"progress\":[1]},\"eventData\":{\"firstTopUpData\":{\"firstTopUpTimeInSeconds\":\"0\"}},"
 				+ "\"mainQuestData\":{\"completedQuests\":[1],\"claimedQuests\":[],\"completedQuestSeries\":[],\"claimedQuestSeries\":[],\"questsStatuses\":["
 				+ "{\"id\":1,\"progress\":3,\"completed\":true,\"claimed\":false},{\"id\":2,\"progress\":0,\"completed\":false,\"claimed\":false}]},"
@@ -52,6 +52,7 @@ namespace rot.Tests
 				Engine.Run(5);
 
 				Assert.True(Service.Get<UserData>().achievementData.achievementProgresses[0].isClaimed);
+				Assert.Equal(new long[] { 5500, 150 }, new long[] { Service.Get<UserData>().gold, Service.Get<UserData>().gem });
 				Assert.Empty(achievements.table.GetComponentsInChildren<AchievementRowView>());
 
 				UICamera.Click(main.btn_mainQuest.gameObject);
@@ -59,7 +60,7 @@ namespace rot.Tests
 				Assert.Equal("3/3", quest.progressText.text);
 				UICamera.Click(quest.shortcutCollectButton.gameObject);
 				Engine.Run(5);
-				Assert.Equal(6000, Service.Get<UserData>().gold);
+				Assert.Equal(6500, Service.Get<UserData>().gold);
 				Assert.True(Service.Get<UserData>().mainQuestData.questsStatuses[0].claimed);
 
 				UICamera.Click(main.btn_mainQuest.gameObject);
@@ -70,7 +71,7 @@ namespace rot.Tests
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(SceneConstants.WORLD_MAP, Service.Get<GameStaticData>().loadingSceneName);
 				Assert.False(Service.Get<UserData>().mainQuestData.questsStatuses[1].claimed);
-				Assert.Equal(6000, Service.Get<UserData>().gold);
+				Assert.Equal(6500, Service.Get<UserData>().gold);
 			}
 			finally
 			{

@@ -26,6 +26,8 @@ namespace rot.command.Network.receive
 			
 			long curGold = obj.GetLong("currentGold");
 			int curGem = obj.GetInt("currentGem");
+			Service.Get<rot.main.datamanager.SignalManager>().userSyncGoldSignal.Dispatch(new UserSyncGoldParameter(0, (int)curGold, Reasons.ACHIEVEMENT));
+			Service.Get<rot.main.datamanager.SignalManager>().userSyncGemSignal.Dispatch(new UserSyncGemParameter(0, curGem, Reasons.ACHIEVEMENT));
 			
 			rot.net.AchievementData achievementData = Service.Get<UserData>().achievementData;
 			
