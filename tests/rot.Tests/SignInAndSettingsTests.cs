@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using drataTo.Utils.Core;
 using rot.main.datamanager;
 using rot.main.view;
@@ -189,10 +190,12 @@ namespace rot.Tests
 
 				Assert.Empty(Engine.Exceptions);
 
-				// a new start, the sound manager as a new process makes it
+				// a new start, the sound manager, the language and the cached texts as a new process makes them
 				GameScene.Clear();
 				SoundManager.Get().MuteSound(false);
 				SoundManager.Get().MuteMusic(false);
+				typeof(Localization).GetField("mLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+				foreach (FieldInfo f in typeof(LocalizationText).GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, f.Name);
 				GameScene.SignIn();
 				Assert.Empty(Engine.Exceptions);
 				Assert.True(SoundManager.Get().isSoundMuted && SoundManager.Get().isMusicMuted);
