@@ -42,7 +42,7 @@ namespace rot.Tests
 				+ "\"teamData\":{\"teams\":[]},\"inventoryData\":{\"heroCollectItems\":[],\"equipmentCollectItems\":[]}}}");
 			try
 			{
-				ROTConnector connector = GameScene.SignIn(folder, 20);
+				ROTConnector connector = GameScene.SignIn(folder);
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.True(connector.IsConnected());
@@ -50,7 +50,8 @@ namespace rot.Tests
 				Assert.Equal("group.1", room.name);
 				Assert.Equal(3, room.userCount);
 				Assert.Equal("Tester", Service.Get<UserData>().displayName);
-				Assert.True(Service.Get<GameStaticData>().finishGetUserData);
+				Assert.True(Service.Get<GameStaticData>().hasLoginCompleted);
+				Assert.False(Service.Get<GameStaticData>().finishGetUserData);
 			}
 			finally
 			{
