@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using drataTo.Utils.Core;
 using rot.main.datamanager;
 using rot.main.view;
@@ -91,7 +92,7 @@ namespace rot.Tests
 				Assert.Equal("status_full", servers[1].sp_status.spriteName);
 
 				UICamera.Click(servers[1].gameObject);
-				Assert.Equal(LocalizationText.SERVER_FULL_WARNING, Object.FindObjectOfType<ErrorPopup>().content.text);
+				Assert.Equal("This server is full. Please choose another server.", Object.FindObjectOfType<ErrorPopup>().content.text);
 				Assert.Equal("1", Service.Get<LoginDataManager>().GetCurrentSelectServer().id);
 				UICamera.Click(servers[2].gameObject);
 				Assert.Equal("3", Service.Get<LoginDataManager>().GetCurrentSelectServer().id);
@@ -189,10 +190,12 @@ namespace rot.Tests
 
 				Assert.Empty(Engine.Exceptions);
 
-				// a new start, the sound manager as a new process makes it
+				// a new start, the sound manager, the language and the cached texts as a new process makes them
 				GameScene.Clear();
 				SoundManager.Get().MuteSound(false);
 				SoundManager.Get().MuteMusic(false);
+				typeof(Localization).GetField("mLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+				foreach (FieldInfo f in typeof(LocalizationText).GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, f.Name);
 				GameScene.SignIn();
 				Assert.Empty(Engine.Exceptions);
 				Assert.True(SoundManager.Get().isSoundMuted && SoundManager.Get().isMusicMuted);
