@@ -163,9 +163,9 @@ namespace rot.Tests
 		// A player who hasn't done the basic tutorial signs in: the login leads through the loading screen into the
 		// tutorial dungeon, whose scene holds its cameras, UI root and start object; the battle's buttons as their prefab
 		// holds them (attack and four skills) and the joystick, those the tutorial points at marked.
-		static GameObject TutorialDungeon(string folder, Action<string> sent)
+		static GameObject TutorialDungeon(string folder)
 		{
-			GameScene.SignIn(folder).OnSendRequestEvent += sent;
+			GameScene.SignIn(folder);
 			Assert.Equal(rot.command.tutorial.LoadTutorialDungeonCmd.TUTORIAL_DUNGEON_NODE, Service.Get<GameStaticData>().loadingSceneName);
 			GameScene.Loading();
 			Assert.Equal("TutorialDungeon", Application.loadedLevelName);
@@ -174,6 +174,7 @@ namespace rot.Tests
 			view.skillButtons = Enumerable.Range(1, 4).Select(n => buttons.transform.Find("skill" + n).gameObject).ToArray();
 			view.attackButton.AddComponent<rot.main.view.TutAnchorView>().type = TutAnchorObject.BTN_ATTACK;
 			view.skillButtons[0].AddComponent<rot.main.view.TutAnchorView>().type = TutAnchorObject.BTN_SKILL1;
+			view.skillButtons[1].AddComponent<rot.main.view.TutAnchorView>().type = TutAnchorObject.BTN_SM_MEMBER_1;
 			Resources.Provide("GUIPrefabs/Ingame/ButtonController", buttons);
 			GameObject joystick = Resources.Load<GameObject>("GUIPrefabs/Joystick");
 			joystick.AddComponent<rot.main.view.TutAnchorView>().type = TutAnchorObject.BTN_JOYSTICK;
@@ -185,13 +186,13 @@ namespace rot.Tests
 			return Service.Get<GameStaticData>().buttonControllerView.attackButton;
 		}
 
-		// The prefabs given, the tutorial's battle left as the game leaves it (its dungeon back at the first scene, so the next
-		// start reads maps by name), the scene cleared.
+		// The prefabs given, the tutorial's battle, if still running, left as the game leaves it (its dungeon back at the first
+		// scene, so the next start reads maps by name), the scene cleared.
 		static void Clear(string folder)
 		{
 			Resources.Provide("GUIPrefabs/Ingame/ButtonController", null);
 			Resources.Provide("GUIPrefabs/Joystick", null);
-			Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
+			if (Service.Get<Artemis.EntityWorld>() != null) Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
 			GameScene.Clear();
 			Directory.Delete(folder, true);
 		}
@@ -202,17 +203,27 @@ namespace rot.Tests
 				File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "NewPlayer", "uservariables.json")).Replace("\"progress\": [1]", "\"progress\": " + progress));
 		}
 
+		// The tutorial played through: its dungeon's two scenes, the tower's boss fought down to the tutorial's two HP marks,
+		// the intro video, then the hero choice's scene (its view as the scene holds it: the four hero stands and the info
+		// panel's skills), where the player taps a hero, selects it and names the leader, and on to the main scene.
 		[Fact]
-		public void ANewPlayersLoginLeadsIntoTheTutorialDungeonWhoseFirstGroupRunsItsStepsAndSendsItsProgress()
+		public void ANewPlayersTutorialRunsFromItsDungeonThroughTheHeroChoiceToTheMainSceneSendingEachStep()
 		{
 			string folder = NewPlayer("[]");
-			var sent = new System.Collections.Generic.List<string>();
+			File.WriteAllText(Path.Combine(folder, "CHANGE_DISPLAY_NAME.json"), "{}");
+			File.WriteAllText(Path.Combine(folder, "TUTORIAL_SELECT_LEADER.json"), "{\"collectedHeroId\":77}");
+			var steps = new System.Collections.Generic.List<int>();
 			var lines = new System.Collections.Generic.List<string>();
 			try
 			{
-				GameObject attack = TutorialDungeon(folder, sent.Add);
+				GameObject attack = TutorialDungeon(folder);
+				// the steps the requests carry (the server stand-in's answer echoes them)
+				Object.FindObjectOfType<rot.net.ROTConnector>().OnExtensionResponseEvent += (cmd, id, answer, time) =>
+				{
+					if (cmd == "TUTORIAL_UPDATE_PROGRESS") steps.Add(answer.GetInt("step"));
+				};
 				// the player reads each line, presses the button the tutorial points at, and else attacks
-				for (int i = 0; i < 200 && !sent.Contains("TUTORIAL_UPDATE_PROGRESS"); i++)
+				for (int i = 0; i < 300 && Application.loadedLevelName == "TutorialDungeon"; i++)
 				{
 					var dialog = Object.FindObjectOfType<StoryLineDialogPopup>();
 					var pointer = Service.Get<TutorialManager>().CurrentStage.parameter as PointerTutParameter;
@@ -228,14 +239,54 @@ namespace rot.Tests
 					}
 					Engine.Run(20);
 				}
+				string[] keys = { "1_0", "1_1", "3_0", "5_0", "5_1", "5_2", "6_0", "6_1", "8_0", "8_1", "9_0", "9_1", "9_2", "10_0", "10_1",
+					"11_0", "12_0", "13_0", "15_0", "15_2", "15_3", "15_4", "15_5", "15_6", "15_7", "15_8", "15_9", "15_10", "15_11" };
+				Assert.Equal(keys.Select(l => Localization.Get("TUT_0_" + l)), lines);
+				Assert.DoesNotContain(lines, l => l.StartsWith("TUT_"));
+				Assert.Equal(new[] { 0 }, steps);
+
+				GameScene.Loading();
+				for (int i = 0; i < 100 && Application.loadedLevelName != "SelectHeroScene"; i++) Engine.Frame();
+				GameObject scene = Resources.Load<GameObject>("SelectHeroScene");
+				SelectHeroSceneView choice = scene.GetComponent<SelectHeroSceneView>();
+				for (int i = 0; i < 4; i++) choice.info.transform.Find("Skill" + i).GetComponent<SelectHeroSkillView>();
+				choice.modelParents = Enumerable.Range(1, 4).Select(n => scene.transform.Find("Heroes/" + n).gameObject).ToArray();
+				foreach (GameObject stand in choice.modelParents) stand.GetComponent<SelectHeroTrigger>().GetComponent<BoxCollider>();
+				choice = ((GameObject)Object.Instantiate(scene)).GetComponent<SelectHeroSceneView>();
+				Engine.Run(10);
+				UICamera.Click(choice.modelParents[1]);
+				UICamera.Click(choice.info.btn_select);
+				Engine.Run(3);
+				var naming = Object.FindObjectOfType<ChangeNamePopup>();
+				naming.input.value = "Ann";
+				UICamera.Click(naming.btn_ok);
+				Engine.Run(20);
+				GameScene.Loading();
 
 				Assert.Empty(Engine.Exceptions);
-				Assert.Equal(new[] { "1_0", "1_1", "3_0", "5_0", "5_1", "5_2", "6_0", "6_1", "8_0", "8_1" }.Select(l => "TUT_0_" + l), lines);
-				Assert.Contains("TUTORIAL_UPDATE_PROGRESS", sent);
+				Assert.Equal(new[] { 0, TutorialManager.STEP_SELECT_LEADER }, steps);
+				Assert.Equal("MainScene", Application.loadedLevelName);
 			}
 			finally
 			{
 				Clear(folder);
+			}
+		}
+
+		// A player past the hero choice logs in to the main scene, not the tutorial dungeon.
+		[Fact]
+		public void APlayerWhoseBasicTutorialIsDoneGoesToTheMainScene()
+		{
+			string folder = NewPlayer("[0, 1]");
+			try
+			{
+				GameScene.SignIn(folder);
+				Assert.Equal("MainScene", Service.Get<GameStaticData>().loadingSceneName);
+			}
+			finally
+			{
+				GameScene.Clear();
+				Directory.Delete(folder, true);
 			}
 		}
 
@@ -245,7 +296,7 @@ namespace rot.Tests
 			string folder = NewPlayer("[0]");
 			try
 			{
-				TutorialDungeon(folder, cmd => { });
+				TutorialDungeon(folder);
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.NotNull(Artemis.System.EntitySystem.BlackBoard.GetEntry<Artemis.Entity>("MainCharacter"));

@@ -3,11 +3,12 @@ using rot.main.datamanager;
 
 namespace rot.command.tutorial
 {
-	// The tutorial's battle: the first dungeon of the world map (the one TutorialGroup8 leads to) is read, the game is in
-	// dungeon mode, and the tutorial dungeon's scene opens through the loading screen (its start runs StartTutorialDungeonSignal).
+	// The tutorial's battle: the tutorial dungeon (off the world map: two scenes of the scenario's map, then the tower's
+	// with its boss) is read, the game is in dungeon mode, and the tutorial dungeon's scene opens through the loading
+	// screen (its start runs StartTutorialDungeonSignal).
 	public class LoadTutorialDungeonCmd : strange.extensions.command.impl.Command
 	{
-		public const int TUTORIAL_DUNGEON_ID = 1;
+		public const int TUTORIAL_DUNGEON_ID = 9001;
 		public const string TUTORIAL_DUNGEON_NODE = "TutorialDungeon";
 
 		public override void Execute()

@@ -7,8 +7,8 @@ using UnityEngine;
 
 namespace rot.command.tutorial
 {
-	// The tower part of the tutorial dungeon: the camera starts on the tower's boss, and once the boss stands in the
-	// world FinishSetupTowerTutorialSignal tells the tutorial to go on.
+	// The tower part of the tutorial dungeon: the tower's boss (the scene's first wave) is spawned, the camera starts on
+	// it, and once the boss stands in the world FinishSetupTowerTutorialSignal tells the tutorial to go on.
 	public class SetupTowerTutorialCamCmd : SetupCamStartBattleCmd
 	{
 		[Inject]
@@ -17,6 +17,7 @@ namespace rot.command.tutorial
 		public override void Execute()
 		{
 			disableFollowSignal.Dispatch(true, 0);
+			Service.Get<EntityWorld>().SystemManager.GetSystem<rot.main.systems.MapCellTriggerSystem>().ForceSpawnWave(1);
 			SetupStartCam();
 			RotCoroutiner.StartCoroutine(WaitBoss());
 		}
