@@ -19,6 +19,8 @@ namespace rot.Tests
 	{
 		// the commands the game sends
 		static readonly System.Collections.Generic.List<string> sent = new System.Collections.Generic.List<string>();
+		// the end request the battle sent
+		static SendScenarioBattleEndObject end;
 
 		const string StartAnswer = "{\"data\":{\"battleId\":\"b1\",\"seed\":7,\"buffGoldEventTimeLeft\":\"0\",\"scenarioMysticChestRewards\":[],\"toBeDroppedItems\":[]}}";
 		const string EndAnswer = "{\"data\":{\"victoryRewards\":[],\"battleDuration\":30,\"star\":3,\"goldAmount\":\"5200\",\"userExpAmount\":\"10\",\"heroExp\":{}," +
@@ -36,7 +38,6 @@ namespace rot.Tests
 			string folder = Path.Combine(Path.GetTempPath(), "rot-battle-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			File.WriteAllText(Path.Combine(folder, "uservariables.json"), File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "NewPlayer", "uservariables.json"))
-				.Replace("\"eventData\": {", "\"eventData\": {\"twoOfAKindData\": {}, ")
 				.Replace("\"scenarioKey\": {\"bonusKey\": 0, \"fullyRecoveredTime\": \"0\"", "\"scenarioKey\": {\"bonusKey\": 0, \"fullyRecoveredTime\": \"" + recovered + "\"")
 				.Replace("\"UserData\": {", "\"UserData\": {\"mapData\": {\"scenarioProgresses\": [{\"scenarioId\": 1, \"progress\": " + progress + "}]}, "));
 			for (int i = 0; i < files.Length; i += 2) File.WriteAllText(Path.Combine(folder, files[i]), files[i + 1]);
@@ -99,6 +100,8 @@ namespace rot.Tests
 		{
 			sent.Clear();
 			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
+			Service.Get<SignalManager>().sendScenarioBattleEndSignal.AddListener(e => end = e);
+			Service.Get<SignalManager>().sendScenarioEliteBattleEndSignal.AddListener(e => end = e);
 			GameObject team = Resources.Load<GameObject>("GUIPrefabs/Popup/Team");
 			team.GetComponent<TeamView>();
 			team.transform.Find("Tabs/SCENARIO_1").GetComponent<TeamTabView>().pupose = Purpose.SCENARIO_1;
@@ -185,6 +188,9 @@ namespace rot.Tests
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(1, Service.Get<DungeonData>().CurrentScenes);
 				Assert.Contains("SCENARIO_END_BATTLE", sent);
+				// won, with the gold its monsters dropped (the shipped config's: two scenes, 150)
+				Assert.True(end.result);
+				Assert.Equal(150, end.goldAmount);
 				Assert.True(hurt != 0 && spawned != 0);
 				Assert.Equal(10, Service.Get<UserData>().exp);
 				Assert.Equal(3, Service.Get<WorldMapData>().Rating(1, Service.Get<ConfigManager>().GetDungeonConfig()));
@@ -211,6 +217,7 @@ namespace rot.Tests
 				EnterBattle();
 				ReviveSelectionView revive = null;
 				for (int f = 0; f < 1500 && revive == null; f++, Engine.Frame()) revive = UnityEngine.Object.FindObjectOfType<ReviveSelectionView>();
+				Assert.Equal("Revive to keep fighting? Revives left: 1", revive.messageLb.text);
 				UICamera.Click(revive.continueBtn.gameObject);
 				Engine.Run(30);
 				Assert.Equal(90, Service.Get<UserData>().gem);
@@ -232,11 +239,14 @@ namespace rot.Tests
 		}
 
 		// Elite mode (job 8): the battle menu's campaign button, the campaign menu's elite button, the world map in its elite
-		// mode, its first elite dungeon (open to the player, as given) fought to a win; the elite end's answer is applied.
+		// mode, its first elite dungeon (open to the player, as given; its 502 mobs and its boss at 100 HP, as the run's
+		// server sends them) fought to a win, which the end request tells with the gold dropped; the elite end's answer is applied.
 		[Fact]
 		public void AnEliteDungeonStartedFromTheWorldMapsEliteModeIsFoughtToAWinAndItsEndApplied()
 		{
-			string folder = EliteFolder("-1", "SCENARIO_ELITE_START_BATTLE.json", StartAnswer, "SCENARIO_ELITE_END_BATTLE.json", EndAnswer.Replace("\"star\":3", "\"star\":2"));
+			string monsters = Regex.Replace(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "Config", "MonsterConfig.json")), "(\"(502|511)_2\": {[^}]*\"hp\": )[0-9.]+", "${1}100.0");
+			string folder = EliteFolder("-1", "SCENARIO_ELITE_START_BATTLE.json", StartAnswer, "SCENARIO_ELITE_END_BATTLE.json", EndAnswer.Replace("\"star\":3", "\"star\":2"),
+				"DOWNLOAD_CONFIG.MonsterConfig.json", Config("MonsterConfig", monsters));
 			try
 			{
 				StartDungeon(folder, true, ToEliteMap);
@@ -244,7 +254,7 @@ namespace rot.Tests
 				Assert.Equal(60 - 12, Service.Get<UserData>().dungeonKeys);
 				EnterBattle();
 				float firstHp = 0;
-				for (int f = 0; f < 1500 && Service.Get<UserData>().gold != 5200; f++)
+				for (int f = 0; f < 2500 && Service.Get<UserData>().gold != 5200; f++)
 				{
 					Engine.Frame();
 					foreach (Entity e in Service.Get<EntityWorld>().EntityManager.ActiveEntities)
@@ -255,6 +265,9 @@ namespace rot.Tests
 				// the first wave's mob (the shipped 501 of level 2, 400 HP) has the elite mode's stats (1.2 times)
 				Assert.Equal(480, firstHp);
 				Assert.Equal(new[] { "SCENARIO_ELITE_START_BATTLE", "SCENARIO_ELITE_END_BATTLE" }, sent.FindAll(c => c.StartsWith("SCENARIO_")));
+				// the end request: won, with the gold its monsters dropped (two scenes, 220)
+				Assert.True(end.result);
+				Assert.Equal(220, end.goldAmount);
 				Assert.Equal(10, Service.Get<UserData>().exp);
 				Assert.Equal(2, Service.Get<WorldMapData>().Rating(101, Service.Get<ConfigManager>().GetDungeonConfig()));
 				Assert.Equal(1, Service.Get<WorldMapData>().GetEnterCount(101));
@@ -333,7 +346,7 @@ namespace rot.Tests
 				Assert.Equal("12/36", popup.lb_star.text);
 				UICamera.Click(popup.btn_collect);
 				Engine.Run(2);
-				Assert.Equal(LocalizationText.DONT_HAVE_ENOUGH_STAR, UnityEngine.Object.FindObjectOfType<TooltipAtPosition>().lb_text.text);
+				Assert.Equal("Not enough stars.", UnityEngine.Object.FindObjectOfType<TooltipAtPosition>().lb_text.text);
 				Assert.DoesNotContain("CLAIM_SCENARIO_STAR_CHEST", sent);
 
 				UICamera.Click(chests[0].sp_icon.gameObject);

@@ -1,5 +1,7 @@
 using System.Collections;
+using Artemis;
 using drataTo.Utils.Core;
+using rot.main.components;
 using rot.main.datamanager;
 using rot.utils;
 using UnityEngine;
@@ -38,6 +40,14 @@ namespace rot.main.systems
 		private void CountScene()
 		{
 			numberOfEnemy = Service.Get<DungeonData>().GetMaxMobInScene();
+		}
+
+		// A fallen monster drops its gold (its config's goldDrop), gathered for the end request; a chest drops none.
+		protected override void OnEnemyDie(Entity e, bool isBoss)
+		{
+			base.OnEnemyDie(e, isBoss);
+			if (!e.HasComponent<ChestComponent>())
+				Service.Get<SignalManager>().dropGoldSignal.Dispatch((int)e.GetComponent<CharacterMediatorComponent>().heroData.HeroBasicStats.goldDrop);
 		}
 
 		protected override void ActivatePortal()
