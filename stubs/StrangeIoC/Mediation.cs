@@ -96,6 +96,10 @@ namespace strange.extensions.mediation.impl
 			if (view == null || view.registeredWithContext) return;
 			view.registeredWithContext = true;
 			view.registeredContext = context;
+			// as StrangeIoC's injectViewAndChildren: the child views (last to first) before the view's own mediators
+			var children = view.GetComponentsInChildren<View>(true);
+			for (int i = children.Length - 1; i >= 0; i--)
+				if (!children[i].registeredWithContext) Register(children[i], context);
 			injectionBinder.Injector.Inject(view, null);
 			MediationBinding b;
 			if (bindings.TryGetValue(view.GetType(), out b))
@@ -113,8 +117,6 @@ namespace strange.extensions.mediation.impl
 					m.OnRegister();
 				}
 			}
-			foreach (var child in view.GetComponentsInChildren<View>(true))
-				if (!child.registeredWithContext) Register(child, context);
 		}
 
 		internal void Unregister(View view)

@@ -95,8 +95,8 @@ namespace rot.Tests
 		}
 
 		// Signed in, the prefabs' layouts given (the team panel's tabs, cards and leader skills; the battle's buttons),
-		// the world map reached from the main screen (its scenario button, or toMap).
-		static GameObject WorldMap(string folder, Action<rot.main.view.MainScreenView> toMap = null)
+		// the main screen reached.
+		static rot.main.view.MainScreenView MainScreen(string folder)
 		{
 			sent.Clear();
 			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
@@ -114,13 +114,19 @@ namespace rot.Tests
 			buttons.GetComponent<ButtonControllerView>();
 			Resources.Provide("GUIPrefabs/Ingame/ButtonController", buttons);
 
-			// the main screen's scenario button goes to the world map, whose scene holds its regions of dungeon nodes
-			// and the dungeon info panel
 			GameScene.Loading();
-			if (toMap != null) toMap(GameScene.MainScreen());
-			else UICamera.Click(GameScene.MainScreen().scenarioBtn.gameObject);
+			return GameScene.MainScreen();
+		}
+
+		// The world map reached from the main screen (above; its scenario button, or toMap).
+		static GameObject WorldMap(string folder, Action<rot.main.view.MainScreenView> toMap = null)
+		{
+			rot.main.view.MainScreenView main = MainScreen(folder);
+			if (toMap != null) toMap(main);
+			else UICamera.Click(main.scenarioBtn.gameObject);
 			Engine.Run(3);
 			GameScene.Loading();
+			// the world map's scene holds its regions of dungeon nodes and the dungeon info panel
 			GameObject map = Resources.Load<GameObject>("WorldMap");
 			map.GetComponent<rot.main.view.WorldMapView>();
 			for (int r = 1; r <= 2; r++)
@@ -307,15 +313,21 @@ namespace rot.Tests
 			return folder;
 		}
 
-		// The main screen's battle menu, its campaign button, the campaign menu's elite button.
+		// The campaign menu's elite button.
 		static void ToEliteMap(rot.main.view.MainScreenView main)
+		{
+			UICamera.Click(Campaign(main).btn_elite);
+			Engine.Run(3);
+		}
+
+		// The main screen's battle menu, its campaign button: the campaign menu.
+		static CampaignMenuPopup Campaign(rot.main.view.MainScreenView main)
 		{
 			UICamera.Click(main.battleBtn.gameObject);
 			Engine.Run(2);
 			UICamera.Click(UnityEngine.Object.FindObjectOfType<BattleMenuPopup>().campaignBtn.gameObject);
 			Engine.Run(2);
-			UICamera.Click(UnityEngine.Object.FindObjectOfType<CampaignMenuPopup>().btn_elite);
-			Engine.Run(3);
+			return UnityEngine.Object.FindObjectOfType<CampaignMenuPopup>();
 		}
 
 		// Star chests (job 8): the first map's four dungeons won in three stars open its 12-star chest, claimed from its
@@ -373,9 +385,12 @@ namespace rot.Tests
 			return Artemis.System.EntitySystem.BlackBoard.GetEntry<Entity>("MainCharacter");
 		}
 
-		// Tower of devils (job 11): the tower screen's enter button opens the floor's briefing, whose start is answered
-		// packaged; TowerArena holds its start object; the final floor's boss (listed first, as the start camera waits on
-		// it) is fought until it falls, and the floor's end is applied.
+		// Tower of devils (job 11): the campaign menu's tower button opens the tower screen drawn on the highest floor open,
+		// with its reward; its enter button opens the floor's briefing, whose start is answered packaged; TowerArena holds
+		// its start object; the final floor's boss (listed first, as the start camera waits on it) is fought until it falls,
+		// and the floor's end is applied.
+		const string TowerScreen = "GUIPrefabs/TowerOfDevil/TowerOfDevilUI";
+
 		[Fact]
 		public void ATowerFloorIsStartedFoughtAndEndedWithItsResultApplied()
 		{
@@ -391,11 +406,21 @@ namespace rot.Tests
 				.Replace("\"inventoryData\": {", "\"inventoryData\": {\"shardCollectItems\": [], "));
 			try
 			{
-				StartDungeon(folder, false);
-				Service.Get<SignalManager>().showTowerOfDevilUISignal.Dispatch();
+				rot.main.view.MainScreenView main = MainScreen(folder);
+				// the tower screen's layout: its floor, monsters, reward and friends panels
+				GameObject screen = Resources.Load<GameObject>(TowerScreen);
+				screen.GetComponent<rot.main.view.ToDTower.TowerOfDevilUI>();
+				screen.transform.Find("Floor").GetComponent<rot.main.view.ToDTower.ToDFloorView>();
+				screen.transform.Find("Monsters").GetComponent<rot.main.view.ToDTower.ToDFloorMonsterInfoView>();
+				screen.transform.Find("Reward").GetComponent<ToDFloorRewardView>();
+				screen.transform.Find("Friends").GetComponent<rot.main.view.ToDTower.ToDFloorChallengerListView>();
+				Resources.Provide(TowerScreen, screen);
+				UICamera.Click(Campaign(main).btn_tower);
 				Engine.Run(3);
-				Service.Get<SignalManager>().changeToDFloorSignal.Dispatch(2);
-				UICamera.Click(UnityEngine.Object.FindObjectOfType<rot.main.view.ToDTower.TowerOfDevilUI>().btn_enter);
+				rot.main.view.ToDTower.TowerOfDevilUI tower = UnityEngine.Object.FindObjectOfType<rot.main.view.ToDTower.TowerOfDevilUI>();
+				Assert.Equal("2", tower.GetComponentInChildren<rot.main.view.ToDTower.ToDFloorView>().lb_floor.text);
+				Assert.Equal("x 20", tower.GetComponentInChildren<ToDFloorRewardView>().explain.text);
+				UICamera.Click(tower.btn_enter);
 				Engine.Run(3);
 				UICamera.Click(UnityEngine.Object.FindObjectOfType<TowerBriefingPopup>().btn_start);
 				Engine.Run(10);
@@ -419,6 +444,7 @@ namespace rot.Tests
 			}
 			finally
 			{
+				Resources.Provide(TowerScreen, null);
 				Clear(folder);
 			}
 		}

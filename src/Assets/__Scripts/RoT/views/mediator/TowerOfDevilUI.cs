@@ -38,10 +38,24 @@ namespace rot.main.view.ToDTower
 			Service.Get<RotTextureTools>().GetTexture(RotTextureTools.BG_BATTLEMENU, callback);
 		}
 
+		// A screen made outside any context registers, with its panels, at its Start: its first draw waits for that.
+		protected override void Start()
+		{
+			bool registered = registeredWithContext;
+			base.Start();
+			if (!registered)
+			{
+				Init();
+			}
+		}
+
 		public void Show()
 		{
 			NGUITools.SetActive(gameObject, true);
-			Init();
+			if (registeredWithContext)
+			{
+				Init();
+			}
 		}
 
 		public void Reshow()
