@@ -91,9 +91,9 @@ namespace rot.Tests
 		}
 
 		// The game from its start with the player above to the main screen, a camera, and the prefabs' layouts.
-		MainScreenView Start()
+		MainScreenView Start(string user = null)
 		{
-			File.WriteAllText(Path.Combine(folder, "uservariables.json"), User.Replace('\'', '"'));
+			File.WriteAllText(Path.Combine(folder, "uservariables.json"), (user ?? User).Replace('\'', '"'));
 			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
 			GameScene.Loading();
 			MainScreenView main = GameScene.MainScreen();
@@ -370,10 +370,9 @@ namespace rot.Tests
 			Answer("EQUIPMENT_RANK_UP", "{'collectEquipmentId':2,'currentGold':45000,'enhanceLevel':0,'equipmentConfigId':"
 				+ "{'type':'Weapon','quality':'White','grade':2,'basicStatsList':[{'type':'atkPwValue','values':[40]}],'bonusStatsList':[]}}");
 			Answer("REMOVE_SOCKET_GEM_FROM_EQUIPMENT", "{'eci':2,'sgci':1,'si':0}");
-			MainScreenView main = Start();
+			// weapon 2 at its top enhance with gem 1 in its socket, in the player's data
+			MainScreenView main = Start(User.Replace("'enhanceLevel':0,'enhanceExp':0,'sockets':[-1]", "'enhanceLevel':5,'enhanceExp':0,'sockets':[1]"));
 			EquipmentLayout();
-			Collect.SetEquipmentEnhanceLv(2, 5, 0, false);
-			Collect.AddGemToEquipment(2, 1, 0);
 
 			EquipmentPopup popup = PickEquipment(main, 2);
 			EquipmentComparerPopup comparer = Popup<EquipmentComparerPopup>("EquipmentComparerPopup");

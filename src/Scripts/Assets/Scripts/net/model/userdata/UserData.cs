@@ -140,6 +140,18 @@ namespace rot.net
 					GemCollectData gem = new GemCollectData(item.configId, item.collectId);
 					collect.gem[gem.collectID.ToString()] = gem;
 				}
+				// a gem in an equipment's socket is in use by that equipment
+				foreach (EquipmentCollectData equipment in collect.equipment.Values)
+				{
+					foreach (int gemId in equipment.sockets)
+					{
+						GemCollectData socketed = collect.GetGemCollectData(gemId);
+						if (socketed != null)
+						{
+							socketed.SetEquipmentUse(equipment.collectID, false);
+						}
+					}
+				}
 			}
 			if (inventoryData.scrollCollectItems != null)
 			{
