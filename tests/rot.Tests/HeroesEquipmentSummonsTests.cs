@@ -58,8 +58,6 @@ namespace rot.Tests
 
 		void Provide(string path, UnityEngine.Object asset) { Resources.Provide(path, asset); provided.Add(path); }
 
-		void Config(string name, string json) { Provide("Config/" + name, new TextAsset(json.Replace('\'', '"'))); }
-
 		static T Popup<T>(string name) { return ((SignalContext)Context.firstContext).injectionBinder.GetInstance<T>(name); }
 
 		static UserCollectData Collect { get { return Service.Get<UserCollectData>(); } }
@@ -402,11 +400,6 @@ namespace rot.Tests
 			Answer("EXCHANGE_RELEASE_NEW_HEROES_REWARDS", "{'currentGold':50000,'currentClover':0,'currentMaterials':[{'collectId':0,'configId':0,'type':'RELEASE_HERO_MATERIAL','count':0},"
 				+ "{'collectId':1,'configId':1,'type':'RELEASE_HERO_MATERIAL','count':0},{'collectId':2,'configId':2,'type':'RELEASE_HERO_MATERIAL','count':1}],"
 				+ "'rewards':[{'type':'Hero','configId':'104','quantity':1,'collectedId':60,'source':'RELEASE_NEW_HEROES'}]}");
-			string events = Resources.Load<TextAsset>("Config/EventConfig").text;
-			Provide("Config/EventConfig", new TextAsset(events.Replace("\"events\": {", "\"events\": {\"20\": {\"id\": 20, \"type\": \"ReleaseNewHeroes\", \"from\": \"2016-01-01 00:00:00\", \"to\": \"2099-12-31 23:59:59\"},")));
-			Config("ReleaseNewHeroConfig", "{'exchanges':{'1':{'eventId':20,'exchangeRequirementGroupId':1,'rewardGroupId':1}},'exchangeRequirements':{"
-				+ "'0':{'groupId':1,'materialId':0,'quantity':1},'1':{'groupId':1,'materialId':1,'quantity':1},'2':{'groupId':1,'materialId':2,'quantity':1}},"
-				+ "'rewards':{'1':{'groupdId':1,'type':'hero','configId':104,'quantity':1}}}");
 			MainScreenView main = Start();
 			Transform layout = Prefab<ReleaseNewHeroPopup>("GUIPrefabs/ReleaseNewHero/ReleaseNewHeroPopup").transform;
 			for (int i = 0; i < 3; i++) layout.Find("materials/" + i).GetComponent<rot.main.releaseNewHero.ReleaseNewHeroMaterialView>();
@@ -424,6 +417,30 @@ namespace rot.Tests
 			Press(popup.btn_exchange);
 			Assert.Equal(new[] { LocalizationText.RELEASE_NEW_HERO_NOT_ENOUGH_MATERIAL }, warnings);
 			Assert.Single(sent, "EXCHANGE_RELEASE_NEW_HEROES_REWARDS");
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void TheTwoOfAKindBoardShowsItsRewardsAndAFlippedCardItsOwnButNoFlipWithoutAChance()
+		{
+			Answer("TWO_OF_A_KIND_FLIP_CARD", "{'flippedCard':{'id':2,'cardId':2,'order':2,'flipped':true,'flipId':1,'matched':false},'matchedCards':[],'rewards':[]}");
+			// four cards of two kinds face down, one flip left
+			string cards = string.Join(",", new[] { 1, 2, 1, 2 }.Select((card, i) => "{'id':" + (i + 1) + ",'cardId':" + card + ",'order':" + (i + 1) + ",'flipped':false,'flipId':-1,'matched':false}"));
+			MainScreenView main = Start(User.Replace("'eventData':{", "'eventData':{'twoOfAKindData':{'id':1,'flipChance':1,'map':{'items':[" + cards + "]}},"));
+
+			Press(main.btn_TOAK.gameObject);
+			TwoOfAKindPopup board = UnityEngine.Object.FindObjectOfType<TwoOfAKindPopup>();
+			Assert.Equal(new[] { "5,000", "50" }, board.rewardContainer.GetComponentsInChildren<rot.main.view.TOAKRewardView>().Select(r => r.display.quantity.text));
+			TOAKCardView[] cardViews = board.cardContainer.GetComponentsInChildren<TOAKCardView>();
+			Press(cardViews[1].gameObject);
+			Press(Popup<ConfirmPopup>("ConfirmPopup").btn_accept, 60);
+			Assert.Equal("50", cardViews[1].display.quantity.text);
+			Assert.Equal(0, Service.Get<UserData>().eventData.twoOfAKindData.flipChance);
+
+			// no flip left: the next card is not sent
+			Press(cardViews[0].gameObject);
+			Assert.Equal(Localization.Get("NOT_ENOUGH_TWO_OF_A_KIND_FLIP_CHANCE"), Popup<ErrorPopup>("ErrorPopup").content.text);
+			Assert.Single(sent, "TWO_OF_A_KIND_FLIP_CARD");
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
