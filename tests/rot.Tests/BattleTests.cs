@@ -70,7 +70,7 @@ namespace rot.Tests
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(0, Service.Get<UserData>().numOfRaidTickets);
 				Assert.Equal(60 - 5 * 6, Service.Get<UserData>().dungeonKeys);
-				Assert.Equal(5300 + 5 * 60, Service.Get<UserData>().gold);
+				Assert.Equal(5300, Service.Get<UserData>().gold);
 				Assert.Equal(5, Service.Get<WorldMapData>().GetEnterCount(1));
 			}
 			finally

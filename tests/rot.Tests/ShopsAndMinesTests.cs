@@ -106,7 +106,7 @@ namespace rot.Tests
 			string now = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
 			try
 			{
-				SignIn("'gem':30,'gp':600,'shopData':{'secretShopData':{'lastTimeAppearInSeconds':'" + now + "','productsToSold':[{'itemId':50000001}]}}");
+				SignIn("'gem':30,'gp':600,'shopData':{'secretShopData':{'lastTimeAppearInSeconds':'" + now + "','productsToSold':[{'itemId':50000003}]}}");
 				Give("GUIPrefabs/Shop/KeyShopCardView", Resources.Load<KeyShopCardView>("GUIPrefabs/Shop/KeyShopCardView").gameObject);
 				Give("GUIPrefabs/Shop/ShopItem", Resources.Load<ShopItemView>("GUIPrefabs/Shop/ShopItem").gameObject);
 				MainScreenView main = GameScene.MainScreen();
@@ -130,16 +130,15 @@ namespace rot.Tests
 				Assert.Equal(15, User.numOfRaidTickets);
 				Assert.Equal(1, Service.Get<ConfigManager>().GetShopMerchantConfig().merchantProducts["10010004"].numOfPurchaseLeft);
 
-				// the secret shop, open for a while
+				// the secret shop, open for a while: 20,000 gold for the last 10 gems, the gold the answer's total
 				UICamera.Click(main.btn_shopSecret.gameObject);
 				Engine.Run(2);
-				Answer("BUY_ITEM", "{'currentGold':0,'currentGem':10,'currentGp':600,'result':[{'type':'Scroll','configId':'2','quantity':1,'collectedId':7}],'shopData':{'boughtProductDatas':[{'itemId':50000001,'purchasedCount':1}],"
-					+ "'secretShopData':{'lastTimeAppearInSeconds':'" + now + "','productsToSold':[{'itemId':50000001}]}}}");
+				Answer("BUY_ITEM", "{'currentGold':24000,'currentGem':0,'currentGp':600,'result':[{'type':'Gold','quantity':20000}],'shopData':{'boughtProductDatas':[{'itemId':50000003,'purchasedCount':1}],"
+					+ "'secretShopData':{'lastTimeAppearInSeconds':'" + now + "','productsToSold':[{'itemId':50000003}]}}}");
 				UICamera.Click(Object.FindObjectOfType<SecretShopPopup>().table.GetComponentInChildren<ShopItemView>().btn_buy);
 				Engine.Run(3);
-				Assert.Equal(0, User.gold);
-				Assert.Equal(1, Service.Get<UserCollectData>().GetCombineScrollCollectData(7).quantity);
-				Assert.Equal(1, Service.Get<ConfigManager>().GetSecretShopConfig().secretProducts["50000001"].purchasedCount);
+				Assert.Equal(24000, User.gold);
+				Assert.Equal(1, Service.Get<ConfigManager>().GetSecretShopConfig().secretProducts["50000003"].purchasedCount);
 
 				// the arena shop, as the arena's shop button opens it: its hero first
 				Service.Get<SignalManager>().showArenaShopPopupSignal.Dispatch();
