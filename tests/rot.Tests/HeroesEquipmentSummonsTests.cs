@@ -315,6 +315,7 @@ namespace rot.Tests
 			Press(sell.btn_sell);
 			Press(inventory.GetComponentsInChildren<EquipmentInventoryItemView>().First(c => c.collectData != null && c.collectData.collectID == 3).gameObject);
 			Press(sell.btn_sell);
+			Assert.Equal(string.Format(LocalizationText.SELL_MULTI_EQUIPMENT, 1, 100), Popup<ConfirmPopup>("ConfirmPopup").content.text);
 			Press(Popup<ConfirmPopup>("ConfirmPopup").btn_accept);
 			Assert.Null(Collect.GetEquipmentCollectData(3));
 			Assert.Equal(48600, Service.Get<UserData>().gold);
@@ -333,7 +334,7 @@ namespace rot.Tests
 			Prefab<ChestShopPopup>("GUIPrefabs/Popup/ChestShopPopup");
 			Prefab<DrawShopBoughtPopup>("GUIPrefabs/Shop/DrawShopBoughtPopup", 10);
 
-			// the scroll tab: the Archer scroll is one of too few, the Knight scroll summons
+			// the scroll tab: the Archer scroll is one of too few (its places name the arena shop), the Knight scroll summons
 			Press(main.btn_item.gameObject);
 			HeroAndItemPopup popup = Popup<HeroAndItemPopup>("HeroAndItemPopup");
 			Press(popup.GetComponentsInChildren<InventoryTabView>()[1].gameObject);
@@ -344,6 +345,8 @@ namespace rot.Tests
 			Press(info.btn_summon);
 			Assert.Equal(LocalizationText.DONT_HAVE_ENOUGH_SCROLL, Popup<TooltipAtPosition>("TooltipAtPosition").lb_text.text);
 			Assert.DoesNotContain("SCROLL_SUMMONING", sent);
+			Press(info.btn_notice);
+			Assert.EndsWith(LocalizationText.SHOP_ARENA, UnityEngine.Object.FindObjectOfType<ScrollPlacePopup>().arenaShop.label.text);
 			Press(scrolls.First(c => c.collectData.ID == 1).gameObject);
 			Press(info.btn_summon);
 			Press(Popup<ScrollSummonConfirmPopup>("ScrollSummonConfirmPopup").btn_yes);
@@ -395,7 +398,7 @@ namespace rot.Tests
 		}
 
 		[Fact]
-		public void TheNewHeroReleaseExchangesItsMaterialsForAHeroButNotWithTooFew()
+		public void TheNewHeroReleaseExchangesItsMaterialsForAHeroButNotWithTooFewAndSellsAMaterial()
 		{
 			Answer("EXCHANGE_RELEASE_NEW_HEROES_REWARDS", "{'currentGold':50000,'currentClover':0,'currentMaterials':[{'collectId':0,'configId':0,'type':'RELEASE_HERO_MATERIAL','count':0},"
 				+ "{'collectId':1,'configId':1,'type':'RELEASE_HERO_MATERIAL','count':0},{'collectId':2,'configId':2,'type':'RELEASE_HERO_MATERIAL','count':1}],"
@@ -417,6 +420,15 @@ namespace rot.Tests
 			Press(popup.btn_exchange);
 			Assert.Equal(new[] { LocalizationText.RELEASE_NEW_HERO_NOT_ENOUGH_MATERIAL }, warnings);
 			Assert.Single(sent, "EXCHANGE_RELEASE_NEW_HEROES_REWARDS");
+
+			// one of the first material bought from its + at the release shop's price
+			Answer("BUY_ITEM", "{'currentGold':50000,'currentGem':980,'result':[{'type':'Material','configId':'0','quantity':1,'collectedId':0}],'shopData':{}}");
+			Press(popup.GetComponentInChildren<rot.main.releaseNewHero.ReleaseNewHeroMaterialView>().btn_plus);
+			var purchase = UnityEngine.Object.FindObjectOfType<rot.main.releaseNewHero.ReleaseNewHeroMaterialPurchasePopup>();
+			Assert.Equal("20", purchase.lb_cost.text);
+			Press(purchase.btn_confirm);
+			Assert.Equal(1, Collect.GetReleaseHeroMaterialQuantity(0));
+			Assert.Equal(980, Service.Get<UserData>().gem);
 			Assert.Empty(Engine.Exceptions);
 		}
 

@@ -133,6 +133,8 @@ namespace rot.Tests
 			Assert.Equal(LocalizationText.CREATE_GUILD_ERROR_GUILD_NAME_SHORT, Popup<ErrorPopup>("ErrorPopup").content.text);
 			Assert.DoesNotContain("GUILD_CREATE", sent);
 
+			Press(create.GetComponentInChildren<GuildFlagView>().gameObject);
+			Assert.Equal(new[] { 1, 2, 3 }, Array.ConvertAll(UnityEngine.Object.FindObjectOfType<ChooseGuildFlagPopup>().table.GetComponentsInChildren<GuildFlagView>(), f => f.id));
 			create.lb_name.value = "Wolves";
 			create.lb_level.value = "1";
 			Press(create.btn_check);
