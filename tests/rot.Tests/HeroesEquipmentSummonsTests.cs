@@ -58,8 +58,6 @@ namespace rot.Tests
 
 		void Provide(string path, UnityEngine.Object asset) { Resources.Provide(path, asset); provided.Add(path); }
 
-		void Config(string name, string json) { Provide("Config/" + name, new TextAsset(json.Replace('\'', '"'))); }
-
 		static T Popup<T>(string name) { return ((SignalContext)Context.firstContext).injectionBinder.GetInstance<T>(name); }
 
 		static UserCollectData Collect { get { return Service.Get<UserCollectData>(); } }
@@ -91,9 +89,9 @@ namespace rot.Tests
 		}
 
 		// The game from its start with the player above to the main screen, a camera, and the prefabs' layouts.
-		MainScreenView Start()
+		MainScreenView Start(string user = null)
 		{
-			File.WriteAllText(Path.Combine(folder, "uservariables.json"), User.Replace('\'', '"'));
+			File.WriteAllText(Path.Combine(folder, "uservariables.json"), (user ?? User).Replace('\'', '"'));
 			GameScene.SignIn(folder).OnSendRequestEvent += sent.Add;
 			GameScene.Loading();
 			MainScreenView main = GameScene.MainScreen();
@@ -317,6 +315,7 @@ namespace rot.Tests
 			Press(sell.btn_sell);
 			Press(inventory.GetComponentsInChildren<EquipmentInventoryItemView>().First(c => c.collectData != null && c.collectData.collectID == 3).gameObject);
 			Press(sell.btn_sell);
+			Assert.Equal(string.Format(LocalizationText.SELL_MULTI_EQUIPMENT, 1, 100), Popup<ConfirmPopup>("ConfirmPopup").content.text);
 			Press(Popup<ConfirmPopup>("ConfirmPopup").btn_accept);
 			Assert.Null(Collect.GetEquipmentCollectData(3));
 			Assert.Equal(48600, Service.Get<UserData>().gold);
@@ -335,7 +334,7 @@ namespace rot.Tests
 			Prefab<ChestShopPopup>("GUIPrefabs/Popup/ChestShopPopup");
 			Prefab<DrawShopBoughtPopup>("GUIPrefabs/Shop/DrawShopBoughtPopup", 10);
 
-			// the scroll tab: the Archer scroll is one of too few, the Knight scroll summons
+			// the scroll tab: the Archer scroll is one of too few (its places name the arena shop), the Knight scroll summons
 			Press(main.btn_item.gameObject);
 			HeroAndItemPopup popup = Popup<HeroAndItemPopup>("HeroAndItemPopup");
 			Press(popup.GetComponentsInChildren<InventoryTabView>()[1].gameObject);
@@ -346,6 +345,8 @@ namespace rot.Tests
 			Press(info.btn_summon);
 			Assert.Equal(LocalizationText.DONT_HAVE_ENOUGH_SCROLL, Popup<TooltipAtPosition>("TooltipAtPosition").lb_text.text);
 			Assert.DoesNotContain("SCROLL_SUMMONING", sent);
+			Press(info.btn_notice);
+			Assert.EndsWith(LocalizationText.SHOP_ARENA, UnityEngine.Object.FindObjectOfType<ScrollPlacePopup>().arenaShop.label.text);
 			Press(scrolls.First(c => c.collectData.ID == 1).gameObject);
 			Press(info.btn_summon);
 			Press(Popup<ScrollSummonConfirmPopup>("ScrollSummonConfirmPopup").btn_yes);
@@ -370,10 +371,9 @@ namespace rot.Tests
 			Answer("EQUIPMENT_RANK_UP", "{'collectEquipmentId':2,'currentGold':45000,'enhanceLevel':0,'equipmentConfigId':"
 				+ "{'type':'Weapon','quality':'White','grade':2,'basicStatsList':[{'type':'atkPwValue','values':[40]}],'bonusStatsList':[]}}");
 			Answer("REMOVE_SOCKET_GEM_FROM_EQUIPMENT", "{'eci':2,'sgci':1,'si':0}");
-			MainScreenView main = Start();
+			// weapon 2 at its top enhance with gem 1 in its socket, in the player's data
+			MainScreenView main = Start(User.Replace("'enhanceLevel':0,'enhanceExp':0,'sockets':[-1]", "'enhanceLevel':5,'enhanceExp':0,'sockets':[1]"));
 			EquipmentLayout();
-			Collect.SetEquipmentEnhanceLv(2, 5, 0, false);
-			Collect.AddGemToEquipment(2, 1, 0);
 
 			EquipmentPopup popup = PickEquipment(main, 2);
 			EquipmentComparerPopup comparer = Popup<EquipmentComparerPopup>("EquipmentComparerPopup");
@@ -398,16 +398,11 @@ namespace rot.Tests
 		}
 
 		[Fact]
-		public void TheNewHeroReleaseExchangesItsMaterialsForAHeroButNotWithTooFew()
+		public void TheNewHeroReleaseExchangesItsMaterialsForAHeroButNotWithTooFewAndSellsAMaterial()
 		{
 			Answer("EXCHANGE_RELEASE_NEW_HEROES_REWARDS", "{'currentGold':50000,'currentClover':0,'currentMaterials':[{'collectId':0,'configId':0,'type':'RELEASE_HERO_MATERIAL','count':0},"
 				+ "{'collectId':1,'configId':1,'type':'RELEASE_HERO_MATERIAL','count':0},{'collectId':2,'configId':2,'type':'RELEASE_HERO_MATERIAL','count':1}],"
 				+ "'rewards':[{'type':'Hero','configId':'104','quantity':1,'collectedId':60,'source':'RELEASE_NEW_HEROES'}]}");
-			string events = Resources.Load<TextAsset>("Config/EventConfig").text;
-			Provide("Config/EventConfig", new TextAsset(events.Replace("\"events\": {", "\"events\": {\"20\": {\"id\": 20, \"type\": \"ReleaseNewHeroes\", \"from\": \"2016-01-01 00:00:00\", \"to\": \"2099-12-31 23:59:59\"},")));
-			Config("ReleaseNewHeroConfig", "{'exchanges':{'1':{'eventId':20,'exchangeRequirementGroupId':1,'rewardGroupId':1}},'exchangeRequirements':{"
-				+ "'0':{'groupId':1,'materialId':0,'quantity':1},'1':{'groupId':1,'materialId':1,'quantity':1},'2':{'groupId':1,'materialId':2,'quantity':1}},"
-				+ "'rewards':{'1':{'groupdId':1,'type':'hero','configId':104,'quantity':1}}}");
 			MainScreenView main = Start();
 			Transform layout = Prefab<ReleaseNewHeroPopup>("GUIPrefabs/ReleaseNewHero/ReleaseNewHeroPopup").transform;
 			for (int i = 0; i < 3; i++) layout.Find("materials/" + i).GetComponent<rot.main.releaseNewHero.ReleaseNewHeroMaterialView>();
@@ -425,6 +420,39 @@ namespace rot.Tests
 			Press(popup.btn_exchange);
 			Assert.Equal(new[] { LocalizationText.RELEASE_NEW_HERO_NOT_ENOUGH_MATERIAL }, warnings);
 			Assert.Single(sent, "EXCHANGE_RELEASE_NEW_HEROES_REWARDS");
+
+			// one of the first material bought from its + at the release shop's price
+			Answer("BUY_ITEM", "{'currentGold':50000,'currentGem':980,'result':[{'type':'Material','configId':'0','quantity':1,'collectedId':0}],'shopData':{}}");
+			Press(popup.GetComponentInChildren<rot.main.releaseNewHero.ReleaseNewHeroMaterialView>().btn_plus);
+			var purchase = UnityEngine.Object.FindObjectOfType<rot.main.releaseNewHero.ReleaseNewHeroMaterialPurchasePopup>();
+			Assert.Equal("20", purchase.lb_cost.text);
+			Press(purchase.btn_confirm);
+			Assert.Equal(1, Collect.GetReleaseHeroMaterialQuantity(0));
+			Assert.Equal(980, Service.Get<UserData>().gem);
+			Assert.Empty(Engine.Exceptions);
+		}
+
+		[Fact]
+		public void TheTwoOfAKindBoardShowsItsRewardsAndAFlippedCardItsOwnButNoFlipWithoutAChance()
+		{
+			Answer("TWO_OF_A_KIND_FLIP_CARD", "{'flippedCard':{'id':2,'cardId':2,'order':2,'flipped':true,'flipId':1,'matched':false},'matchedCards':[],'rewards':[]}");
+			// four cards of two kinds face down, one flip left
+			string cards = string.Join(",", new[] { 1, 2, 1, 2 }.Select((card, i) => "{'id':" + (i + 1) + ",'cardId':" + card + ",'order':" + (i + 1) + ",'flipped':false,'flipId':-1,'matched':false}"));
+			MainScreenView main = Start(User.Replace("'eventData':{", "'eventData':{'twoOfAKindData':{'id':1,'flipChance':1,'map':{'items':[" + cards + "]}},"));
+
+			Press(main.btn_TOAK.gameObject);
+			TwoOfAKindPopup board = UnityEngine.Object.FindObjectOfType<TwoOfAKindPopup>();
+			Assert.Equal(new[] { "5,000", "50" }, board.rewardContainer.GetComponentsInChildren<rot.main.view.TOAKRewardView>().Select(r => r.display.quantity.text));
+			TOAKCardView[] cardViews = board.cardContainer.GetComponentsInChildren<TOAKCardView>();
+			Press(cardViews[1].gameObject);
+			Press(Popup<ConfirmPopup>("ConfirmPopup").btn_accept, 60);
+			Assert.Equal("50", cardViews[1].display.quantity.text);
+			Assert.Equal(0, Service.Get<UserData>().eventData.twoOfAKindData.flipChance);
+
+			// no flip left: the next card is not sent
+			Press(cardViews[0].gameObject);
+			Assert.Equal(Localization.Get("NOT_ENOUGH_TWO_OF_A_KIND_FLIP_CHANCE"), Popup<ErrorPopup>("ErrorPopup").content.text);
+			Assert.Single(sent, "TWO_OF_A_KIND_FLIP_CARD");
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
