@@ -45,7 +45,7 @@ namespace rot.Tests
 
 		static Entity Mob(EntityWorld world, float x, float z, double hp = 1000)
 		{
-			var abilities = new EntityAbilities { maxHp = hp, atkPW = 50, atkRange = 1.5 };
+			var abilities = new EntityAbilities { maxHp = hp, atkPW = 50, atkRange = 5 };
 			return world.CreateEntityFromTemplate("Mob", new BaseHeroTemplateArgs(new HeroData(101), abilities, new Vector3(x, 0f, z), null));
 		}
 
@@ -168,7 +168,8 @@ namespace rot.Tests
 		}
 
 		// A dungeon monster sees 8 around it: it goes for the nearest living enemy, walks to it, and queues an attack once
-		// within its attack range; a taunted (marked) enemy draws it first.
+		// within its blow's reach (2.4, whatever range its config gives: 5 here, as the skeleton's), one at a time however
+		// long it stands there; a taunted (marked) enemy draws it first.
 		[Fact]
 		public void AMonsterAimsAtTheNearestLivingEnemyOrATauntedOneAndAttacksInRange()
 		{
@@ -194,6 +195,9 @@ namespace rot.Tests
 			Assert.Equal(near.Id, ai.Target);
 			Assert.Equal(AIState.ATTACK, ai.CurState);
 			Assert.Contains(attack.inputQueue, input => input.Key == (int)rot.utils.ActionType.INPUT_ATTACK_COMBO_ALL);
+			for (int i = 0; i < 10; i++)
+				world.Update(0.03f);
+			Assert.Single(attack.inputQueue);
 		}
 
 		// With an obstacle in the next cells the monster asks for a path to its target (cells are 0.5 wide) instead of walking straight.

@@ -246,7 +246,8 @@ namespace rot.Tests
 
 		// Elite mode (job 8): the battle menu's campaign button, the campaign menu's elite button, the world map in its elite
 		// mode, its first elite dungeon (open to the player, as given; its 502 mobs and its boss at 100 HP, as the run's
-		// server sends them) fought to a win, which the end request tells with the gold dropped; the elite end's answer is applied.
+		// server sends them: the shipped ones outfight a lone level-1 leader, whose 66 a blow meet the elite boss's 190)
+		// fought to a win, which the end request tells with the gold dropped; the elite end's answer is applied.
 		[Fact]
 		public void AnEliteDungeonStartedFromTheWorldMapsEliteModeIsFoughtToAWinAndItsEndApplied()
 		{

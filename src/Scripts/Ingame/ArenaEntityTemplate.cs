@@ -8,15 +8,11 @@ public class ArenaEntityTemplate : BaseEntityTemplate
 {
 	public const string Name = "Arena";
 	const float MIN_SKILL_RANGE = 5f;
-	// the reach of a normal attack whose blow gives no range (NormalMeleeBase's damage range 1.2, a diameter)
-	const float DEFAULT_ATTACK_REACH = 2.4f;
 
 	protected override void onBuild(Entity entity, BaseHeroTemplateArgs baseHeroTemplateArgs)
 	{
 		MemberTemplateArgs member = baseHeroTemplateArgs as MemberTemplateArgs;
-		// the attack's own reach, as the leader's and members' templates take it: the model's first blow
-		AttackEffectData atk1 = entity.GetComponent<rot.main.components.CharacterMediatorComponent>().GetCharacterObject().GetComponent<AttackComboEffectData>().Atk1;
-		float atkRange = atk1.attackRange > 0f ? atk1.attackRange : DEFAULT_ATTACK_REACH;
+		float atkRange = AttackReach(entity);
 		entity.AddComponent<ArenaAIComponent>(new ArenaAIComponent(entity, GetGroup(), member != null ? member.teamSlot : 0,
 			atkRange, Mathf.Max(atkRange, MIN_SKILL_RANGE)));
 	}

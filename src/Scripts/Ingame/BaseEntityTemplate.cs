@@ -12,6 +12,8 @@ public abstract class BaseEntityTemplate : IEntityTemplate
 {
 	const float BODY_RADIUS = 0.5f;
 	const float ROTATE_SPEED = 720f;
+	// the reach of a normal attack whose blow gives no range (NormalMeleeBase's damage range 1.2, a diameter)
+	const float DEFAULT_ATTACK_REACH = 2.4f;
 
 	// the arguments of the entity being built (after the BaseHeroTemplateArgs, what a template needs more)
 	protected object[] buildArgs;
@@ -71,6 +73,14 @@ public abstract class BaseEntityTemplate : IEntityTemplate
 			if (shadow != null && model != null)
 				(Object.Instantiate(shadow) as GameObject).transform.parent = model.transform;
 		}
+	}
+
+	// the range an AI closes to: its normal attack's own reach, the model's first blow (as the leader's and members'
+	// templates take it), else the default blow's
+	protected static float AttackReach(Entity entity)
+	{
+		AttackEffectData atk1 = entity.GetComponent<CharacterMediatorComponent>().GetCharacterObject().GetComponent<AttackComboEffectData>().Atk1;
+		return atk1.attackRange > 0f ? atk1.attackRange : DEFAULT_ATTACK_REACH;
 	}
 
 	protected abstract string GetGroup();

@@ -1,7 +1,7 @@
 using Artemis;
 using rot.main.ai;
 
-// A dungeon enemy: the common build plus the monster AI (its attack range from the abilities); the templates of
+// A dungeon enemy: the common build plus the monster AI (its range its attack's reach); the templates of
 // monsters, mini bosses and bosses set its mobType.
 public abstract class BaseMonsterTemplate : BaseEntityTemplate
 {
@@ -9,8 +9,7 @@ public abstract class BaseMonsterTemplate : BaseEntityTemplate
 
 	protected override void onBuild(Entity entity, BaseHeroTemplateArgs baseHeroTemplateArgs)
 	{
-		float atkRange = (float)baseHeroTemplateArgs.abilities.atkRange;
-		entity.AddComponent<NewMonsterAIComponent>(new NewMonsterAIComponent(entity, atkRange > 0f ? atkRange : 1f, VIEW_RANGE));
+		entity.AddComponent<NewMonsterAIComponent>(new NewMonsterAIComponent(entity, AttackReach(entity), VIEW_RANGE));
 	}
 
 	protected override string GetShadowPath()

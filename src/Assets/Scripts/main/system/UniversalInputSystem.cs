@@ -85,7 +85,10 @@ namespace rot
 			AttackComponent attack = entity.GetComponent<AttackComponent>();
 			if (attack == null)
 				return;
-			attack.inputQueue.Enqueue(new KeyValuePair<int, float>((int)action, slot));
+			KeyValuePair<int, float> input = new KeyValuePair<int, float>((int)action, slot);
+			// an input still waiting is not queued again: the AI systems ask for their attack every frame
+			if (!attack.inputQueue.Contains(input))
+				attack.inputQueue.Enqueue(input);
 		}
 
 		static void MoveToward(Entity entity, Vector3 direction, AccessLevel access)
