@@ -164,6 +164,12 @@ namespace rot.Tests
 			return "{\"data\":{\"configName\":\"" + name + "\",\"configContent\":\"" + Convert.ToBase64String(gzip.ToArray()) + "\"}}";
 		}
 
+		// The shipped MonsterConfig, changed, as the server's DOWNLOAD_CONFIG answer.
+		static string Monsters(Func<string, string> change)
+		{
+			return Config("MonsterConfig", change(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "Config", "MonsterConfig.json"))));
+		}
+
 		static void Clear(string folder)
 		{
 			Resources.Provide("GUIPrefabs/Popup/Team", null);
@@ -213,8 +219,8 @@ namespace rot.Tests
 		[Fact]
 		public void ALostDungeonIsRevivedOnceThenEndsInDefeat()
 		{
-			string monsters = Regex.Replace(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "Config", "MonsterConfig.json")), "\"atkPw\": [0-9.]+", "\"atkPw\": 5000.0");
-			string folder = Folder(0, "SCENARIO_START_BATTLE.json", StartAnswer, "DOWNLOAD_CONFIG.MonsterConfig.json", Config("MonsterConfig", monsters),
+			string folder = Folder(0, "SCENARIO_START_BATTLE.json", StartAnswer,
+				"DOWNLOAD_CONFIG.MonsterConfig.json", Monsters(m => Regex.Replace(m, "\"atkPw\": [0-9.]+", "\"atkPw\": 5000.0")),
 				"SCENARIO_REVIVE.json", "{\"data\":{\"result\":true,\"currentGem\":90}}",
 				"SCENARIO_END_BATTLE.json", EndAnswer.Replace("\"star\":3", "\"star\":0").Replace("5200", "5050"));
 			try
@@ -251,9 +257,8 @@ namespace rot.Tests
 		[Fact]
 		public void AnEliteDungeonStartedFromTheWorldMapsEliteModeIsFoughtToAWinAndItsEndApplied()
 		{
-			string monsters = Regex.Replace(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "Config", "MonsterConfig.json")), "(\"(502|511)_2\": {[^}]*\"hp\": )[0-9.]+", "${1}100.0");
 			string folder = EliteFolder("-1", "SCENARIO_ELITE_START_BATTLE.json", StartAnswer, "SCENARIO_ELITE_END_BATTLE.json", EndAnswer.Replace("\"star\":3", "\"star\":2"),
-				"DOWNLOAD_CONFIG.MonsterConfig.json", Config("MonsterConfig", monsters));
+				"DOWNLOAD_CONFIG.MonsterConfig.json", Monsters(m => Regex.Replace(m, "(\"(502|511)_2\": {[^}]*\"hp\": )[0-9.]+", "${1}100.0")));
 			try
 			{
 				StartDungeon(folder, true, ToEliteMap);
@@ -395,12 +400,10 @@ namespace rot.Tests
 		[Fact]
 		public void ATowerFloorIsStartedFoughtAndEndedWithItsResultApplied()
 		{
-			string config = Path.Combine(AppContext.BaseDirectory, "Resources", "Config");
-			string monsters = File.ReadAllText(Path.Combine(config, "MonsterConfig.json")).Replace("\"atkPw\": 160.0, \"hp\": 1600.0", "\"atkPw\": 10.0, \"hp\": 400.0");
 			string key = "{\"bonusKey\":0,\"fullyRecoveredTime\":\"" + (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 600) + "\",\"interval\":600,\"maxKey\":5}";
 			string folder = Folder(0, "TOWER_START_BATTLE.json", "{\"data\":{\"battleId\":\"t1\",\"seed\":3,\"currentKey\":" + key + "}}",
 				"TOWER_END_BATTLE.json", "{\"data\":{\"currentGold\":\"6000\",\"currentGem\":120,\"currentClover\":\"0\",\"result\":true,\"firstTimeRewards\":[],\"rewards\":[],\"eventDrops\":[],\"secondVipPromotionRewards\":[]}}",
-				"DOWNLOAD_CONFIG.MonsterConfig.json", Config("MonsterConfig", monsters));
+				"DOWNLOAD_CONFIG.MonsterConfig.json", Monsters(m => m.Replace("\"atkPw\": 160.0, \"hp\": 1600.0", "\"atkPw\": 10.0, \"hp\": 400.0")));
 			// the player has the tower's last floor open
 			File.WriteAllText(Path.Combine(folder, "uservariables.json"), File.ReadAllText(Path.Combine(folder, "uservariables.json"))
 				.Replace("{\"scenarioId\": 1, ", "{\"scenarioId\": 1002, \"progress\": -1}, {\"scenarioId\": 1, ")
