@@ -51,7 +51,7 @@ namespace rot.Tests
 		{
 			string round = "{\"rewardExp\":10,\"rewardGold\":60,\"pickupReward\":{\"type\":\"GOLD\",\"quantity\":60},\"heroExpDataList\":[],\"secondVipPromotionRewards\":[]}";
 			string folder = Folder(0, 50, "USE_MULTIPLE_RAID_TICKET.json", "{\"data\":{\"rewards\":[" + string.Join(",", new[] { round, round, round, round, round }) +
-				"],\"currentGold\":\"5300\",\"currentExp\":\"50\",\"eventDrops\":[]}}");
+				"],\"currentGold\":\"5000\",\"currentExp\":\"50\",\"eventDrops\":[]}}");
 			try
 			{
 				StartDungeon(folder, false);
@@ -71,7 +71,7 @@ namespace rot.Tests
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(0, Service.Get<UserData>().numOfRaidTickets);
 				Assert.Equal(60 - 5 * 6, Service.Get<UserData>().dungeonKeys);
-				Assert.Equal(5300, Service.Get<UserData>().gold);
+				Assert.Equal(5000 + 5 * 60, Service.Get<UserData>().gold);
 				Assert.Equal(5, Service.Get<WorldMapData>().GetEnterCount(1));
 			}
 			finally

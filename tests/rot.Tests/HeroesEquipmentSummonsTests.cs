@@ -402,7 +402,7 @@ namespace rot.Tests
 		{
 			Answer("EXCHANGE_RELEASE_NEW_HEROES_REWARDS", "{'currentGold':50000,'currentClover':0,'currentMaterials':[{'collectId':0,'configId':0,'type':'RELEASE_HERO_MATERIAL','count':0},"
 				+ "{'collectId':1,'configId':1,'type':'RELEASE_HERO_MATERIAL','count':0},{'collectId':2,'configId':2,'type':'RELEASE_HERO_MATERIAL','count':1}],"
-				+ "'rewards':[{'type':'Hero','configId':'104','quantity':1,'collectedId':60,'source':'RELEASE_NEW_HEROES'}]}");
+				+ "'rewards':[{'type':'Hero','configId':'104','quantity':1,'collectedId':60,'source':'RELEASE_NEW_HEROES'},{'type':'Gold','configId':'0','quantity':1000}]}");
 			MainScreenView main = Start();
 			Transform layout = Prefab<ReleaseNewHeroPopup>("GUIPrefabs/ReleaseNewHero/ReleaseNewHeroPopup").transform;
 			for (int i = 0; i < 3; i++) layout.Find("materials/" + i).GetComponent<rot.main.releaseNewHero.ReleaseNewHeroMaterialView>();
@@ -411,6 +411,7 @@ namespace rot.Tests
 			ReleaseNewHeroPopup popup = UnityEngine.Object.FindObjectOfType<ReleaseNewHeroPopup>();
 			Press(popup.btn_exchange, 100);
 			Assert.Equal(104, Collect.GetHeroCollectData(60).ID);
+			Assert.Equal(51000, Service.Get<UserData>().gold);
 			Assert.Equal(1, Collect.GetReleaseHeroMaterialQuantity(2));
 			Assert.Equal(LocalizationText.CONGRATS_YOU_GOT, UnityEngine.Object.FindObjectOfType<ReleaseNewHeroRewardPopup>().lb_title.text);
 

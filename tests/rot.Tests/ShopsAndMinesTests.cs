@@ -130,14 +130,14 @@ namespace rot.Tests
 				Assert.Equal(15, User.numOfRaidTickets);
 				Assert.Equal(1, Service.Get<ConfigManager>().GetShopMerchantConfig().merchantProducts["10010004"].numOfPurchaseLeft);
 
-				// the secret shop, open for a while: 20,000 gold for the last 10 gems, the gold the answer's total
+				// the secret shop, open for a while: 20,000 gold for the last 10 gems, added to the gold the answer held before it
 				UICamera.Click(main.btn_shopSecret.gameObject);
 				Engine.Run(2);
-				Answer("BUY_ITEM", "{'currentGold':24000,'currentGem':0,'currentGp':600,'result':[{'type':'Gold','quantity':20000}],'shopData':{'boughtProductDatas':[{'itemId':50000003,'purchasedCount':1}],"
+				Answer("BUY_ITEM", "{'currentGold':5000,'currentGem':0,'currentGp':600,'result':[{'type':'Gold','quantity':20000}],'shopData':{'boughtProductDatas':[{'itemId':50000003,'purchasedCount':1}],"
 					+ "'secretShopData':{'lastTimeAppearInSeconds':'" + now + "','productsToSold':[{'itemId':50000003}]}}}");
 				UICamera.Click(Object.FindObjectOfType<SecretShopPopup>().table.GetComponentInChildren<ShopItemView>().btn_buy);
 				Engine.Run(3);
-				Assert.Equal(24000, User.gold);
+				Assert.Equal(25000, User.gold);
 				Assert.Equal(1, Service.Get<ConfigManager>().GetSecretShopConfig().secretProducts["50000003"].purchasedCount);
 
 				// the arena shop, as the arena's shop button opens it: its hero first

@@ -5,9 +5,9 @@ using rot.net.model;
 
 namespace rot.main.inventory.item
 {
-	// An item the server gave goes to the player: a currency or a key to the player's data (not gold: every answer that
-	// gives gold sets its total), a hero, an equipment or a socket gem to the collection (by the collect id the server
-	// made), scrolls and shards onto their stack. The views hear of it when the parameter says so.
+	// An item the server gave goes to the player: a currency or a key to the player's data, a hero, an equipment or a
+	// socket gem to the collection (by the collect id the server made), scrolls and shards onto their stack. The views
+	// hear of it when the parameter says so.
 	public class AddItemToInventoryCmd : strange.extensions.command.impl.Command
 	{
 		[Inject]
@@ -27,6 +27,10 @@ namespace rot.main.inventory.item
 
 			switch (item.type)
 			{
+				case ItemInfo.Type.Gold:
+					user.gold += item.quantity;
+					Notify(user, UpdateType.GOLD, notify);
+					break;
 				case ItemInfo.Type.Gem:
 					user.gem += item.quantity;
 					Notify(user, UpdateType.GEM, notify);
