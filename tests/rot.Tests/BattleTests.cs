@@ -142,13 +142,16 @@ namespace rot.Tests
 			return map;
 		}
 
-		// The loading scene's view loads the battle scene, which holds its start object, the UI root and the main camera;
-		// the player turns the auto fight on.
+		// The loading scene's view loads the battle scene, which holds its start object, the UI root with its camera and
+		// the main camera; the player turns the auto fight on.
 		static void EnterBattle(string scene = "BattleArena", Func<MonoBehaviour> start = null)
 		{
 			GameScene.Loading();
 			for (int i = 0; i < 100 && Application.loadedLevelName != scene; i++) Engine.Frame();
-			new GameObject("UI Root");
+			GameObject ui = new GameObject("Camera");
+			ui.transform.parent = new GameObject("UI Root").transform;
+			ui.AddComponent<Camera>();
+			ui.AddComponent<UICamera>();
 			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
 			if (start != null) start();
 			else new GameObject("BattleArenaStart").AddComponent<BattleArenaStart>();
@@ -181,7 +184,9 @@ namespace rot.Tests
 		[Fact]
 		public void ADungeonStartedFromItsBriefingIsFoughtSceneBySceneToAWinAndItsRewardsApplied()
 		{
-			string folder = Folder(0, "SCENARIO_START_BATTLE.json", StartAnswer, "SCENARIO_END_BATTLE.json", EndAnswer);
+			// the server gives the battle a mystic chest of gems
+			string folder = Folder(0, "SCENARIO_START_BATTLE.json", StartAnswer.Replace("\"scenarioMysticChestRewards\":[]", "\"scenarioMysticChestRewards\":[{\"type\":\"Gem\",\"quantity\":5}]"),
+				"SCENARIO_END_BATTLE.json", EndAnswer);
 			try
 			{
 				StartDungeon(folder);
@@ -189,7 +194,7 @@ namespace rot.Tests
 				EnterBattle();
 
 				int spawned = 0, hurt = 0;
-				for (int f = 0; f < 1500 && Service.Get<UserData>().gold != 5200; f++)
+				for (int f = 0; f < 2500 && Service.Get<UserData>().gold != 5200; f++)
 				{
 					Engine.Frame();
 					foreach (Entity e in Service.Get<EntityWorld>().EntityManager.ActiveEntities)
@@ -203,6 +208,9 @@ namespace rot.Tests
 				// won, with the gold its monsters dropped (the shipped config's: two scenes, 150)
 				Assert.True(end.result);
 				Assert.Equal(150, end.goldAmount);
+				// the mystic chest stood and was broken, dropping its gems
+				Assert.True(end.mysticChestOpened);
+				Assert.Contains(Service.Get<TemporaryCollectedRewardData>().GetCollectedRewards(), i => i.type == rot.net.model.ItemInfo.Type.Gem && i.quantity == 5);
 				Assert.True(hurt != 0 && spawned != 0);
 				Assert.Equal(10, Service.Get<UserData>().exp);
 				Assert.Equal(3, Service.Get<WorldMapData>().Rating(1, Service.Get<ConfigManager>().GetDungeonConfig()));

@@ -285,10 +285,10 @@ namespace rot.Tests
 		{
 			string folder = SignInAndSettingsTests.Folder("uservariables.json", User(",\"dp\":300,\"defenseModeData\":{\"remainingEnterCount\":2,\"defensePoint\":0}", 45000),
 				"BUY_ITEM.json", "{\"currentGold\":5000,\"currentGem\":100,\"currentDp\":200,\"result\":[],\"shopData\":{}}",
-				"DEFENSE_MODE_START_BATTLE.json", "{\"data\":{\"sessionId\":\"f1\",\"seed\":4,\"chestData\":{}}}",
+				"DEFENSE_MODE_START_BATTLE.json", "{\"data\":{\"sessionId\":\"f1\",\"seed\":4,\"chestData\":{\"ids\":[11],\"items\":[{\"type\":\"Gold\",\"quantity\":1000}],\"waves\":[1]}}}",
 				"DEFENSE_MODE_KILL_MONSTER.json", "{\"data\":{\"currentDp\":20,\"result\":[]}}",
 				"DEFENSE_MODE_USE_SKILL.json", "{\"data\":{\"currentDp\":5}}",
-				"DEFENSE_MODE_END_BATTLE.json", "{\"data\":{\"defenseModeData\":{\"remainingEnterCount\":1,\"defensePoint\":40},\"result\":[{\"type\":\"Gem\",\"quantity\":5}]}}");
+				"DEFENSE_MODE_END_BATTLE.json", "{\"data\":{\"defenseModeData\":{\"remainingEnterCount\":1,\"defensePoint\":40},\"result\":[{\"type\":\"Gem\",\"quantity\":5}],\"pickup\":[{\"type\":\"Gold\",\"quantity\":1000}]}}");
 			try
 			{
 				GameScene.SignIn(folder);
@@ -325,6 +325,8 @@ namespace rot.Tests
 				TemporaryCollectedRewardData collected = Service.Get<TemporaryCollectedRewardData>();
 				for (int f = 0; f < 1000 && collected.GetTotalDp() == 0; f++) Engine.Frame();
 				Assert.Equal(20, collected.GetTotalDp());
+				// the first wave's chest came, with the panel's notice
+				Assert.Equal(LocalizationText.MYSTIC_CHEST_NOTI, Object.FindObjectOfType<DefenseInterfaceView>().lb_chestNotice.text);
 				UICamera.Click(Object.FindObjectOfType<DefenseModePortalSkillView>().skillContainer.GetComponentInChildren<SkillButtonView>().gameObject);
 				Engine.Run(3);
 				Assert.Equal(5, collected.GetTotalDp());
@@ -332,8 +334,10 @@ namespace rot.Tests
 
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(2, Service.Get<CacheServerRequestData>().GetDefenseModeEndBattle().GetCleardWave());
+				Assert.Equal(new[] { 11 }, GameScene.Received["DEFENSE_MODE_END_BATTLE"].GetIntArray("openedChestIds"));
 				Assert.Equal(1, Service.Get<UserData>().defenseModeData.remainingEnterCount);
 				Assert.Equal(105, Service.Get<UserData>().gem);
+				Assert.Equal(5000 + 1000, Service.Get<UserData>().gold);
 			}
 			finally
 			{

@@ -1,12 +1,15 @@
 using System.Collections.Generic;
+using Assets.Scripts.net.model.userdata;
 using drataTo.Utils.Core;
 using rot.config;
 
 namespace rot.main.defense {
 	// Defense mode: the difficulty chosen, the dungeon of each difficulty (the defense dungeons in id order),
-	// their configs, monsters and wave chests, the plays left and the plays bought today.
+	// their configs, monsters and wave chests, the chests of the battle started, the plays left and the plays bought today.
 	public class DefenseModeDataManager {
 		public DefenseModeDifficulty CurrentDifficulty { get; set; }
+
+		public ChestData Chests { get; set; }
 
 		public DefenseModeDataManager() {
 			Reset();

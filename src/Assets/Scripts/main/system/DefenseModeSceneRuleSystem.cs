@@ -1,14 +1,17 @@
 using System.Collections;
 using Artemis;
+using Assets.Scripts.net.model.userdata;
 using drataTo.Utils.Core;
 using rot.main.components;
 using rot.main.datamanager;
+using rot.main.defense;
 using UnityEngine;
 
 namespace rot.main.systems
 {
 	// Defense mode's rules: each scene of the dungeon is a wave; clearing a wave brings the next (GotoNextDefenseWaveSignal),
 	// clearing the last wins. The fall of the leader or of the portal (tag "p"), or the end of the time, loses.
+	// Each wave's fight brings its chests (the start answer's), and those of the wave before leave unless broken.
 	public class DefenseModeSceneRuleSystem : NormalSceneRuleSystem
 	{
 		public DefenseModeSceneRuleSystem() : base(true)
@@ -25,6 +28,33 @@ namespace rot.main.systems
 		public int GetClearedWave()
 		{
 			return Service.Get<DungeonData>().CurrentScenes;
+		}
+
+		protected override void ProcessStart(float deltaTime)
+		{
+			base.ProcessStart(deltaTime);
+			if (Service.Get<GameStaticData>().gameCurState == GameSceneState.Processing)
+				ChangeChests();
+		}
+
+		private void ChangeChests()
+		{
+			ChestData chests = Service.Get<DefenseModeDataManager>().Chests;
+			int wave = Service.Get<DungeonData>().CurrentScenes + 1;
+			SignalManager signals = Service.Get<SignalManager>();
+			for (int i = 0; chests != null && chests.waves != null && i < chests.waves.Length; i++)
+			{
+				if (chests.waves[i] == wave - 1 && System.Array.IndexOf(Service.Get<TemporaryCollectedRewardData>().GetChests(), chests.ids[i]) < 0)
+				{
+					signals.removeChestSignal.Dispatch(chests.ids[i]);
+					signals.showMysticChestSignal.Dispatch(false);
+				}
+				else if (chests.waves[i] == wave)
+				{
+					signals.spawnDestructibleChestSignal.Dispatch(chests.ids[i], chests.items[i]);
+					signals.showMysticChestSignal.Dispatch(true);
+				}
+			}
 		}
 
 		public override void Process(float deltaTime)

@@ -42,12 +42,11 @@ namespace rot.main.systems
 			numberOfEnemy = Service.Get<DungeonData>().GetMaxMobInScene();
 		}
 
-		// A fallen monster drops its gold (its config's goldDrop), gathered for the end request; a chest drops none.
+		// A fallen monster drops its gold (its config's goldDrop), gathered for the end request.
 		protected override void OnEnemyDie(Entity e, bool isBoss)
 		{
 			base.OnEnemyDie(e, isBoss);
-			if (!e.HasComponent<ChestComponent>())
-				Service.Get<SignalManager>().dropGoldSignal.Dispatch((int)e.GetComponent<CharacterMediatorComponent>().heroData.HeroBasicStats.goldDrop);
+			Service.Get<SignalManager>().dropGoldSignal.Dispatch((int)e.GetComponent<CharacterMediatorComponent>().heroData.HeroBasicStats.goldDrop);
 		}
 
 		protected override void ActivatePortal()

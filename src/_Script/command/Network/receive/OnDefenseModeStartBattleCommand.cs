@@ -6,7 +6,7 @@ using rot.net.model.send;
 
 namespace rot.command.Network.receive
 {
-	// The server opened a defense mode battle: take its session and seed, load the dungeon
+	// The server opened a defense mode battle: take its session, seed and chests, load the dungeon
 	// of the chosen difficulty, make the team and go to the defense dungeon.
 	public class OnDefenseModeStartBattleCommand : ExtensionResponseBaseCommand
 	{
@@ -23,6 +23,7 @@ namespace rot.command.Network.receive
 			gameStaticData.battleID = start.sessionId;
 			gameStaticData.isChallengeFailed = false;
 			DefenseModeDataManager defenseMode = Service.Get<DefenseModeDataManager>();
+			defenseMode.Chests = start.chestData;
 			gameStaticData.dungeonTeamDataManager = defenseMode.GenerateTeamDataManager(defenseMode.CurrentDifficulty);
 			Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(request.GetDungeonId());
 			Service.Get<SignalManager>().goToNodeSignal.Dispatch("DefenseDungeon");

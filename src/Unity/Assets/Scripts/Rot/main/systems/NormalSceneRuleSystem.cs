@@ -105,11 +105,12 @@ namespace rot.main.systems {
 				if ((e.Tag != null) && (e.Tag == "b")) {
 					OnEnemyDie(e, true);
 				} else {
-					OnEnemyDie(e, false);
-
 					if (e.HasComponent<ChestComponent>()) {
+						OnDestroyChest(e);
 						return;
 					}
+
+					OnEnemyDie(e, false);
 
 					numberOfEnemy--;	
 					if (numberOfEnemy == 0) {
