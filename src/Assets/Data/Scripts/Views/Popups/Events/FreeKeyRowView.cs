@@ -48,6 +48,7 @@ public class FreeKeyRowView : View {
             time += Time.deltaTime;
 
             if(time > DELAY) {
+                time = 0;
                 int id = GameEventTool.GetFreeKeyIDInCurrentTime();
                 if(id != -1 && id != Core.Service.Get<GameStaticData>().freeKeyClaim) {
                     UpdateStatus();
