@@ -75,7 +75,7 @@ namespace rot.main.view {
 			ShowStats(EquipmentTools.GetStats(current), EquipmentTools.GetStats(previousEquipmentData), EquipmentTools.GetStats(future));
 			previousEquipmentData = current;
 			for (int i = 0; i < gemSocket.Length; i++) {
-				NGUITools.SetActive(gemSocket[i], equipmentCollectData.HasSocket(0));
+				NGUITools.SetActive(gemSocket[i], equipmentCollectData.HasSocket(i));
 			}
 		}
 
