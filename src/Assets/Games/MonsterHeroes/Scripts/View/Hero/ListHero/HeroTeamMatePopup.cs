@@ -9,8 +9,9 @@ public class HeroTeamMatePopup : BasePopup {
 	public UILabel buff_description;
 	public GameObject btn_close;
 
-	private void Awake()
+	private new void Awake()
 	{
+		base.Awake();
 		UIEventListener.Get(btn_close).onClick += Hide;
 	}
 	
