@@ -31,8 +31,9 @@ public class DevilAcquireResultPopup : BasePopup
     private ShardConsumeEffectView[] shardViews;
     private TweenRotation tweenConsume;
 	
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         shardViews = shardContainer.GetComponentsInChildren<ShardConsumeEffectView>();
         tweenConsume = centerTarget.GetComponent<TweenRotation>();
     }
