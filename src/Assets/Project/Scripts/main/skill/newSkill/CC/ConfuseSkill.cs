@@ -74,6 +74,7 @@ namespace rot.main.skill
         {
             if (isResisted) { return; }
             move.RemoveAccessLevel(AccessLevel.AdvanceAccess);
+            if (startMovingDelay >= 0) { startMovingDelay = -1; smc.ReleaseStunStatus(); }
             base.OnExit();
         }
 
