@@ -13,6 +13,7 @@ namespace rot.main.pmodule
 		Entity target;
 		Vector3 offset;
 		TransformComponent transForWorldviewOffset = null;
+		Vector3 lastTargetPos;
 		public PETargetInRange(ProjectileComponent projComp, float requiredRange, Vector3 offset = new Vector3() )
 		{
 			this.projComp = projComp;
@@ -47,14 +48,20 @@ namespace rot.main.pmodule
 		{
 			if(Tools.IsValidEntity(target))
 			{
-				return target.GetComponent<TransformComponent>().absolutePos+offset;
+				lastTargetPos = target.GetComponent<TransformComponent>().absolutePos+offset;
+				return lastTargetPos;
 			}
 			else if(goTrans != null)
 			{
-				return goTrans.position+offset+(transForWorldviewOffset == null ? Vector3.zero : transForWorldviewOffset.worldViewDifference);
+				lastTargetPos = goTrans.position+offset+(transForWorldviewOffset == null ? Vector3.zero : transForWorldviewOffset.worldViewDifference);
+				return lastTargetPos;
 			}
 			else
 			{
+				if(projComp == null)
+				{
+					return lastTargetPos;
+				}
 				return projComp.projectileTarget.GetComponent<TransformComponent>().absolutePos+offset;
 			}
 		}
