@@ -93,7 +93,10 @@ public class DefaultCharacterEffectOnJoint {
             }
         }
 
-        SetEffectLayer(Tools.FindSkinnedMeshInAllChild(trans).bones[jointIndex].gameObject.layer);
+        Transform layerJoint = Tools.FindSkinnedMeshInAllChild(trans).bones[jointIndex];
+        if (layerJoint != null) {
+            SetEffectLayer(layerJoint.gameObject.layer);
+        }
     }
 
     public void SetEffectLayer(int layer)
