@@ -150,7 +150,7 @@ public class ShopGeneralData : Observer<UserData>
         ArenaShopConfig config = Service.Get<ConfigManager>().GetArenaShopConfig();
         foreach (ShopItemProductInfo product in config.arenaProducts.Values)
         {
-            for (int i = 0; i < data.boughtProductDatas.Length; i++)
+            for (int i = 0; data.boughtProductDatas != null && i < data.boughtProductDatas.Length; i++)
             {
                 if (data.boughtProductDatas[i].itemId == product.id)
                 {
@@ -166,7 +166,7 @@ public class ShopGeneralData : Observer<UserData>
         ShopDefenseModeConfig config = Service.Get<ConfigManager>().GetShopDefenseModeConfig();
         foreach (ShopItemProductInfo product in config.defenseModeProducts.Values)
         {
-            for (int i = 0; i < data.boughtProductDatas.Length; i++)
+            for (int i = 0; data.boughtProductDatas != null && i < data.boughtProductDatas.Length; i++)
             {
                 if (data.boughtProductDatas[i].itemId == product.id)
                 {
@@ -182,7 +182,7 @@ public class ShopGeneralData : Observer<UserData>
         CrusadeShopConfig config = Service.Get<ConfigManager>().GetCrusadeShopConfig();
         foreach (ShopItemProductInfo product in config.crusadeProducts.Values)
         {
-            for (int i = 0; i < data.boughtProductDatas.Length; i++)
+            for (int i = 0; data.boughtProductDatas != null && i < data.boughtProductDatas.Length; i++)
             {
                 if (data.boughtProductDatas[i].itemId == product.id)
                 {
@@ -198,7 +198,7 @@ public class ShopGeneralData : Observer<UserData>
         ShopGuildConfig config = Service.Get<ConfigManager>().GetShopGuildConfig();
         foreach (ShopItemProductInfo product in config.guildProducts.Values)
         {
-            for (int i = 0; i < data.boughtProductDatas.Length; i++)
+            for (int i = 0; data.boughtProductDatas != null && i < data.boughtProductDatas.Length; i++)
             {
                 if (data.boughtProductDatas[i].itemId == product.id)
                 {
@@ -220,7 +220,7 @@ public class ShopGeneralData : Observer<UserData>
             secretShopProductIDs.Add(productId);
             // update product data
             ShopItemProductInfo productData = config.GetSecretShopProductInfo(productId);
-            for (int i = 0; i < data.boughtProductDatas.Length; i++)
+            for (int i = 0; data.boughtProductDatas != null && i < data.boughtProductDatas.Length; i++)
             {
                 if (data.boughtProductDatas[i].itemId == productData.id)
                 {
@@ -251,7 +251,7 @@ public class ShopGeneralData : Observer<UserData>
     private void UpdateSecretShopPurchased(ShopData data)
     {
         ResetProductInfo ResetInfo = Service.Get<ConfigManager>().GetShopConfig().GetSecretShopResetInfo();
-        for (int i = 0; i < data.boughtProductDatas.Length; i++)
+        for (int i = 0; data.boughtProductDatas != null && i < data.boughtProductDatas.Length; i++)
         {
             if (data.boughtProductDatas[i].itemId == ResetInfo.id)
             {
