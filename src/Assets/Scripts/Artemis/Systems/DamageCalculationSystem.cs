@@ -779,7 +779,7 @@ public class DamageCalculationSystem : EntityProcessingSystemWithTime
         attackComp.processingInput = attackComp.inputRoot;
         attackComp.validateInput = attackComp.inputRoot;
 
-        for(int i = 0; i < attackComp.activeSkillList.Count-1; ++i)
+        for(int i = 0; i < attackComp.activeSkillList.Count; ++i)
         {
             if(IsNotTheNewPassiveSkill(attackComp.activeSkillList[i]))
             {
