@@ -59,7 +59,7 @@ namespace UnityEngine
 		public int childCount { get { return children.Count; } }
 		public int GetSiblingIndex() { return _parent == null ? 0 : _parent.children.IndexOf(this); }
 
-		void SetParent(Transform p, bool worldPositionStays)
+		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			if (p == _parent) return;
 			for (var t = p; t != null; t = t._parent) if (t == this) return;

@@ -17,6 +17,7 @@ public class PreviewStatusEffect : MonoBehaviour
         height = skin.bounds.size.y;
 
         eff = Instantiate(statusPrefab) as GameObject;
+        eff.transform.SetParent(transform, false);
         data = eff.GetComponent<StatusEffectData>();
     }
 
