@@ -33,6 +33,11 @@ public class HeroUpgradeExpView : MonoBehaviour
     
     void OnDisable()
     {
+        if (isPlayEffect)
+        {
+            barThumb.SetActive(false);
+            SoundManager.Get().StopSfx(UISfx.UPGRADE_PROCESS);
+        }
         isPlayEffect = false;
     }
     
