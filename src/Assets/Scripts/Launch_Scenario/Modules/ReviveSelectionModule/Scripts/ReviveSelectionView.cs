@@ -24,6 +24,7 @@ public class ReviveSelectionView : BasePopup
 	{
 		NGUITools.SetActive (gameObject, true);
 		duration = 10;
+		isClosed = false;
 		int countRevive = Service.Get<UserData>().vipPrivileges.maxDungeonRetryTime - Service.Get<rot.main.datamanager.DungeonData>().reviveTimes;
 		messageLb.text = string.Format(LocalizationText.QUIT_DUNGEON_NODE, countRevive);
 		if(countRevive <= 0){
