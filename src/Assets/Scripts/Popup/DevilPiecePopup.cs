@@ -101,6 +101,14 @@ public class DevilPiecePopup : BasePopup, Observer<UserCollectData>
     {
         List<ShardCollectData> shardCollects = Service.Get<UserCollectData>().GetShardCollectDataWithTower(towerID);
 
+        MeshFilter pieceFilter = GetComponentInChildren<MeshFilter>();
+        Color[] hiddenColors = pieceFilter.mesh.colors;
+        for (int c = 0; c < hiddenColors.Length; c++)
+        {
+            hiddenColors[c] = HIDE_PIECE_COLOR;
+        }
+        pieceFilter.mesh.colors = hiddenColors;
+
         for (int i = 0; i < shardCollects.Count; i++)
         {
             ShardCollectData shard = shardCollects[i];
