@@ -85,6 +85,10 @@ namespace rot.main.skill
 
         public virtual void SetInterestingTarget()
         {
+            if (self == null)
+            {
+                return;
+            }
             SetInterestingTarget(Tools.GetGroupPerspectiveAdaption(self.Group, "e"));
         }
 
