@@ -65,7 +65,7 @@ namespace rot.main.thenewskill
 
             totalTime += deltaTime;
 
-            tf.forward = Tools.RotateAroundY(startDir, rotateSpeed * totalTime + startAngle);
+            tf.forward = Tools.RotateAroundY(startDir, rotateSpeed * totalTime);
             fire.transform.forward = tf.forward;
         }
 
