@@ -33,6 +33,7 @@ public class EnhanceView : View
 
     void Awake()
     {
+        base.Awake();
         UIEventListener.Get(this.btn_close).onClick += Close;
         UIEventListener.Get(this.btn_enhanceMax).onClick += EnhanceMax;
 
@@ -45,6 +46,7 @@ public class EnhanceView : View
 
     void Start()
     {
+        base.Start();
         Service.Get<SignalManager>().resetEnhanceMaterialSignal.Dispatch();
     }
 
@@ -102,7 +104,7 @@ public class EnhanceView : View
 
         for (int i = 0; i < gemSocket.Length; i++)
         {
-            NGUITools.SetActive(gemSocket[i], equipmentCollectData.HasSocket(0));
+            NGUITools.SetActive(gemSocket[i], equipmentCollectData.HasSocket(i));
         }
     }
 
