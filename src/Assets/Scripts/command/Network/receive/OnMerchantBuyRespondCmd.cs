@@ -38,6 +38,7 @@ namespace rot.command.Network.receive
 
                     DLog.Log(itemInfo.type + " " + quantity);
                     giftInfos.Add(new GiftInfo(GiftType.GOLD, quantity));
+                    AddGold(quantity);
                     break;
 
                 case ItemInfo.Type.TowerKey:
