@@ -52,7 +52,7 @@ public class InsaneBreathPreviewExt : PreviewExtension
 		if (fireObject != null)
 		{
 			totalTime += dt;
-			fireObject.transform.forward = Tools.RotateAroundY(startDir, rotateSpeed * totalTime + startAngle);
+			fireObject.transform.forward = Tools.RotateAroundY(startDir, rotateSpeed * totalTime);
 		}
 	}
 
