@@ -52,6 +52,7 @@ public class Skill323PreviewExt : PreviewExtension
 				{
 					removingWall = false;
 					ObjectPool.Recycle(effect);
+					effect = null;
 				}
 			}
 		}
@@ -61,6 +62,7 @@ public class Skill323PreviewExt : PreviewExtension
 	{
 		if (effect != null)
 			ObjectPool.Recycle(effect);
+		effect = null;
 		base.OnExit();
 	}
 }
