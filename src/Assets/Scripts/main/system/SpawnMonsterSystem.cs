@@ -86,6 +86,7 @@ namespace rot.main.systems {
 		public override void UnloadContent() {
 			base.UnloadContent();
 			On_EntitySpawn = null;
+			On_EntitySpawnFail -= OnMobSpawn;
 		}
 	
 		public void ForceStart() {
