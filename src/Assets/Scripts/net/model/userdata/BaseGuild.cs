@@ -281,7 +281,7 @@ namespace Assets.Scripts.net.model.userdata
 
         public void AddUserCheckIn(string userId)
         {
-            List<string> lst = new List<string>(checkedInUsers);
+            List<string> lst = checkedInUsers == null ? new List<string>() : new List<string>(checkedInUsers);
             lst.Add(userId);
             checkedInUsers = lst.ToArray();
         }
