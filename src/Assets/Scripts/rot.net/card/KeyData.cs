@@ -27,6 +27,7 @@ namespace rot.net
 		
         public void AddSecondArenaKey(int number)
         {
+            CurrentKeyNow();
             ArenaKeyDuringClient += number;
         }
         public float CurrentKeyNow()
