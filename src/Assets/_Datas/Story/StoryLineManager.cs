@@ -124,14 +124,14 @@ namespace rot.main.story
 				for (int i = 0; i < storySteps.Count; ++i)
 				{
 					AbsStoryData data = storySteps[i];
-					if (data.feature == StoryWithFeature.DUNGEON)
+					if (data.feature == StoryWithFeature.DUNGEON && baseStepId == STEP_DUNGEON)
 					{
 						if ((data as DungeonStoryData).dungeonId == dungeonID)
 						{
 							return data;
 						}
 					}
-					else if (data.feature == StoryWithFeature.TOWER)
+					else if (data.feature == StoryWithFeature.TOWER && baseStepId == STEP_TOWER)
 					{
 						if ((data as TowerStoryData).dungeonId == dungeonID)
 						{

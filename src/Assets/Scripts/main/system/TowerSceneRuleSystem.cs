@@ -59,7 +59,7 @@ namespace rot.main.systems {
 				}
 			}
 			DungeonInfo dungeonInfo = Service.Get<DungeonData>().CurrentDungeon;
-			Service.Get<StoryLineManager>().DispatchDungeonStory(dungeonInfo.id, DialogTrigger.START);
+			Service.Get<StoryLineManager>().DispatchTowerStory(dungeonInfo.id, DialogTrigger.START);
 		}
 
 		private bool IsFinalFloor() {
