@@ -205,7 +205,7 @@ namespace rot.main.ai
 
 		protected bool IsCollide(Vector3 position, Vector3 targetPosition, float radius)
 		{
-			return Distance(position, targetPosition) < radius * radius;
+			return Distance(position, targetPosition) < radius;
 		}
 			
 		protected bool IsCollide(Vector3 position, List<Vector3> listPosition, float radius)
