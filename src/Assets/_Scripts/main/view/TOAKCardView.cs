@@ -75,6 +75,10 @@ namespace rot.main.view
 				var config = Service.Get<ConfigManager>().GetEventTwoOfAKindConfig();
 				revealedData = config.GetPreloadRewardById(config.GetCardById(mapItemData.cardId).rewardId).reward;
 			}
+			else
+			{
+				revealedData = null;
+			}
 		}
 
         private void SetFaceDown()
