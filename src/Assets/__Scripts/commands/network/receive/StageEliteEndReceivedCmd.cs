@@ -180,7 +180,7 @@ using Logger = drataTo.Utils.Diagnostics.Logger;
         {
             TwoOfAKindData tOAKData = Service.Get<UserData>().eventData.twoOfAKindData;
             tOAKData.AddScenarioClear(count);
-            for (int i = 0; i < eventDrops.Length; i++)
+            for (int i = 0; eventDrops != null && i < eventDrops.Length; i++)
             {
                 if (eventDrops[i].type == ItemInfo.Type.TwoOfAKindFlipChance)
                 {
