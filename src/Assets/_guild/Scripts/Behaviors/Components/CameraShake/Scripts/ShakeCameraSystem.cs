@@ -120,8 +120,8 @@ namespace utils.camshake
 
                 ShakeTools.NormalizeQuaternion(ref camRot);
 
-                camTrans.localPosition = camOffset;
-                camTrans.localRotation = camRot;
+                camTrans.localPosition = originPosition + camOffset;
+                camTrans.localRotation = originRotation * camRot;
 
                 if (t > 2 * Mathf.PI)
                 {
@@ -177,6 +177,8 @@ namespace utils.camshake
             if (cam != null)
             {
                 camTrans = cam.transform;
+                originPosition = camTrans.localPosition;
+                originRotation = camTrans.localRotation;
                 ResetToBeginning();
 
                 if (playOnAwake)
