@@ -47,7 +47,7 @@ namespace utils.camshake
             decay = s.decay;
             speed = s.speed;
             shakeDistance = s.shakeDistance;
-            rotationStrength = 1;
+            rotationStrength = s.rotationStrength;
         }
     }
     #endregion
