@@ -12,8 +12,9 @@ public class CombineResultPopup : BasePopup
 	public UISprite star;
 	private EventDelegate callback;
 
-	private void Awake ()
+	protected override void Awake ()
 	{
+		base.Awake ();
 		UIEventListener.Get (btn_ok).onClick += Hide;
 	}
 
