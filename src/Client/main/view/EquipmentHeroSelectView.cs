@@ -221,7 +221,7 @@ public class EquipmentHeroSelectView : View, Observer<UserCollectData> {
 
             return this.heroList[i + 1].collectID;
         }
-        return i;
+        return -1;
     }
 
     int PreviousHero()
@@ -239,7 +239,7 @@ public class EquipmentHeroSelectView : View, Observer<UserCollectData> {
 
             return this.heroList[i - 1].collectID;
         }
-        return i;
+        return -1;
     }
 
     void CommingSoon(GameObject o)
