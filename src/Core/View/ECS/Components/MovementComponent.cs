@@ -62,6 +62,7 @@ namespace rot.main.components
 
         public MovementComponent(float speed)
         {
+            this.accessLevelCount = new int[10];
             this.originalMovingSpeed = speed;
 			this.rotateSpeed = 0;
             this.rotateAcce = 0;
