@@ -104,6 +104,7 @@ namespace rot.main.components
 			for (int i=0; i<heroAura.Count; i++) {
 				ObjectPool.Recycle(heroAura[i]);
 			}
+			heroAura.Clear();
 		}
 		#endregion
 		
@@ -198,7 +199,7 @@ namespace rot.main.components
 		}
 		
 		public bool IsPlayCastSkillAnim() {
-			return (currentAnim == "CastSkill" || currentAnim == "CastSkill2" || currentAnim == "CastSkill3") && anim.isPlaying == true;
+			return (currentAnim == "CastSkill" || currentAnim == "CastSkill2" || currentAnim == "CastSkill3" || currentAnim == "CastSkill4" || currentAnim == "CastSkill5" || currentAnim == "CastSkill6" || currentAnim == "CastSkill7" || currentAnim == "CastSkill8" || currentAnim == "CastSkill9") && anim.isPlaying == true;
 		}
 		#endregion
 		
