@@ -73,7 +73,10 @@ public class GuildConfig
 			{
 				for(int i = guildLevel - 1; i >= 1; --i)
 				{
-					list.AddRange(cacheWithKeyIsGuildLevel[i]); 
+					if(cacheWithKeyIsGuildLevel.ContainsKey(i))
+					{
+						list.AddRange(cacheWithKeyIsGuildLevel[i]); 
+					}
 				}
 			}
 			
