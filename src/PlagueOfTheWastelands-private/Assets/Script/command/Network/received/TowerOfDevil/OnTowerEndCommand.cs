@@ -103,15 +103,18 @@ public class OnTowerEndCommand : ExtensionResponseBaseCommand
     private void SaveTreasure(RecTowerEnd rec)
     {
         List<ItemInfo> list = new List<ItemInfo>(rec.rewards);
-        list.AddRange(rec.eventDrops);
+        if (rec.eventDrops != null)
+        {
+            list.AddRange(rec.eventDrops);
+        }
         for (int i = 0; i < list.Count; i++)
         {
             this.addItemSignal.Dispatch(new AddItemToInventoryParameters(list[i], false));
         }
         Core.Service.Get<SignalManager>().userSyncGoldSignal.Dispatch(new UserSyncGoldParameter(0, int.Parse(rec.currentGold), Reasons.CLEAR_TOWER_REWARD, 0f));
         Core.Service.Get<SignalManager>().userSyncGemSignal.Dispatch(new UserSyncGemParameter(0, rec.currentGem, Reasons.CLEAR_TOWER_REWARD, 0f));
-        DLog.Log("lenght: " + rec.firstTimeRewards.Length + "  " + list.Count);
-        if (rec.firstTimeRewards.Length > 0)
+        DLog.Log("lenght: " + (rec.firstTimeRewards != null ? rec.firstTimeRewards.Length : 0) + "  " + list.Count);
+        if (rec.firstTimeRewards != null && rec.firstTimeRewards.Length > 0)
         {
             TowerFirstClearReward data = new TowerFirstClearReward(rec.firstTimeRewards[0]);
             this.receiveRewardSignal.Dispatch(data);
