@@ -264,6 +264,7 @@ namespace rot.main.thenewskill
                     GetComponent<ObjectMediatorComponent>().
                     GetGameObject());
 
+                bezierProperties[i].projectile.Delete();
             }
 
             base.OnExit();
