@@ -176,6 +176,10 @@ public class DungeonConfig
 
     private int ComparerDungeonId(DungeonInfo a, DungeonInfo b)
     {
+        if (a == null || b == null)
+        {
+            return a == null ? (b == null ? 0 : 1) : -1;
+        }
         return a.id.CompareTo(b.id);
     }
 
@@ -455,7 +459,12 @@ public class DungeonInfo : IComparable<DungeonInfo>
 
     public int CompareTo(DungeonInfo other)
     {
-        return comparableValue - other.comparableValue; 
+        int result = difficult.CompareTo(other.difficult);
+        if (result == 0)
+        {
+            result = mapID.CompareTo(other.mapID);
+        }
+        return result != 0 ? result : id.CompareTo(other.id);
     }
 
     public void BuildComparableValue()
