@@ -54,7 +54,7 @@ namespace rot.dataManager.offlineMode
 
 		public float GetSaveHp (int heroColectId)
 		{
-			return heroSaveHp.ContainsKey (heroColectId) ? heroSaveHp [heroColectId] : 100f;
+			return heroSaveHp.ContainsKey (heroColectId) ? heroSaveHp [heroColectId] : 1f;
 		}
 
 		public void RefreshHeroDead (int heroCollectID)
