@@ -30,6 +30,7 @@ public class DynamicJoystickBehavior : MonoBehaviour {
 			float dist = 0f;			
 			if (mPlane.Raycast(ray, out dist)) {
 				Vector3 currentPos = ray.GetPoint(dist);
+				joystick.position = currentPos;
 			}
 		} else {			
 			NGUITools.SetActive(joystick.gameObject, false);
