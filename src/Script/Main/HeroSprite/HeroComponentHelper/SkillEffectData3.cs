@@ -247,12 +247,13 @@ namespace rot.effectEditor
 			}
 			for (int i = 0; i < destroyEffectDelay.Count; ++i)
 			{
-				if (destroyEffectDelay[i].go != null)
+				if (destroyEffectDelay[i].go != null && destroyEffectDelay[i].countdown >= 0.0f)
 				{
 					ObjectPool.Recycle(destroyEffectDelay[i].go);    
 				}
 			}
 			projectiles.Clear();
+			destroyEffectDelay.Clear();
 		}
 		public void ProcessingPreviewExtension(float dt)
 		{
