@@ -23,6 +23,7 @@ namespace rot.main.view
 
         public void Show(GuildBorrowItemData data)
         {
+            NGUITools.SetActive(this.gameObject, true);
             this.lbCoin.text = data.price.ToString();
             this.collectData = data.collectData;
             this.lbOwner.text = string.Format(LocalizationText.GUILD_INN_BORROW_OWNER, data.ownerName);
