@@ -108,9 +108,22 @@ namespace rot.net
             this.grade = grade;
             this.type = type;
             this.quality = quality;
+            this.basicStatsList = toRawStats(basicStats);
             this.basicStatsAdapter = basicStats;
             this.bonusStatsAdapter = bonusStats;
             return this;
+        }
+
+        private RawStats[] toRawStats(Stats[] stats)
+        {
+            RawStats[] raw = new RawStats[stats.Length];
+            for (int i = 0; i < stats.Length; ++i)
+            {
+                raw[i] = new RawStats();
+                raw[i].type = stats[i].type;
+                raw[i].values = new int[] { stats[i].value };
+            }
+            return raw;
         }
 
         private void ParseString1(string key, out EquipmentType type, out int grade)
