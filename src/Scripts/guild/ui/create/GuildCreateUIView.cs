@@ -114,7 +114,9 @@ namespace rot.main.guild
                 return;
             }
 
-            var send = new SendGuildCreate(this.lb_name.value, this.guildFLagId, (int)this.guildFlagColor, this.lb_slogan.value, int.Parse(this.lb_level.value), this.privacy);
+            int requiredLevel;
+            int.TryParse(this.lb_level.value, out requiredLevel);
+            var send = new SendGuildCreate(this.lb_name.value, this.guildFLagId, (int)this.guildFlagColor, this.lb_slogan.value, requiredLevel, this.privacy);
             Service.Get<SignalManager>().sendGuildCreateSignal.Dispatch(send);
         }
 
