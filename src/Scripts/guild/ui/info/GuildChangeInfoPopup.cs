@@ -101,7 +101,7 @@ public class GuildChangeInfoPopup : BasePopup
         Guild guild = Service.Get<UserData>().userGuildData.joinedGuild;
         string slogan = string.IsNullOrEmpty(this.lb_slogan.value) ? guild.slogan : this.lb_slogan.value;
         var send = new SendEditGuildInfo(
-            int.Parse(this.lb_level.value),
+            string.IsNullOrEmpty(this.lb_level.value) ? guild.levelRequirement : int.Parse(this.lb_level.value),
             this.guildFLagId,
             (int)this.guildFlagColor,
             this.privacy,
