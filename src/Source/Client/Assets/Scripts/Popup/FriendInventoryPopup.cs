@@ -147,7 +147,7 @@ public class FriendInventoryPopup : BasePopup
 
         string atkspdText = atkSpd > 0 ? string.Format(orangeColor, myAbility.atkSPD * 10, atkSpd * 10) : (myAbility.atkSPD * 10).ToString();
 
-        string movText = mov > 0 ? string.Format(orangeColor, myAbility.movSPD, mov * 10) : (myAbility.movSPD * 10).ToString();
+        string movText = mov > 0 ? string.Format(orangeColor, myAbility.movSPD * 10, mov) : (myAbility.movSPD * 10).ToString();
 
         string critText = crit > 0 ? string.Format(orangeColor, myAbility.criC, crit) + "%" : myAbility.criC.ToString() + "%";
         
