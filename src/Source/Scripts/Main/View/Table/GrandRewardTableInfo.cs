@@ -102,7 +102,7 @@ namespace rot.main.view
 				progressBar.value = (numOfCompletedQuestOfCurrentReward * 1.0f)/numOfCompletedQuestRequired;	
 				GrandRewardLineView[] grandRewardList = new GrandRewardLineView[1];
 				grandRewardList[0] = new GrandRewardLineView();
-				grandRewardList[0].rewardIcon = new UISprite();
+				grandRewardList[0].rewardIcon = rewardPreviewIcon;
 				grandRewardList[0].rewardInfo = rewardPreviewText as UILabel;
 				
 				GrandRewardDisplay.SetDataForEachLine(GrandRewardState.FutureReward, ref grandRewardList, lastQuestSeriesRewardStats);
