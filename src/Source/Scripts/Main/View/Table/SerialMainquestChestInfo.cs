@@ -31,9 +31,9 @@ namespace rot.main.view
 				this.count++;
 			}
 			
-			for (int i = count; i < grandRewardList.Length; i++) 
+			for (int i = 0; i < grandRewardList.Length; i++) 
 			{
-				NGUITools.SetActive(grandRewardList[i].container.gameObject, false);
+				NGUITools.SetActive(grandRewardList[i].container.gameObject, i < count);
 			}
 			
 			rewardTable.repositionNow = true;
