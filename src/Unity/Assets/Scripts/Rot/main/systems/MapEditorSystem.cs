@@ -142,6 +142,7 @@ namespace rot.main.systems {
 			// Reset enemy spawn
 			if (mapData.GetIndexByXZ(x, z) > 0) {
 				ClearCellIndex(mapData.GetWaveByXZ(x, z), mapData.GetIndexByXZ(x, z));
+				mapData.enemySpawnPositions[mapData.GetWaveByXZ(x, z)].RemoveAll(p => p.X == x && p.Z == z);
 			}
 			// Reset cell data
 			mapData.mapBoard[x, z].Reset();
@@ -172,8 +173,8 @@ namespace rot.main.systems {
 
 			for (int x = 0; x < mapData.lengthX; x++) {
 				for (int z = 0; z < mapData.lengthZ; z++) {
-					for (float y = 0; y < mapData.Height(x,z); y+=0.5f) {
-						mapMediator.AddMapObject(new Vector3(x, mapData.Height(x,z), z), "RockCube");
+					for (float y = 0.5f; y <= mapData.Height(x,z); y+=0.5f) {
+						mapMediator.AddMapObject(new Vector3(x, y, z), "RockCube");
 					}
 					switch (mapData.GetTypeByXZ(x, z)) {
 						case MapCellType.ENEMYSPAWN:
