@@ -55,7 +55,7 @@ namespace rot.main.view
 		{
 			for(int i=0;i<passiveData.Count;i++)
 			{
-				if(passiveData[i].self.Id==param.passiveSkill.self.Id)
+				if(passiveData[i].self.Id==param.passiveSkill.self.Id && passiveData[i].GetType()==param.passiveSkill.GetType())
 				{
 					passiveData.RemoveAt(i);
 					UpdateData();
