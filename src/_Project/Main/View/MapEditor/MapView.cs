@@ -85,16 +85,16 @@ namespace rot.main.view
 		}
 		
 		public void AddRockCube(Vector3 pos) {
-			GameObject rock = Instantiate(Resources.Load("RockCube"), pos + 
+			GameObject rock = Instantiate(Resources.Load("RockCube"), pos * .5f + 
 										  new Vector3(-offCenterX, -.25f, -offCenterZ), 
 										  Quaternion.identity) as GameObject;
 			rock.transform.parent = this.gameObject.transform;
 			
 			int x = (int)pos.x;
 			int z = (int)pos.z;
-			surfaces[x, z].transform.position = pos + new Vector3(-offCenterX, .03f, -offCenterZ);
+			surfaces[x, z].transform.position = pos * .5f + new Vector3(-offCenterX, .03f, -offCenterZ);
 			if (this.decorators[x, z] != null) {
-				this.decorators[x, z].transform.position = pos + new Vector3(-offCenterX, .05f, -offCenterZ);
+				this.decorators[x, z].transform.position = pos * .5f + new Vector3(-offCenterX, .05f, -offCenterZ);
 			}
 		}
 		
