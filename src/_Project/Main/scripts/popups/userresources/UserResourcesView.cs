@@ -183,6 +183,7 @@ namespace rot.main.view
 			NGUITools.SetActive(cpLb.transform.parent.gameObject,false);
 			NGUITools.SetActive(dpLb.transform.parent.gameObject,false);
 			NGUITools.SetActive(gcLb.transform.parent.gameObject,false);
+			types.Clear();
 
 
 			if (resources != null)
