@@ -105,7 +105,7 @@ public class VIPGiftPopup : BasePopup, Observer<UserData>
 
             int nextLevelVp = SecondVipTools.NextVipLevelExp(vipLevel);
             int currentVp = userData.GetVipPoint() + SecondVipTools.GetVipLevelExp(vipLevel);
-            float pointRemain = SecondVipTools.NextVipLevelExp(vipLevel) - userData.GetVipPoint();
+            float pointRemain = nextLevelVp - currentVp;
             float vpToGemRate = Service.Get<SecondVipDataManager>().GetVpConvertToGemRate();
 
             lb_vipExp.text = Utils.NumberFormat(currentVp) + "/" + Utils.NumberFormat(nextLevelVp);
