@@ -213,6 +213,7 @@ namespace rot.main.datamanager
 				list.Add(((ArenaRecordData)this.recordData[i]).Convert());
 			}
 			list.Add(data.Convert());
+			this.recordData.Add(data);
 			Service.Get<UserData>().pvpData.pvpRecords = list.ToArray();
 			UnityEngine.DLog.Log("afterL :" + this.recordData.Count);
 		}
