@@ -39,6 +39,7 @@ public class FireRayPreviewExt : PreviewExtension
 			{
 				if (kamehame != null)
 					ObjectPool.Recycle(kamehame);
+				kamehame = null;
 			}
 		}
 	}
@@ -47,6 +48,7 @@ public class FireRayPreviewExt : PreviewExtension
 	{
 		if (kamehame != null)
 			ObjectPool.Recycle(kamehame);
+		kamehame = null;
 		base.OnExit();
 	}
 }
