@@ -47,7 +47,7 @@ public class EnhanceSuccessPopup : BasePopup
 
         for (int i = 0; i < gemSocket.Length; i++)
         {
-            NGUITools.SetActive(gemSocket[i], newCollect.HasSocket(0));
+            NGUITools.SetActive(gemSocket[i], newCollect.HasSocket(i));
         }
     }
 }
