@@ -307,7 +307,7 @@ public class OnScenarioBattleEndCommand : ExtensionResponseBaseCommand
         {
             TwoOfAKindData tOAKData = Service.Get<UserData>().eventData.twoOfAKindData;
             tOAKData.AddScenarioClear(count);
-            for (int i = 0; i < eventDrops.Length; i++)
+            for (int i = 0; eventDrops != null && i < eventDrops.Length; i++)
             {
                 if (eventDrops[i].type == ItemInfo.Type.TwoOfAKindFlipChance)
                 {
