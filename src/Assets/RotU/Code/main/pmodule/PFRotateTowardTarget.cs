@@ -18,6 +18,7 @@ namespace rot.main.pmodule
 		float minSpd;
 		#endregion
 		TransformComponent transForWorldviewOffset = null;
+		Vector3 lastTargetPos;
 		public PFRotateTowardTarget(ProjectileComponent projComp, float angleSpeedInRadian, float acce = 0, float maxSpd = 1000000000f, float minSpd = -1000000000f)
 		{
 			this.projComp = projComp;
@@ -64,11 +65,16 @@ namespace rot.main.pmodule
 		{
 			if(Tools.IsValidEntity(target))
 			{
-				return target.GetComponent<TransformComponent>().absolutePos;
+				lastTargetPos = target.GetComponent<TransformComponent>().absolutePos;
+				return lastTargetPos;
 			}
 			else if(projComp != null)
 			{
 				return projComp.projectileTarget.GetComponent<TransformComponent>().absolutePos;
+			}
+			else if(goTrans == null)
+			{
+				return lastTargetPos;
 			}
 			else
 			{
