@@ -9,7 +9,8 @@ public class MateListMemberPopup : BasePopup {
     public UITable table;
     public UIWidget anchor;
 
-    void Awake() {
+    protected override void Awake() {
+        base.Awake();
         UIEventListener.Get(this.btn_close).onClick += this.Hide;
     }
 

@@ -13,8 +13,9 @@ namespace rot.main.view
 
         private EventDelegate onCloseDelegate;
 
-        private void Awake()
+        protected override void Awake()
         {
+            base.Awake();
             UIEventListener.Get(btn_ok).onClick += Hide;
         }
 

@@ -27,8 +27,9 @@ public class SummonResultPopup : BasePopup {
 
     bool isInPlayEffect = false;
 	
-	void Awake()
+	protected override void Awake()
 	{
+        base.Awake();
         UIEventListener.Get(okBtn).onClick += ClickOk;
 
         prefabFx = Resources.Load<GameObject>("Effect/Effect_UI/Misc/SummonHero/SummonHeroFx");

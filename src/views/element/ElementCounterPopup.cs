@@ -9,7 +9,8 @@ public class ElementCounterPopup : BasePopup
 	public UILabel lb_neutral;
     public UITexture bg;
 
-    void Awake() {
+    protected override void Awake() {
+        base.Awake();
         UIEventListener.Get(btn_close).onClick += Hide;
         RotTextureTools.OnGetTextureSuccess callback = delegate(UnityEngine.Texture texture) {
             this.bg.mainTexture = texture;

@@ -28,8 +28,9 @@ public class DevilPiecePopup : BasePopup, Observer<UserCollectData>
 
     /* Khởi tạo các thành phần
      */
-    private void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         inventory = GetComponentInChildren<DevilPieceInventoryView>();
 
         meshFilter.mesh = CreateMesh();

@@ -7,8 +7,9 @@ public class DialogPopup : BasePopup
     DialogInfos dialogInfos;
     int dialogIndex = -1;
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
     }
 
     void OnDestroy()

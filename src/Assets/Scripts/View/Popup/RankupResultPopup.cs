@@ -27,7 +27,8 @@ public class RankupResultPopup : BasePopup {
 
 	bool isInPlayEffect = false;
 
-	void Awake() {
+	protected override void Awake() {
+		base.Awake();
 		UIEventListener.Get(okBtn).onClick += ClickOk;
 
 		prefabFx = Resources.Load<GameObject>("Effect/Effect_UI/Misc/RankUP/RankUpFx");

@@ -14,7 +14,8 @@ public class SecondArenaPersonalSumary : BasePopup
 	public UILabel	lb_loses;
 	public UILabel	lb_currentwinstreak;
 
-	void Awake() {
+	protected override void Awake() {
+		base.Awake();
 		Init();
 		PullInfo();
 	}

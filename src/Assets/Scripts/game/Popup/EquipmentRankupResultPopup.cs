@@ -14,8 +14,9 @@ public class EquipmentRankupResultPopup : BasePopup
 	public float delay;
 	private EventDelegate callback;
 
-	private void Awake()
+	protected override void Awake()
 	{
+		base.Awake();
 		UIEventListener.Get(closeBtn).onClick += ClickClose;
 	}
 

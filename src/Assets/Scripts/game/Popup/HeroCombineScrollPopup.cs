@@ -8,8 +8,9 @@ public class HeroCombineScrollPopup : BasePopup
 	
 	public GameObject close;
 
-	private void Awake()
+	protected override void Awake()
 	{
+		base.Awake();
 		UIEventListener.Get (close).onClick += Hide;
 	}
 	

@@ -16,8 +16,9 @@ public class GuildBossDamageRankingPopup : BasePopup
 
     private GuildBossDamageRankingItemView[] rankViews = new GuildBossDamageRankingItemView[0];
 
-    private void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         UIEventListener.Get(btnClose).onClick += Close;
     }
 

@@ -16,8 +16,9 @@ public class PausePanelView : BasePopup
 	public ButtonView mapBtn;
 	public ButtonView homeBtn;
 
-    void Awake()
+    protected override void Awake()
     {
+		base.Awake();
 		UISprite mapBtnIcon = mapBtn.GetComponent<UISprite>();
 		UILabel mapBtnLb = mapBtn.transform.GetChild(0).GetComponent<UILabel>();
 

@@ -25,8 +25,9 @@ namespace rot.main.view
 		List<GiftInfo> data = new List<GiftInfo>();
 		List<ReciveGiftItemView> itemViews = new List<ReciveGiftItemView>();
 
-		void Awake()
+		protected override void Awake()
 		{
+			base.Awake();
 			UIEventListener.Get(mask).onClick += MaskClose;
 			UIEventListener.Get(btnOK).onClick += Close;
 			prefab = Resources.Load("GUIPrefabs/Message/CollectGiftItem") as GameObject;

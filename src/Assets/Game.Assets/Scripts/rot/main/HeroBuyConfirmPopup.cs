@@ -25,8 +25,9 @@ public class HeroBuyConfirmPopup : BasePopup
 	private ShopItemProductInfo data;
 	private Signal<ISFSObject> signal;
 	
-	private void Awake()
+	protected override void Awake()
 	{
+		base.Awake();
 		UIEventListener.Get(this.buyBtn).onClick += this.Buy;
 		UIEventListener.Get(this.closeBtn).onClick += this.Hide;
 	}

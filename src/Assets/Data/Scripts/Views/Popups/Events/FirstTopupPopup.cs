@@ -12,7 +12,8 @@ public class FirstTopupPopup : BasePopup {
 
     ShowPopupNotifyParameter parameter;
 
-    void Awake(){
+    protected override void Awake(){
+        base.Awake();
         UIEventListener.Get(btnTopup).onClick += Topup;
         UIEventListener.Get(btnSkip).onClick += Skip;
         UIEventListener.Get(btnClose).onClick += Close;

@@ -55,8 +55,9 @@ public class ChestShopBoughtPopup : BasePopup {
 
 	private bool isFakeData = false;
 
-	void Awake()
+	protected override void Awake()
 	{
+		base.Awake();
 		buyMoreButton.clickSignal.AddListener (BuyMoreButtonListener);
 		contButton.clickSignal.AddListener (ContinueButtonListener);
 		openAllBtn.clickSignal.AddListener (OpenAllBtnListener);

@@ -28,8 +28,9 @@ public class ChestShopPopup : BasePopup {
 	public ButtonView[] buyTenButtons;
 	public ChestShopRevealContent2[] revealContent;
 
-	private void Awake()
+	protected override void Awake()
 	{
+		base.Awake();
 		EventDelegate backEvent = new EventDelegate (delegate() {
 			BackPopup();
 		});

@@ -12,8 +12,9 @@ public class CompleteMainQuestNotiPopup : BasePopup {
 
 	public ButtonView hideButton;
 
-	void Awake()
+	protected override void Awake()
 	{
+		base.Awake();
 		hideButton.clickSignal.AddListener(HideNoti);
 	}
 

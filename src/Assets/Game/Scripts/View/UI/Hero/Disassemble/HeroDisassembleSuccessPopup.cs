@@ -14,7 +14,8 @@ public class HeroDisassembleSuccessPopup : BasePopup {
     GameObject prefabFx;
     GameObject prefabCore;
 
-    void Awake() {
+    protected override void Awake() {
+        base.Awake();
         prefabFx = Resources.Load<GameObject>("Effect/Effect_UI/Misc/Card/Card3");
         prefabCore = Resources.Load<GameObject>("Prefabs/Card/CardCore");
     }

@@ -26,8 +26,9 @@ public class HeroCombinePopup : BasePopup
 		private bool isEnableAddMaterial;
 		private int[] matIds;
 		
-		private void Awake()
+		protected override void Awake()
 		{
+				base.Awake();
 				inventoryView = GetComponentInChildren<CombineInventoryView>();
 				particlesSystems = GetComponentsInChildren<ParticleSystem>(true);
 				UIEventListener.Get(btn_combine).onClick += ClickCombine;

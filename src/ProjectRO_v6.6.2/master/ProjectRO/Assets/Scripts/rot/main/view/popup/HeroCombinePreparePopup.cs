@@ -17,7 +17,8 @@ public class HeroCombinePreparePopup : BasePopup {
     private GameObject fxObject;
     private float duration;
 
-    private void Awake() {
+    protected override void Awake() {
+        base.Awake();
         prefabCombineFx = Resources.Load<GameObject>("Effect/Effect_UI/Misc/Combine_Fx/CombineFx");
         Service.Get<RotTextureTools>().GetTexture(RotTextureTools.BG_COMBINE, delegate(Texture texture) {
             bg.renderer.material.mainTexture = texture;

@@ -16,8 +16,9 @@ public class HeroCombineResultPopup : BasePopup
 	
 	private EventDelegate callback;
 	
-	private void Awake()
+	protected override void Awake()
 	{
+		base.Awake();
 		UIEventListener.Get(okBtn).onClick += ClickOk;
 		
 		Service.Get<RotTextureTools>().GetTexture(RotTextureTools.BG_COMBINE, delegate(Texture texture) {
