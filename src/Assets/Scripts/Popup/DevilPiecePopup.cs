@@ -28,8 +28,9 @@ public class DevilPiecePopup : BasePopup, Observer<UserCollectData>
 
     /* Khởi tạo các thành phần
      */
-    private void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         inventory = GetComponentInChildren<DevilPieceInventoryView>();
 
         meshFilter.mesh = CreateMesh();
@@ -100,6 +101,14 @@ public class DevilPiecePopup : BasePopup, Observer<UserCollectData>
     private void SetPieceColor()
     {
         List<ShardCollectData> shardCollects = Service.Get<UserCollectData>().GetShardCollectDataWithTower(towerID);
+
+        MeshFilter pieceFilter = GetComponentInChildren<MeshFilter>();
+        Color[] hiddenColors = pieceFilter.mesh.colors;
+        for (int c = 0; c < hiddenColors.Length; c++)
+        {
+            hiddenColors[c] = HIDE_PIECE_COLOR;
+        }
+        pieceFilter.mesh.colors = hiddenColors;
 
         for (int i = 0; i < shardCollects.Count; i++)
         {
