@@ -9,7 +9,7 @@ public class HeroTeamMatePopup : BasePopup {
 	public UILabel buff_description;
 	public GameObject btn_close;
 
-	private new void Awake()
+	protected override void Awake()
 	{
 		base.Awake();
 		UIEventListener.Get(btn_close).onClick += Hide;
