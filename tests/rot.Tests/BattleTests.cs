@@ -261,11 +261,13 @@ namespace rot.Tests
 		// Elite mode (job 8): the battle menu's campaign button, the campaign menu's elite button, the world map in its elite
 		// mode, its first elite dungeon (open to the player, as given; its 502 mobs and its boss at 100 HP, as the run's
 		// server sends them: the shipped ones outfight a lone level-1 leader, whose 66 a blow meet the elite boss's 190)
-		// fought to a win, which the end request tells with the gold dropped; the elite end's answer is applied.
+		// fought to a win, which the end request tells with the gold dropped; the elite end's answer (no event drops in it)
+		// is applied to its clear count.
 		[Fact]
 		public void AnEliteDungeonStartedFromTheWorldMapsEliteModeIsFoughtToAWinAndItsEndApplied()
 		{
-			string folder = EliteFolder("-1", "SCENARIO_ELITE_START_BATTLE.json", StartAnswer, "SCENARIO_ELITE_END_BATTLE.json", EndAnswer.Replace("\"star\":3", "\"star\":2"),
+			string folder = EliteFolder("-1", "SCENARIO_ELITE_START_BATTLE.json", StartAnswer,
+				"SCENARIO_ELITE_END_BATTLE.json", EndAnswer.Replace("\"star\":3", "\"star\":2").Replace("\"eventDrops\":[],", ""),
 				"DOWNLOAD_CONFIG.MonsterConfig.json", Monsters(m => Regex.Replace(m, "(\"(502|511)_2\": {[^}]*\"hp\": )[0-9.]+", "${1}100.0")));
 			try
 			{
@@ -290,6 +292,7 @@ namespace rot.Tests
 				Assert.Equal(220, end.goldAmount);
 				Assert.Equal(10, Service.Get<UserData>().exp);
 				Assert.Equal(2, Service.Get<WorldMapData>().Rating(101, Service.Get<ConfigManager>().GetDungeonConfig()));
+				// cleared once: the clear count the end sets after its two of a kind count, with no event drops to count
 				Assert.Equal(1, Service.Get<WorldMapData>().GetEnterCount(101));
 			}
 			finally
@@ -402,7 +405,7 @@ namespace rot.Tests
 		// Tower of devils (job 11): the campaign menu's tower button opens the tower screen drawn on the highest floor open,
 		// with its reward; its enter button opens the floor's briefing, whose start is answered packaged; TowerArena holds
 		// its start object; the final floor's boss (listed first, as the start camera waits on it) is fought until it falls,
-		// and the floor's end is applied.
+		// and the floor's end (its answer with no first-time rewards or event drops) is applied.
 		const string TowerScreen = "GUIPrefabs/TowerOfDevil/TowerOfDevilUI";
 
 		[Fact]
@@ -410,7 +413,7 @@ namespace rot.Tests
 		{
 			string key = "{\"bonusKey\":0,\"fullyRecoveredTime\":\"" + (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 600) + "\",\"interval\":600,\"maxKey\":5}";
 			string folder = Folder(0, "TOWER_START_BATTLE.json", "{\"data\":{\"battleId\":\"t1\",\"seed\":3,\"currentKey\":" + key + "}}",
-				"TOWER_END_BATTLE.json", "{\"data\":{\"currentGold\":\"6000\",\"currentGem\":120,\"currentClover\":\"0\",\"result\":true,\"firstTimeRewards\":[],\"rewards\":[],\"eventDrops\":[],\"secondVipPromotionRewards\":[]}}",
+				"TOWER_END_BATTLE.json", "{\"data\":{\"currentGold\":\"6000\",\"currentGem\":120,\"currentClover\":\"0\",\"result\":true,\"rewards\":[],\"secondVipPromotionRewards\":[]}}",
 				"DOWNLOAD_CONFIG.MonsterConfig.json", Monsters(m => m.Replace("\"atkPw\": 160.0, \"hp\": 1600.0", "\"atkPw\": 10.0, \"hp\": 400.0")));
 			// the player has the tower's last floor open
 			File.WriteAllText(Path.Combine(folder, "uservariables.json"), File.ReadAllText(Path.Combine(folder, "uservariables.json"))
