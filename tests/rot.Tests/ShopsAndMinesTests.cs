@@ -152,6 +152,20 @@ namespace rot.Tests
 				Assert.Equal(100, User.gp);
 				Assert.Equal(102, Service.Get<UserCollectData>().GetHeroCollectData(9).ID);
 				Assert.Equal(1, Service.Get<ConfigManager>().GetArenaShopConfig().arenaProducts["40000002"].purchasedCount);
+
+				// the merchant again: its gold (10,000 for the last 10 gems), added to the gold the answer held before it
+				Answer("BUY_ITEM", "{'currentGold':500,'currentGem':0,'currentGp':100,'result':[{'type':'Gold','quantity':10000}],'shopData':{'boughtProductDatas':[{'itemId':10010001,'purchasedCount':1}]}}");
+				UICamera.Click(main.btn_shopResources.gameObject);
+				Engine.Run(2);
+				UICamera.Click(Object.FindObjectOfType<UserResourcesView>().btn_buyKey);
+				Engine.Run(3);
+				UICamera.Click(Object.FindObjectOfType<MerchantShopPopup>().keyShop.GetComponentsInChildren<KeyShopCardView>(true)[0].gameObject);
+				Engine.Run(3);
+
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(10010001, GameScene.Received["BUY_ITEM"].GetInt("itemId"));
+				Assert.Equal(0, User.gem);
+				Assert.Equal(10500, User.gold);
 			}
 			finally
 			{
