@@ -113,6 +113,18 @@ namespace rot.Tests
 				Assert.True(GameScene.Received["PVP_END_BATTLE"].GetBool("result"));
 				Assert.Equal(30, Service.Get<UserData>().pvpData.currentRank);
 				Assert.Equal("30", Object.FindObjectOfType<PvpResultView>().lb_rank.text);
+
+				// continue, back to the arena, the same opponent fought and beaten again: both fights are in the records
+				File.WriteAllText(Path.Combine(folder, "PVP_END_BATTLE.json"), "{\"data\":{\"result\":true,\"previousRank\":30,\"currentRank\":25,\"opponentName\":\"Oran\"}}");
+				UICamera.Click(Object.FindObjectOfType<PvpResultView>().btn_continue);
+				Engine.Run(5);
+				BattleMenu(m => m.arenaBtn);
+				UICamera.Click(Object.FindObjectOfType<ArenaPopup>().table_opponents.GetComponentsInChildren<ArenaOpponentView>(true)[0].btn_fight);
+				Engine.Run(5);
+				Battle<PvPArenaStart>("PvPArena");
+				for (int f = 0; f < 3000 && Service.Get<UserData>().pvpData.currentRank != 25; f++) Engine.Frame();
+				Assert.Empty(Engine.Exceptions);
+				Assert.Equal(new[] { -10, -5 }, Service.Get<UserData>().pvpData.pvpRecords.Select(r => r.changeRank));
 			}
 			finally
 			{

@@ -122,6 +122,7 @@ namespace rot.Tests
 		public void AGuildIsCreatedOnceItsNameIsLongEnoughAndShowsInThePlayersDataWithItsMembers()
 		{
 			MainScreenView main = SignIn("{'userId':'me','displayName':'Me','exp':15000,'gold':200000}",
+				"GUILD_NAME_CHECK.Pack.json", "{'existed':false}",
 				"GUILD_NAME_CHECK.Wolves.json", "{'existed':false}", "GUILD_CREATE.Wolves.json", "{'currentGold':100000,'guild':" + Guild("me", "0", Me) + "}");
 			Press(main.btn_guild.gameObject);
 			GuildCreateUIView create = Popup<GuildPreparationPopup>("GuildPreparationPopup").guildCreateUiView;
@@ -135,6 +136,14 @@ namespace rot.Tests
 
 			Press(create.GetComponentInChildren<GuildFlagView>().gameObject);
 			Assert.Equal(new[] { 1, 2, 3 }, Array.ConvertAll(UnityEngine.Object.FindObjectOfType<ChooseGuildFlagPopup>().table.GetComponentsInChildren<GuildFlagView>(), f => f.id));
+			// a free name, the level field left blank: the request goes with level 0 (the server has no answer for it: turned down)
+			create.lb_name.value = "Pack";
+			Press(create.btn_check);
+			Press(create.btn_create);
+			Assert.Contains("GUILD_CREATE", sent);
+			Assert.Equal(0, GameScene.Received["GUILD_CREATE"].GetInt("levelRequirement"));
+			Assert.Null(User.userGuildData.joinedGuild);
+			Assert.Empty(Engine.Exceptions);
 			create.lb_name.value = "Wolves";
 			create.lb_level.value = "1";
 			Press(create.btn_check);
@@ -229,8 +238,9 @@ namespace rot.Tests
 		[Fact]
 		public void TheMasterEditsTheSloganAndLetsAHeroForHireAtTheInn()
 		{
-			MainScreenView main = SignIn("{'userId':'me','displayName':'Me','exp':15000,'vipExp':3,'userGuildData':{'guildId':7,'joinedGuild':" + Guild("me", "0", Me) + "}}",
-				"EDIT_GUILD_INFO.We howl.json", "{'levelRequirement':1,'icon':1,'privacy':0,'slogan':'We howl','iconColor':0}",
+			MainScreenView main = SignIn("{'userId':'me','displayName':'Me','exp':15000,'vipExp':3,'userGuildData':{'guildId':7,'joinedGuild':"
+					+ Guild("me", "0", Me).Replace("'levelRequirement':1", "'levelRequirement':20") + "}}",
+				"EDIT_GUILD_INFO.We howl.json", "{'levelRequirement':20,'icon':1,'privacy':0,'slogan':'We howl','iconColor':0}",
 				"REGISTER_HERO_FOR_HIRE.json", "{'paper':{'id':'p1','ownerId':'me','registrationTimeInSeconds':'0','hiringCount':0,'hero':{'configId':102,'upgradeLevel':0,'level':1}}}");
 			Prefab("GUIPrefabs/Guild/GuildInnPopup").GetComponent<GuildInnPopup>().rentContainer.container.transform.Find("Slot").GetComponent<GuildRentItemView>();
 			GuildHomeTownView town = HomeTown(main);
@@ -240,7 +250,10 @@ namespace rot.Tests
 			Press(Popup<GuildManagementPopup>("GuildManagementPopup").btn_changeInfo);
 			GuildChangeInfoPopup info = Popup<GuildChangeInfoPopup>("GuildChangeInfoPopup");
 			info.lb_slogan.value = "We howl";
+			// the level field cleared: the guild's level requirement is kept
+			info.lb_level.value = "";
 			Press(info.btn_confirm);
+			Assert.Equal(20, GameScene.Received["EDIT_GUILD_INFO"].GetInt("levelRequirement"));
 			Assert.Equal("We howl", guild.slogan);
 
 			Press(town.btn_inn);
