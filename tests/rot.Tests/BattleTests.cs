@@ -13,7 +13,7 @@ using Xunit;
 
 namespace rot.Tests
 {
-	// Scenario battles (job 8) from the game's start: the dungeon's briefing, the BattleArena scene as it holds its start
+	// Scenario battles from the game's start: the dungeon's briefing, the BattleArena scene as it holds its start
 	// object, Camera.main and the UI root, the fight run over frames by the game's own systems.
 	public class BattleTests
 	{
@@ -258,7 +258,7 @@ namespace rot.Tests
 			}
 		}
 
-		// Elite mode (job 8): the battle menu's campaign button, the campaign menu's elite button, the world map in its elite
+		// Elite mode: the battle menu's campaign button, the campaign menu's elite button, the world map in its elite
 		// mode, its first elite dungeon (open to the player, as given; its 502 mobs and its boss at 100 HP, as the run's
 		// server sends them: the shipped ones outfight a lone level-1 leader, whose 66 a blow meet the elite boss's 190)
 		// fought to a win, which the end request tells with the gold dropped; the elite end's answer (no event drops in it)
@@ -347,7 +347,7 @@ namespace rot.Tests
 			return UnityEngine.Object.FindObjectOfType<CampaignMenuPopup>();
 		}
 
-		// Star chests (job 8): the first map's four dungeons won in three stars open its 12-star chest, claimed from its
+		// Star chests: the first map's four dungeons won in three stars open its 12-star chest, claimed from its
 		// reward popup with its reward applied; the 36-star chest's collect is refused with the code's tooltip.
 		[Fact]
 		public void AMapsStarsOpenItsChestWhichIsClaimedWithItsRewardApplied()
@@ -402,7 +402,7 @@ namespace rot.Tests
 			return Artemis.System.EntitySystem.BlackBoard.GetEntry<Entity>("MainCharacter");
 		}
 
-		// Tower of devils (job 11): the campaign menu's tower button opens the tower screen drawn on the highest floor open,
+		// Tower of devils: the campaign menu's tower button opens the tower screen drawn on the highest floor open,
 		// with its reward; its enter button opens the floor's briefing, whose start is answered packaged; TowerArena holds
 		// its start object; the final floor's boss (listed first, as the start camera waits on it) is fought until it falls,
 		// and the floor's end (its answer with no first-time rewards or event drops) is applied.

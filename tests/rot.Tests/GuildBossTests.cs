@@ -14,7 +14,7 @@ using Xunit;
 
 namespace rot.Tests
 {
-	// The guild boss (job 15's scenario guild) from the game's start: a guild master signs in, goes to the guild's home
+	// The guild boss from the game's start: a guild master signs in, goes to the guild's home
 	// town and its guild map, each scene placed as it holds its views; JSON here is written with ' for ".
 	public class GuildBossTests : IDisposable
 	{

@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 
 namespace rot.Tests
 {
-	// The battle menu's modes: arena, crusade, daily boss and defense mode (jobs 9, 10, 12 and 13).
+	// The battle menu's modes: arena, crusade, daily boss and defense mode.
 	public class ModesTests
 	{
 		const string Heroes = "\"inventoryData\":{\"heroCollectItems\":["

@@ -9,7 +9,7 @@ using Object = UnityEngine.Object;
 
 namespace rot.Tests
 {
-	// Quests, achievements, check-in, events and gifts (job 18), and the tutorial (job 19).
+	// Quests, achievements, check-in, events and gifts, and the tutorial.
 	public class QuestsEventsAndTutorialTests
 	{
 		// A player's data with the given parts added to the plain ones.

@@ -11,7 +11,7 @@ using Object = UnityEngine.Object;
 
 namespace rot.Tests
 {
-	// From the sign-in screen to the main screen, and the settings (jobs 1, 2, 3 and 20).
+	// From the sign-in screen to the main screen, and the settings.
 	public class SignInAndSettingsTests
 	{
 		const string AppConfig = "{\"error\":0,\"data\":{\"gameInitConfig\":{\"enableChooseServer\":true,\"staticUrl\":\"http://static.test/files\"}}}";
