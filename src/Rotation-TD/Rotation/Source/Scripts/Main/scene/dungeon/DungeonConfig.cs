@@ -215,7 +215,6 @@ public class DungeonConfig
     public void OnDeserialized()
     {
         CacheData();
-        CalculateDungeonInfoComparableValue();
         ProcessDungeonInfo();
     }
 
@@ -272,15 +271,6 @@ public class DungeonConfig
 		}
 		return cacheBossStandingID;
 	}
-
-    private void CalculateDungeonInfoComparableValue()
-    {
-        for(int c = dungeon.Values.Count, i = 0; i < c; i++)
-        {
-            var dungeon = this.dungeon.Values.ElementAt(i);
-            dungeon.BuildComparableValue();
-        }
-    }
 
     public List<DungeonInfo> GetAscendingDungeonInfo(DungeonMode mode)
     {
@@ -450,8 +440,6 @@ public class DungeonInfo : IComparable<DungeonInfo>
         set;
     }
 
-    private int comparableValue;
-
     public MapDifficulty GetDifficulty()
     {
         return (MapDifficulty)difficult;
@@ -465,13 +453,6 @@ public class DungeonInfo : IComparable<DungeonInfo>
             result = mapID.CompareTo(other.mapID);
         }
         return result != 0 ? result : id.CompareTo(other.id);
-    }
-
-    public void BuildComparableValue()
-    {
-        var builder = new StringBuilder();
-        builder.Append(difficult).Append(mapID).Append(id);
-        comparableValue = int.Parse(builder.ToString());
     }
 }
 
