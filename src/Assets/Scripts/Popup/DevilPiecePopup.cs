@@ -102,13 +102,7 @@ public class DevilPiecePopup : BasePopup, Observer<UserCollectData>
     {
         List<ShardCollectData> shardCollects = Service.Get<UserCollectData>().GetShardCollectDataWithTower(towerID);
 
-        MeshFilter pieceFilter = GetComponentInChildren<MeshFilter>();
-        Color[] hiddenColors = pieceFilter.mesh.colors;
-        for (int c = 0; c < hiddenColors.Length; c++)
-        {
-            hiddenColors[c] = HIDE_PIECE_COLOR;
-        }
-        pieceFilter.mesh.colors = hiddenColors;
+        meshFilter.mesh = CreateMesh();
 
         for (int i = 0; i < shardCollects.Count; i++)
         {
