@@ -86,7 +86,8 @@ namespace rot.Tests
 			string folder = SignInAndSettingsTests.Folder("uservariables.json", User(",\"pvpData\":{\"currentRank\":40,\"winCount\":3,\"loseCount\":1},"
 					+ "\"pvpKey\":{\"bonusKey\":3,\"fullyRecoveredTime\":\"0\",\"interval\":600,\"maxKey\":5}"),
 				// the server's list holds the player itself, which the game leaves out
-				"PVP_FIND_OPPONENTS.json", "{\"opponents\":[" + Opponent.Replace("ID", "u1") + "," + Opponent.Replace("ID", "o1").Replace("Mira", "Oran") + "]}",
+				"PVP_FIND_OPPONENTS.json", "{\"opponents\":[" + Opponent.Replace("ID", "u1") + "," + Opponent.Replace("ID", "o1").Replace("Mira", "Oran") + ","
+					+ Opponent.Replace("ID", "o2").Replace("Mira", "Bo") + "]}",
 				"PVP_START_BATTLE.json", "{\"data\":{\"battleId\":\"b1\",\"currentKey\":2,\"seed\":7}}",
 				"PVP_END_BATTLE.json", "{\"data\":{\"result\":true,\"previousRank\":40,\"currentRank\":30,\"opponentName\":\"Oran\"}}");
 			try
@@ -101,8 +102,7 @@ namespace rot.Tests
 				BattleMenu(m => m.arenaBtn);
 				ArenaPopup arena = Object.FindObjectOfType<ArenaPopup>();
 				ArenaOpponentView[] opponents = arena.table_opponents.GetComponentsInChildren<ArenaOpponentView>(true);
-				Assert.Equal("Oran", opponents[0].lb_name.text);
-				Assert.False(opponents[1].gameObject.activeSelf);
+				Assert.Equal(new[] { "Oran", "Bo" }, opponents.Select(o => o.lb_name.text));
 
 				UICamera.Click(opponents[0].btn_fight);
 				Engine.Run(5);
@@ -114,17 +114,18 @@ namespace rot.Tests
 				Assert.Equal(30, Service.Get<UserData>().pvpData.currentRank);
 				Assert.Equal("30", Object.FindObjectOfType<PvpResultView>().lb_rank.text);
 
-				// continue, back to the arena, the same opponent fought and beaten again: both fights are in the records
+				// continue, back to the arena, the second opponent fought and beaten: both fights are in the records, each with its opponent
 				File.WriteAllText(Path.Combine(folder, "PVP_END_BATTLE.json"), "{\"data\":{\"result\":true,\"previousRank\":30,\"currentRank\":25,\"opponentName\":\"Oran\"}}");
 				UICamera.Click(Object.FindObjectOfType<PvpResultView>().btn_continue);
 				Engine.Run(5);
 				BattleMenu(m => m.arenaBtn);
-				UICamera.Click(Object.FindObjectOfType<ArenaPopup>().table_opponents.GetComponentsInChildren<ArenaOpponentView>(true)[0].btn_fight);
+				UICamera.Click(Object.FindObjectOfType<ArenaPopup>().table_opponents.GetComponentsInChildren<ArenaOpponentView>(true)[1].btn_fight);
 				Engine.Run(5);
 				Battle<PvPArenaStart>("PvPArena");
 				for (int f = 0; f < 3000 && Service.Get<UserData>().pvpData.currentRank != 25; f++) Engine.Frame();
 				Assert.Empty(Engine.Exceptions);
 				Assert.Equal(new[] { -10, -5 }, Service.Get<UserData>().pvpData.pvpRecords.Select(r => r.changeRank));
+				Assert.Equal(new[] { "o1", "o2" }, Service.Get<UserData>().pvpData.pvpRecords.Select(r => r.opponentId));
 			}
 			finally
 			{

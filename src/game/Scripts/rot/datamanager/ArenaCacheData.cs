@@ -79,9 +79,12 @@ namespace rot.main.datamanager
 
 		public ArenaOpponentData GetArenaOpponentData(string opponentID)
 		{
-			if (this.arenaOpponentDatas.Count > 0)
+			for (int i = 0; i < this.arenaOpponentDatas.Count; i++)
 			{
-				return this.arenaOpponentDatas[0];
+				if (this.arenaOpponentDatas[i].id == opponentID)
+				{
+					return this.arenaOpponentDatas[i];
+				}
 			}
 			return null;
 		}
