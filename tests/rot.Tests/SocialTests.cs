@@ -217,8 +217,10 @@ namespace rot.Tests
 			Accept();
 			Assert.Equal(new[] { "me" }, Array.ConvertAll(guild.guildMembers, m => m.userId));
 
-			// 100 guild coin of the 500 that level 2 asks
+			// 100 guild coin of the 500 that level 2 asks; the hall lists what the last level, 2, unlocks
 			Press(town.btn_guildHall);
+			Assert.Equal(LocalizationText.GUILD_HALL_POPUP_NEXT_LEVEL + " 2", Popup<GuildLevelUpPopup>("GuildLevelUpPopup").transform.Find("Next")
+				.GetComponent<GuildLevelUpdatePopupBuildingAvailableView>().lb_level.text);
 			Press(Popup<GuildLevelUpPopup>("GuildLevelUpPopup").btn_levelUp.gameObject);
 			Assert.Equal(LocalizationText.NOT_ENOUGH_GUILD_COIN_TO_LEVELUP, Popup<TooltipAtPosition>("TooltipAtPosition").lb_text.text);
 			Assert.DoesNotContain("LEVEL_GUILD_UP", sent);

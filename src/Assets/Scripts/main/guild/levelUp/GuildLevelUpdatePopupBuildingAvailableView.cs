@@ -6,7 +6,7 @@ public class GuildLevelUpdatePopupBuildingAvailableView : MonoBehaviour {
     public UILabel lb_building;
 
     public void Show(int level, bool isCurrent) {
-        if(!isCurrent && rot.main.guild.GuildUtils.IsMaxGuildLevel(level)) {
+        if(!isCurrent && rot.main.guild.GuildUtils.IsMaxGuildLevel(level - 1)) {
             ShowMax();
         }
         else {
