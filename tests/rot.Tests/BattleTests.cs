@@ -208,6 +208,8 @@ namespace rot.Tests
 				// won, with the gold its monsters dropped (the shipped config's: two scenes, 150)
 				Assert.True(end.result);
 				Assert.Equal(150, end.goldAmount);
+				// the win counts for the main quest whose metric it is
+				Assert.Equal((int)rot.config.MainQuestMetric.WinAnyScenario, GameScene.Received["UPDATE_QUEST_METRIC"].GetInt("metricId"));
 				// the mystic chest stood and was broken, dropping its gems
 				Assert.True(end.mysticChestOpened);
 				Assert.Contains(Service.Get<TemporaryCollectedRewardData>().GetCollectedRewards(), i => i.type == rot.net.model.ItemInfo.Type.Gem && i.quantity == 5);

@@ -23,7 +23,7 @@ namespace rot.utils
 			{
 				return;
 			}
-			Service.Get<SignalManager>().sendUpdateQuestMetricSignal.Dispatch(new SendUpdateQuestMetric());
+			Service.Get<SignalManager>().sendUpdateQuestMetricSignal.Dispatch(new SendUpdateQuestMetric((int)metric, value, cookies));
 		}
 
 		private static bool HasOpenQuestFor(MainQuestMetric metric)
