@@ -164,6 +164,8 @@ namespace rot.Tests
 				GameScene.SignIn();
 				UserResourcesView bar;
 				UserInfoView card = MainScene(out bar);
+				// the main scene's music, from the sound config's music folder
+				Assert.Equal("Sounds/Music/main", SoundManager.Get().currentMusic);
 				// the settings prefab's layout: the graphics toggles and the languages it offers
 				GameObject prefab = Resources.Load<GameObject>("GUIPrefabs/Popup/SettingPopup");
 				prefab.GetComponent<SettingPopup>().graphicsBtn = new[] { "Low", "Medium", "High" }.Select(n => prefab.transform.Find(n).GetComponent<UIToggle>()).ToArray();

@@ -25,7 +25,7 @@ public class SoundManager
 
 	public void playMusic(MusicScene scene)
 	{
-		playMusic(scene.ToString());
+		playMusic(ScriptableObjectData.soundConfig.GetMusicPath(scene));
 	}
 
 	public void playMusic(string path)
