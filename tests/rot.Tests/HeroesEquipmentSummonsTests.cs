@@ -182,11 +182,15 @@ namespace rot.Tests
 			Answer("HERO_UPGRADE", "{'heroUpgradeExp':50,'heroUpgradeLevel':0,'currentGold':49900,'mulId':1}");
 			Answer("HERO_RANK_UP", "{'configHeroId':11,'currentGold':48900,'collectRankUpScrollId':1,'currentRankUpScrollCount':1}");
 			Answer("HERO_SELL", "{'currentGold':49300}");
-			MainScreenView main = Start();
+			// five hero slot packs bought before: the next one's price is the second tier's
+			MainScreenView main = Start(User.Replace("'gem':1000,", "'gem':1000,'shopData':{'boughtProductDatas':[{'itemId':20000003,'purchasedCount':5}]},"));
 
 			Press(main.btn_item.gameObject);
 			NormalInventoryView inventory = Popup<HeroAndItemPopup>("HeroAndItemPopup").NormalInventory;
 			Assert.Equal("7/50", inventory.slotCount.text);
+			Press(inventory.btn_buySlot);
+			Assert.Equal("100", Popup<InventoryExpansionPopup>("InventoryExpansionPopup").lbPrice.text);
+			Press(Popup<InventoryExpansionPopup>("InventoryExpansionPopup").closeBtn.gameObject);
 			Assert.Equal(7, inventory.GetComponentsInChildren<NormalInventoryItemView>().Length);
 
 			HeroInfoPopup info = Info(main, 6);

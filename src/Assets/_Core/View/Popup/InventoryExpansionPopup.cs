@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using drataTo.Utils.Core;
 using rot.config;
 using rot.main.view;
+using rot.net;
 using UnityEngine;
 
 // The popup that offers more slots for the hero or equipment inventory: how many slots and their price in gems.
@@ -41,7 +42,8 @@ public class InventoryExpansionPopup : BasePopup
 
 	private void IncrementalPriceText()
 	{
-		ItemIncrementalPriceData price = Service.Get<ConfigManager>().GetShopConfig().GetIncrementalPrice(product.incrementalPrice, 0);
+		BoughtProductData bought = Service.Get<UserData>().shopData.GetBoughtProductData(product.id);
+		ItemIncrementalPriceData price = Service.Get<ConfigManager>().GetShopConfig().GetIncrementalPrice(product.incrementalPrice, bought != null ? bought.purchasedCount + 1 : 0);
 		lbPrice.text = price != null ? price.gem.ToString() : string.Empty;
 	}
 }
