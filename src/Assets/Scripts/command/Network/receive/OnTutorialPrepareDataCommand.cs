@@ -175,6 +175,12 @@ namespace rot.command.Network.receive
             {
                 Service.Get<UserData>().AddClover(clover);
             }
+
+            if (diamond > 0)
+            {
+                var dParam = new UserSyncGemParameter(diamond, Service.Get<UserData>().gem + diamond, Reasons.TUTORIAL_PREPARE_DATA, 0);
+                Service.Get<SignalManager>().userSyncGemSignal.Dispatch(dParam);
+            }
         }
     }
 }
