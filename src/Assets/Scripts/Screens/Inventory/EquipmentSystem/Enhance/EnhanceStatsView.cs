@@ -32,6 +32,7 @@ public class EnhanceStatsView : View
             equipmentDataManager.GetEnhanceLvWithMaterial(ref enhanceExp, ref enhanceLv, maxEnhanceLv, needExp, materialExp);
 
             EquipmentData equipmentData = new EquipmentData(equipmentCollectData.GetEquipmentData());
+            equipmentData.SetEnhanceLv(enhanceLv);
 
             EquipmentTools.ShowStats(equipmentData, equipmentStatContainer);
         }
