@@ -58,7 +58,7 @@ namespace rot.main.pmodule
 			}
 			else
 			{
-				if(projComp == null)
+				if(projComp == null || !Tools.IsValidEntity(projComp.projectileTarget))
 				{
 					return lastTargetPos;
 				}

@@ -68,9 +68,10 @@ namespace rot.main.pmodule
 				lastTargetPos = target.GetComponent<TransformComponent>().absolutePos;
 				return lastTargetPos;
 			}
-			else if(projComp != null)
+			else if(projComp != null && Tools.IsValidEntity(projComp.projectileTarget))
 			{
-				return projComp.projectileTarget.GetComponent<TransformComponent>().absolutePos;
+				lastTargetPos = projComp.projectileTarget.GetComponent<TransformComponent>().absolutePos;
+				return lastTargetPos;
 			}
 			else if(goTrans == null)
 			{
