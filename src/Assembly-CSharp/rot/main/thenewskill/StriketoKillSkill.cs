@@ -29,5 +29,13 @@ namespace rot.main.thenewskill {
 		public void ActionOnTarget(Artemis.Entity target) {
 			base.DealPercentDamage(target, new DamageInfo(target, this, 3f, 0.9f, this.self));
 		}
+
+		public override void CleanupOnExit() {
+			if (this.count > 0) {
+				this.count = 0;
+				this.self.GetComponent<MovementComponent>().RemoveAccessLevel(AccessLevel.UserAccess);
+			}
+			base.CleanupOnExit();
+		}
 	}
 }
