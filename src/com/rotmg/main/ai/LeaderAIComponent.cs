@@ -92,6 +92,11 @@ namespace rot.main.ai
 					return p;
 				}
 			}
+			if (mapData.heroDestination == null)
+			{
+				isFinish = true;
+				return curPos;
+			}
 			Vector3 dest = Tools.CellPosToVector3(mapData.heroDestination);
 			if (Vector3.Distance(new Vector3(dest.x, curPos.y, dest.z), curPos) <= 1f)
 			{
