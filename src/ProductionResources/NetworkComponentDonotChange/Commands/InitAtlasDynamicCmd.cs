@@ -67,12 +67,11 @@ public class InitAtlasDynamicCmd : Command
                         textureLocal.MarkSpriteListAsChanged();
                         textureLocal.MarkAsChanged();
                     }
-
-                    CheckComplete(atlasName.Count);
                 }
                 catch(System.Exception e) {
                     GameLog.LogError("Init atlas: " + prefab[index] + " error !!!!");
                 }
+                CheckComplete(atlasName.Count);
             };
             
             AssetFailureDelegate failureCallback = delegate(object cookie)
