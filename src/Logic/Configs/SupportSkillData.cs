@@ -12,9 +12,9 @@ public class SupportSkillData : AbsAbilities, ISkillStats
 
 	protected override void Properties2Map()
 	{
-		AddTransferData("atkPw", TransferType.PLUS, atkPw, false);
-		AddTransferData("defPw", TransferType.PLUS, def, false);
-		AddTransferData("maxHP", TransferType.PLUS, hp, false);
+		AddTransferData("atkPw", TransferType.PLUS_PERCENT, atkPw, false);
+		AddTransferData("defPw", TransferType.PLUS_PERCENT, def, false);
+		AddTransferData("maxHP", TransferType.PLUS_PERCENT, hp, false);
 	}
 
 	public bool IsValid()
