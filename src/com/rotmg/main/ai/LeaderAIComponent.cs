@@ -70,7 +70,7 @@ namespace rot.main.ai
 		{
 			MapData mapData = EntitySystem.BlackBoard.GetEntry<MapData>("MapData");
 			isFinish = false;
-			if (mapData == null || (mapData.heroDestination == null && (mapData.triggerPositions == null || mapData.triggerPositions.Count == 0)))
+			if (mapData == null)
 			{
 				isFinish = true;
 				return curPos;
